@@ -14,7 +14,7 @@ namespace SytaLix
             string Password;
             int Code;
             int Status;
-            Status = scp.GetAuthorizationDetailsEx(15, out IsFirstRun, out Code, out Password, out Code);
+            scp.GetAuthorizationDetailsEx(15, out IsFirstRun, out Code, out Password, out Status);
             if (IsFirstRun)
                 return false;
             else
