@@ -6,10 +6,12 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build tests/LorviTec.Tests/LorviTec.Tests.csproj -c Release -nologo -v q
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
-runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+out=tests/LorviTec.Tests/bin/Release/net48
+# The runner sits beside the tests, so that Application.StartupPath is the folder that holds LorviTec.exe.
+cp "$packages"/xunit.runner.console/2.9.3/tools/net48/* "$out"/
 log=$(mktemp)
 set +e
-xvfb-run -a mono "$runner" tests/LorviTec.Tests/bin/Release/net48/LorviTec.Tests.dll -parallel none -noshadow "$@" 2>&1 | tee "$log"
+xvfb-run -a -s "-screen 0 1600x1200x24" mono "$out/xunit.console.exe" "$out/LorviTec.Tests.dll" -parallel none -noshadow "$@" 2>&1 | tee "$log"
 rc=${PIPESTATUS[0]}
 set -e
 line=$(grep -E "Total: [0-9]+" "$log" | tail -1)

@@ -12,8 +12,6 @@ namespace LorviTec
 {
     internal class AAMapUtilities
     {
-        [DllImport("user32.dll", CharSet = CharSet.Auto, SetLastError = true)] static extern IntPtr GetDC(IntPtr hwnd);
-        [DllImport("user32.dll", CharSet = CharSet.Auto, SetLastError = true)] static extern int ReleaseDC(IntPtr hwnd, IntPtr hdc);
 
         public void LoadCorruptImagesColors(int intShapeCorruptImage, ref AxMapWinGIS.AxMap axMap1, ref int _intShpLayerHandle)
         {
@@ -159,13 +157,11 @@ namespace LorviTec
         {
             float dpiX;
             float dpiY;
-            IntPtr hdc = GetDC(IntPtr.Zero);
-            using (Graphics g = Graphics.FromHdc(hdc))//Locking in a Graphics object
+            using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))//Locking in a Graphics object
             {
                 dpiX = g.DpiX;//DPI of the screen on X axis
                 dpiY = g.DpiY;//DPI of the screen on Y axis
             }
-            int relase = ReleaseDC(IntPtr.Zero, hdc);//Release
             double width = Convert.ToDouble(axmap.Size.Width) / Convert.ToDouble(dpiX);//Inch
             double height = Convert.ToDouble(axmap.Size.Height) / Convert.ToDouble(dpiY);//Inch
             Extents extent = (Extents)axmap.Extents;
@@ -185,8 +181,7 @@ namespace LorviTec
         {
             float dpiX;
             float dpiY;
-            IntPtr hdc = GetDC(IntPtr.Zero);
-            Graphics g = Graphics.FromHdc(hdc);//Locking in a Graphics object
+            Graphics g = Graphics.FromHwnd(IntPtr.Zero);//Locking in a Graphics object
 
             try
             {
@@ -198,7 +193,6 @@ namespace LorviTec
                 if (g != null) g.Dispose();
             }
 
-            int relase = ReleaseDC(IntPtr.Zero, hdc);//Release
             Extents extent = (Extents)axmap.Extents;
             double xMin = extent.xMin;
             double xMax = extent.xMax;
@@ -286,13 +280,11 @@ namespace LorviTec
         {
             float dpiX;
             float dpiY;
-            IntPtr hdc = GetDC(IntPtr.Zero);
-            using (Graphics g = Graphics.FromHdc(hdc))//Locking in a Graphics object        
+            using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))//Locking in a Graphics object        
             {
                 dpiX = g.DpiX;//DPI of the screen on X axis
                 dpiY = g.DpiY;//DPI of the screen on Y axis
             }
-            int relase = ReleaseDC(IntPtr.Zero, hdc);//Release
             double width = Convert.ToDouble(axmap.Size.Width) / Convert.ToDouble(dpiX);//Inch
             double height = Convert.ToDouble(axmap.Size.Height) / Convert.ToDouble(dpiY);//Inch
 
@@ -362,13 +354,11 @@ namespace LorviTec
         {
             float dpiX;
             float dpiY;
-            IntPtr hdc = GetDC(IntPtr.Zero);
-            using (Graphics g = Graphics.FromHdc(hdc))//Locking in a Graphics object        
+            using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))//Locking in a Graphics object        
             {
                 dpiX = g.DpiX;//DPI of the screen on X axis
                 dpiY = g.DpiY;//DPI of the screen on Y axis
             }
-            int relase = ReleaseDC(IntPtr.Zero, hdc);//Release
             double width = Convert.ToDouble(axmap.Size.Width) / Convert.ToDouble(dpiX);//Inch
             double height = Convert.ToDouble(axmap.Size.Height) / Convert.ToDouble(dpiY);//Inch
 

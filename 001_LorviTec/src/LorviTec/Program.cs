@@ -3,7 +3,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using LorviTec.Classes;
 using System.IO;
-using LorviTec.Updater;
 
 
 namespace LorviTec

@@ -7,23 +7,16 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using utils;
 using AxMapWinGIS;
-using LorviTec.DOuts;
 using LorviTec.Forms;
 using nameSpacePlot;
 using nameSpaceZoom;
-using otherApp;
-using MapPointExtractor;
-using osr_cs;
-using SSCInputs;
 using Microsoft.VisualBasic;
 
 namespace LorviTec
 {
     public partial class frmI2IMode : Form, ICallback
     {
-        static int _int_FORM_TYPE = 0;
 
         private void getImageDetails(string strFileName)
         {
@@ -316,7 +309,7 @@ namespace LorviTec
             uint uiLabelColor = clsStaticOptionsForShapes.aav2LabelColor;
             uint uiSLPointColor = clsStaticOptionsForShapes.aav2SLPointColor;
             uint uiIDPointColor = clsStaticOptionsForShapes.aav2IDPointColor;
-            utils.utils objUtils = new utils.utils();
+            LorviTec.utils objUtils = new LorviTec.utils();
             uint uiHIGHLIGHT = objUtils.RGB(255, 0, 0);
             uint uiGREEN = objUtils.RGB(0, 255, 0);
             uint uiBLUE = objUtils.RGB(0, 0, 255);
@@ -383,7 +376,7 @@ namespace LorviTec
             uint uiLabelColor = clsStaticOptionsForShapes.aav2LabelColor;
             uint uiSLPointColor = clsStaticOptionsForShapes.aav2SLPointColor;
             uint uiIDPointColor = clsStaticOptionsForShapes.aav2IDPointColor;
-            utils.utils objUtils = new utils.utils();
+            LorviTec.utils objUtils = new LorviTec.utils();
             uint uiHIGHLIGHT = objUtils.RGB(255, 0, 0);
             uint uiGREEN = objUtils.RGB(0, 255, 0);
             uint uiBLUE = objUtils.RGB(0, 0, 255);

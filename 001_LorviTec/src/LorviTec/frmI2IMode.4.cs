@@ -10,9 +10,6 @@ namespace LorviTec
 {
     public partial class frmI2IMode : Form, ICallback
     {
-        #region "Global Variables"
-        public static string _strIChipsPath = null;
-        #endregion
         #region "Open a Project File"
 
         public bool saveProject()

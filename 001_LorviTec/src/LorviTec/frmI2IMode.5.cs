@@ -5,21 +5,12 @@ using System.Windows.Forms;
 using MapWinGIS;
 using System.Xml.Linq;
 using Microsoft.VisualBasic;
-using GdalUtilities;
 using LorviTec.Forms;
-using MapWindow._Extensions;
 
 namespace LorviTec
 {
     public partial class frmI2IMode : Form, ICallback
     {
-		#region Fields
-		internal double[] Error { get; }  //returns an array of the error
-
-		private static int _int_FORM_TYPE;
-		public static string _strIChipsPath;
-		#endregion Fields
-
 		#region Events
 		void BtnSlideBar_MouseCaptureChanged(object sender, EventArgs e)
 		{

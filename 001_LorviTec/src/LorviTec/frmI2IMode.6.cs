@@ -4,11 +4,8 @@ using System.Windows.Forms;
 using System.Data;
 using System.Linq;
 using MapWinGIS;
-using MapWinUtility;
 using System.Xml.Linq;
-using nsAccuracyAnalyst.Forms;
 using System.Diagnostics;
-using GeoPdf;
 using System.Drawing;
 using nsAccuracyAnalyst;
 using LorviTec.Forms;
@@ -19,8 +16,6 @@ namespace LorviTec
     public partial class frmI2IMode : Form, ICallback
     {
         #region Variables
-        //global variable declaration.
-        public static string _strIChipsPath = null;
         #endregion
 
         #region Open Project

@@ -158,15 +158,6 @@ namespace LorviTec
 
         #endregion
 
-        #region Properties
-
-        /// <summary>
-        /// Static variable to hold the options of the open project during session.
-        /// </summary>
-        public static string _strOptionsConfig = "";
-
-        #endregion
-
         #endregion
 
         #region Calling A2I's Forms
@@ -695,7 +686,7 @@ namespace LorviTec
 
         private void multiProjectAnalysisToolToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmMultiProjectAnalysisTool _frmMulti = new frmMultiProjectAnalysisTool();
+            Forms.frmMultiProjectAnalysisTool _frmMulti = new Forms.frmMultiProjectAnalysisTool();
             _frmMulti.ShowDialog();
         }
         #endregion

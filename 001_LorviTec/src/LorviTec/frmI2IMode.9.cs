@@ -31,9 +31,6 @@ namespace LorviTec
         // This is used for NODATA
         private static double _dblNODATA = -9999;
 
-        // This is used for whether the CSV mpt/mspt/mvpt information has Replicates (Project ID and Zone groups) or not
-        public static bool _LoadedCSVhasReps = false;
-
         // This holds the path of the IChips executable to use for our container
         public static string _strIChipsPath = "";
 

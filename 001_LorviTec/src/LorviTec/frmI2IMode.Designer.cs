@@ -10,7 +10,6 @@ namespace LorviTec
 
     partial class frmI2IMode
     {
-        public static string _strOptionsConfig;
 
 private void LoadOptions()
 {
@@ -522,7 +521,7 @@ private void saveOptions(string DefaultPath)
             int intHandle = -1;
             string strFileName = null;
             AAMapUtilities ClsAAMapUtilities = new AAMapUtilities();
-            bool blnGotContainedShape = ClsAAMapUtilities.ReCheckExtentsOfShape(_SHPfile, projX, projY, out intRowID);
+            bool blnGotContainedShape = new clsExtentsCheck().ReCheckExtentsOfShape(_SHPfile, projX, projY, out intRowID);
             
             try 
             {

@@ -8,9 +8,7 @@ using System.Data.SqlClient;
 using System.Resources;
 using AxMapWinGIS;
 using LorviTec.Forms;
-using AAnmvmess;
 using System.Security.AccessControl;
-using LorviTec.Sheet;
 
 namespace LorviTec
 {
@@ -67,6 +65,20 @@ namespace LorviTec
                 propertiesPolygonStripMenuItem.Enabled = false;
             }
         }
+        private bool _blnArrowModeOn = false;
+        private bool _blnDrawCircle = false;
+        private bool _blnMovePoint = false;
+        private bool _blnHighlightSquareBlue = false;
+
+        /// <summary>
+        /// Puts the map back in the mode it starts in: no cursor tool and the default map cursor.
+        /// </summary>
+        private void InitializeMode()
+        {
+            m_axmap.CursorMode = tkCursorMode.cmNone;
+            m_axmap.MapCursor = tkCursor.crsrMapDefault;
+        }
+
         public void LoadDraggedImages()
         {
             // Clear any image stuff
@@ -374,7 +386,7 @@ namespace LorviTec
                             {
                                 m_axmap.set_ShapeLayerDrawLine(_intShpPointLayerHandle, true);
                                 m_axmap.set_ShapeLayerDrawFill(_intShpPointLayerHandle, true);
-                                System.Drawing.Color a = clsStaticOptionsForShapes.aav2SLPointColor;
+                                m_axmap.set_ShapeLayerPointColor(_intShpPointLayerHandle, clsStaticOptionsForShapes.aav2SLPointColor);
                                 m_axmap.set_ShapeLayerPointSize(_intShpPointLayerHandle, Convert.ToSingle(clsStaticOptionsForShapes.aav2SLPointSize));
                             }
                             else

@@ -19,8 +19,6 @@ namespace LorviTec
         public static string _strOptionsConfig = Path.GetTempPath().ToString() + @"\AA_Options\Options.conf";
         #endregion
 
-        public static bool _LoadedCSVhasReps = false;
-
         #region AddManualGPSAddDelegateError
         public delegate void AddManualGPSAddDelegate1(DataTable manGPS);
         #endregion

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using AxMapWinGIS;
 using LorviTec.Forms;
 using MapWinGIS;
-using LorviTec.AppCode;
 using System.Diagnostics.Eventing;
 using System.Xml.Linq;
 using System.Xml.Serialization;
@@ -790,9 +789,9 @@ namespace LorviTec
 
         private void createOverviewToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string exePath = @"..\..\..\..\Gdal\gdalwin32-1.6\bin\gdaladdo.exe";
+            string exePath = Path.Combine(Application.StartupPath, @"..\..\..\..\Gdal\gdalwin32-1.6\bin\gdaladdo.exe");
 
-            string commandArgs = @" -r nearest -ro """ + _strSHPFileName + @"""";
+            string commandArgs = @" -r nearest -ro """ + _IMG.Filename + @"""";
             commandArgs +=  @" 2 4 8 16";
 
             System.IO.Directory.SetCurrentDirectory(Application.StartupPath) ;

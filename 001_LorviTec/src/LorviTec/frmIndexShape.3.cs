@@ -12,30 +12,14 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using MapWinGIS;
 using PdfSharp;
-using utilities;
-using aavarpt;
 using System.Data.OleDb;
 using LorviTec.Forms;
-using LorviTecUtilities;
-using osr_csharp;
-using gdal_csharp;
-using nameSpaceStructureExtensions;
-using nameSpaceMDBMaker;
 using nameSpaceCallback;
 
-using AccuracyAnalystForAutoCAD;
 using System.Reflection.Emit;
 
 using nsAccuracyAnalyst;
-using nsStaticCompass;
-using nsStaticAccuracyAnalyst;
-using nsFileIO;
-using nsStaticMDBNaming;
 
-using nsAAPrs_Trans;
-using nsAAPrs_TransCoordinateSystem;
-using nsAAPrs_TransRasterMosaic;
-using nsMapPDFUtils;
 namespace LorviTec
 {
     public partial class frmIndexShape : Form, MapWinGIS.ICallback

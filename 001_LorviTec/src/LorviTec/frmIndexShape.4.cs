@@ -2,7 +2,6 @@ using System.Linq;
 
 using System.Xml.Linq;
 using MapWinGIS;
-using MapWinInterfaces;
 using System.IO;
 using System.Data;
 using System.Windows.Forms;

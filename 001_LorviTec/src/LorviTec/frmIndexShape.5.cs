@@ -1,10 +1,5 @@
-using ATI.CAA.Forms;
 using LorviTec.Forms;
-using LorviTec.clsLorviTecStats;
-using nameSpaceProjectInfo;
 using nameSpaceReport;
-using nameSpaceWriteToFile;
-using osgeoGDAL;
 using System;
 using System.Data;
 using System.Drawing;
@@ -12,11 +7,7 @@ using System.IO;
 using System.Windows.Forms;
 using MapWinGIS;
 using System.Threading;
-using ATI.CAA.Import;
 using System.Drawing.Imaging;
-using LorviTec.Utilities;
-using MapWinUtility;
-using static LorviTec.clsLorviTecStats.globalVariables;
 namespace LorviTec
 {
     public partial class frmIndexShape : Form, MapWinGIS.ICallback

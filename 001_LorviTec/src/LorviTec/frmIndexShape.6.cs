@@ -5,35 +5,20 @@ using System.Security.Cryptography;
 using System.Drawing;
 using System.IO;
 using LorviTec;
-using LorviTec.GDALInterop;
-using LorviTec.ogr2ogr;
 using MapWinGIS;
 using LorviTec.Forms;
-using OSGeo.OGR;
 
 using AxMapWinGIS;
 using System.Data.SqlTypes;
-using LorviTec.e00UserInfo;
-using namespaceIndividualExtractPhoto;
 using nameSpaceZoom;
 using nameSpacePlot;
-using LorviTec.e00ExtentsCheck;
-using LorviTec.e00AASurvey;
-using LorviTec.e00Selection;
 using namespaceToolboxTester;
 using System.IO.Compression;
-using LorviTec.e00AADBBrowser;
-using namespaceAAMultiComponent;
-using LorviTec.e00ShapeFile;
 
 namespace LorviTec
 {
     public partial class frmIndexShape: Form, ICallback
    {
-        private static int _int_FORM_TYPE;
-
-        internal double[] Error { get; }
-
         private void BtnBrowseImage_Click(object sender, EventArgs e)
         {
             RemoveNeighbourLayer();

@@ -18,7 +18,6 @@ namespace LorviTec
     public partial class frmIndexShape : Form, ICallback
     {
         #region Variables
-        private static int _int_FORM_TYPE;
         #endregion Variables
 
         #region Methods

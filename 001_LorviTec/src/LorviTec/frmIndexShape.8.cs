@@ -9,7 +9,6 @@ using System.Data.OleDb;
 using MapWinGIS;
 using AxMapWinGIS;
 using LorviTec.Forms;
-using LorviTec.Report;
 using nsAccuracyAnalyst;
 using System.Drawing.Imaging;
 using ScreenShot;
@@ -338,8 +337,6 @@ namespace LorviTec
             btnIdentifier_Selected();
 
         }
-
-        public static string _strOptionsConfig;
 
 
         private void cbShowSurveyedLocation_CheckedChanged(object sender, EventArgs e)

@@ -15,8 +15,6 @@ namespace LorviTec
 {
     public partial class frmIndexShape : Form, ICallback
     {
-        public static string _strOptionsConfig;
-
         private void loadMultipleFormOptions()
         {
             XDocument loadedData = new XDocument();

@@ -5,16 +5,11 @@ using MapWinGIS;
 using System.IO;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
-using numberArray;
-using osr_csharp;
 using namespaceToolboxTester;
-using namespaceExtractRaster;
-using nameSpaceSketching;
 using nameSpaceZoom;
 using nameSpacePlot;
 using System.Xml.Linq;
 using LorviTec.Forms;
-using namespaceLineFileBuilder;
 
 // ReSharper disable once CheckNamespace
 namespace LorviTec
@@ -349,6 +344,7 @@ namespace LorviTec
         }
         private void frmIndexShape_Load(object sender, System.EventArgs e)
         {
+            if (_intLOADED > 0) return; // already run by the constructor (bload): running it again on Show would clear the opened project
             this.MouseWheel += FrmIndexShape_MouseWheel;
 
             newLegend = new frmLegend(ref m_axmap, "FRMINDEX");
@@ -459,7 +455,7 @@ namespace LorviTec
                     {
                         _blnCellValueChanged = true;
                         _StatusRowNumber = e.RowIndex;
-                        Point loc = new Point();
+                        System.Drawing.Point loc = new System.Drawing.Point();
                         loc.X = dataGridView1.GetCellDisplayRectangle(0, e.RowIndex, false).X;
                         loc.Y = dataGridView1.GetCellDisplayRectangle(0, e.RowIndex, false).Y;
                         PointToScreen(loc);

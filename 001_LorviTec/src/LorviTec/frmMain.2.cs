@@ -5,7 +5,6 @@ using System.IO;
 using System.Data;
 using System.Windows.Forms;
 using AxMapWinGIS;
-using MapWin;
 using MapWinGIS;
 using System.Xml.Linq;
 using System.Xml.XPath;

@@ -8,7 +8,6 @@ using System.Xml.Linq;
 using MapWinGIS;
 using LorviTec;
 using nsAccuracyAnalyst;
-using nsLoadData;
 using Microsoft.VisualBasic;
 
 namespace LorviTec

@@ -2,14 +2,10 @@ using System;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
-using nameSpaceReportParameters;
-using MapWinUtility.Examples;
 using LorviTec;
 using System.Data.Odbc;
 using MapWinGIS;
 using System.Security.AccessControl;
-using nameSpaceStaticData;
-using nameSpaceStaticValues;
 using System.Linq;
 
 namespace LorviTec
@@ -784,7 +780,7 @@ namespace LorviTec
                     if (_SlideBarValue != 0)
                     {
                         _SavedSlideBarValue = _SlideBarValue;
-                        this.UserInformation.SaveZoomExtent = _SavedSlideBarValue;
+                        UserInformation.SaveZoomExtent = _SavedSlideBarValue;
                         mapUtils.setScaleAccordingToSavedExtent(ref axMap1, _Xcurrent, _Ycurrent, Convert.ToDouble(txtCurrentScale.Text), this._dblScaleIncrements, this._dblSteps, this.BtnSlideBar.Value, ref this.txtCurrentScale, _SavedSlideBarValue);
                     }
                     else

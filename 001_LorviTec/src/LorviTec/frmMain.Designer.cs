@@ -7,13 +7,9 @@ using System.Drawing;
 using System.Data;
 using System.Diagnostics;
 using AxMapWinGIS;
-using xmlReader;
-using AAFunctions;
-using RPFunctions;
 using LorviTec.Forms;
 using System.Security.Permissions;
 using LorviTec.Classes;
-using LorviTec.Classes.MicrosoftExcelWork;
 
 namespace LorviTec
 {
@@ -353,7 +349,7 @@ namespace LorviTec
 			this.txtBoxThreshold.Enabled = false;
 		}
 		private void txtBoxThreshold_KeyDown(System.Object sender, System.Windows.Forms.KeyEventArgs e) {
-			AAFunctions.validate valid = new AAFunctions.validate();
+			LorviTec.validate valid = new LorviTec.validate();
 			bool blnValid = valid.validateDataTable2Cols(ref this._globalDataTable);
 		    if (blnValid) {
 		        if (e.KeyValue == 13) {
@@ -597,7 +593,7 @@ namespace LorviTec
 		private void accuracyAnalystWindowToolStripMenuItem_Click(System.Object sender, System.EventArgs e) {
 			exportToolStripMenuItem.HideDropDown();
 			this.Refresh();
-			Image screenShot = null;
+			System.Drawing.Image screenShot = null;
 		    try {
 		        ScreenShot.ScreenCapture sc = new ScreenShot.ScreenCapture();
 				screenShot = sc.CaptureWindowToFile(this.Handle);
@@ -624,7 +620,7 @@ namespace LorviTec
 		}
 		private void circularErrorPlotToolStripMenuItem_Click(System.Object sender, System.EventArgs e) {
 		    bool blnIsValid = false;
-		    AAFunctions.validate valid = new AAFunctions.validate();
+		    LorviTec.validate valid = new LorviTec.validate();
 		    if (_blnProjectLoaded && _blnChrtLoaded && (_blnImageLoaded && _blnChrtLoaded)) {
 		        if (_globalDataTable != null) {
 		            DataTable current;

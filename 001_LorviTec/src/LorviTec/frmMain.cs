@@ -5,17 +5,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Linq.Expressions;
 using System.IO;
-using LorviTec.Utilities;
 using LorviTec.Forms;
 using System.Runtime.InteropServices;
-using MapWinUtility;
 using System.Data.OleDb;
 
 using Microsoft.SqlServer.Server;
-using static LorviTec.Forms.frmSetComments;
 using MapWinGIS;
-using LorviTec.Reporting;
-using LorviTec.AAChart;
 
 namespace LorviTec
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Linq;
 using System.Windows.Forms;
-using MapWinGIS;
-using MapWinInterfaces;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -295,7 +293,7 @@ namespace nameSpacePlot
             arrayUpdates();
             Bitmap newPicture = new Bitmap(vectordisplay.Width, vectordisplay.Height);
 
-            newPicture = (Bitmap)Image.FromFile(axMapScreenShot, true);
+            newPicture = (Bitmap)Image.FromFile(axMapScreenShot.Replace('\\', System.IO.Path.DirectorySeparatorChar), true);
             System.Drawing.Size resizedImageSize = new System.Drawing.Size();
             resizedImageSize.Width = x;
             resizedImageSize.Height = y;

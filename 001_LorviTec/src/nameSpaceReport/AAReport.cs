@@ -19,6 +19,7 @@ using PointF = System.Drawing.PointF;
 
 namespace nameSpaceReport {
     internal class AAreport : IDisposable {
+        static AAreport() { PdfSharp.Fonts.DebianFontResolver.Install(); } // fonts for PDFsharp under Mono (see stubs/PdfSharp)
         public DataTable _dataTableUsed = new DataTable() ;
         public DataTable _dataTableNotUsed = new DataTable() ;
         public double[] _dblErrorData ;
@@ -37,8 +38,8 @@ namespace nameSpaceReport {
         private XFont _dftFont_Times12 = new XFont("Times" , 12 , XFontStyle.Bold) ;
         private XFont _dftFont_Times10 = new XFont("Times" , 10 , XFontStyle.Bold , _dftFont_UnicodeOptions) ;
         private XFont _dftFont_TimeUnicode12 = new XFont("Times" , 12 , XFontStyle.Bold , _dftFont_UnicodeOptions) ;
-        private XImage _ximage_VELTEVIKLogo = LorviTec.Properties.Resources._logo ;
-        private XImage _ximage_VELTEVIKDetailedLogo = LorviTec.Properties.Resources._company_info_logo ;
+        private XImage _ximage_VELTEVIKLogo = LorviTec.Properties.Resources._logo.ToXImage() ;
+        private XImage _ximage_VELTEVIKDetailedLogo = LorviTec.Properties.Resources._company_info_logo.ToXImage() ;
         private Pen _dftPen_Black = new Pen(Color.Black) ;
         private Color _dftColor_Black = Color.Black ;
         private Pen _dftPen ;
@@ -599,11 +600,11 @@ namespace nameSpaceReport {
 
                         if (dblError > UserInformation.ThresholdValue)
                         {
-                            xbrush = Brushes.Red;
+                            xbrush = Brushes.Red.ToXBrush();
                         }
                         else
                         {
-                            xbrush = Brushes.Black;
+                            xbrush = Brushes.Black.ToXBrush();
                         }
 
                         // point number
@@ -669,11 +670,11 @@ namespace nameSpaceReport {
 
                         if (dblError > UserInformation.ThresholdValue)
                         {
-                            xbrushText = Brushes.Red;
+                            xbrushText = Brushes.Red.ToXBrush();
                         }
                         else
                         {
-                            xbrushText = Brushes.Black;
+                            xbrushText = Brushes.Black.ToXBrush();
                         }
 
                         // point number
@@ -700,9 +701,9 @@ namespace nameSpaceReport {
                             var dblOffsetY = Math.Abs((double)_dataTableUsed.Rows[j]["Y2"] - (double)_dataTableUsed.Rows[j]["Y1"]) ;
                             var dblError = Math.Sqrt(dblOffset * dblOffset + dblOffsetY * dblOffsetY) ;
                             if (dblError > UserInformation.ThresholdValue) {
-                                xbrush = Brushes.Red ;
+                                xbrush = Brushes.Red.ToXBrush() ;
                             } else {
-                                xbrush = Brushes.Black ;
+                                xbrush = Brushes.Black.ToXBrush() ;
                             }
 
                             drRow = _dataTableUsed.Rows[j];
@@ -791,7 +792,7 @@ namespace nameSpaceReport {
 
                 var xg = XGraphics.FromPdfPage(page) ;
 
-                DrawHeader(page , xg , _defaultBrush , "Coordinates and Offsets of Unanalyzed Locations") ;
+                DrawHeader(page , xg , _defaultBrush.ToXBrush() , "Coordinates and Offsets of Unanalyzed Locations") ;
                 var tTop = new XTable(0 , 128 , page.Width, -1 , 4, fontItalic10, itemBackground, XPens.Gray, XStringFormats.TopLeft);
                 tTop.SetColumnWidth(0 , 25) ;
                 tTop.SetColumnWidth(1 , 25) ;
@@ -849,7 +850,7 @@ namespace nameSpaceReport {
                     tTop.SetColumnWidth(0, 25d);
                     tTop.SetColumnWidth(1, 25d);
 
-                    var row = new XRow(i + 1, new XCell(stringext.tobool(r["USE"]) ? LorviTec.Properties.Resources._checked : LorviTec.Properties.Resources._unchecked), r["ID"], stringext.ifempty(stringext.str(r["DESC"]), "n/a"));
+                    var row = new XRow(i + 1, new XCell((stringext.tobool(r["USE"]) ? LorviTec.Properties.Resources._checked : LorviTec.Properties.Resources._unchecked).ToXImage()), r["ID"], stringext.ifempty(stringext.str(r["DESC"]), "n/a"));
 
                     if (highlighted) row.Brush = XBrushes.Red;
 
@@ -872,7 +873,7 @@ namespace nameSpaceReport {
                     tBottom.DrawTable(xg);
                 }
 
-                DrawFooter(page , xg , _defaultBrush) ;
+                DrawFooter(page , xg , _defaultBrush.ToXBrush()) ;
             }
         }
         #endregion
@@ -892,7 +893,7 @@ namespace nameSpaceReport {
 
                 var xg = XGraphics.FromPdfPage(page) ;
 
-                DrawHeader(page , xg , _defaultBrush , "Coordinates and Offsets of Analyzed Locations") ;
+                DrawHeader(page , xg , _defaultBrush.ToXBrush() , "Coordinates and Offsets of Analyzed Locations") ;
                 var tTop = new XTable(0 , 128 , page.Width, -1 , 4, fontItalic10, itemBackground, XPens.Gray, XStringFormats.TopLeft);
                 tTop.SetColumnWidth(0, 25) ;
                 tTop.SetColumnWidth(1, 25) ;
@@ -917,7 +918,7 @@ namespace nameSpaceReport {
                     tTop.SetColumnWidth(0 , 25) ;
                     tTop.SetColumnWidth(1 , 25) ;
 
-                    var row = new XRow(i + 1, new XCell(stringext.tobool(r["USE"]) ? LorviTec.Properties.Resources._checked : LorviTec.Properties.Resources._unchecked), r["ID"], stringext.ifempty(stringext.str(r["DESC"]), "n/a"));
+                    var row = new XRow(i + 1, new XCell((stringext.tobool(r["USE"]) ? LorviTec.Properties.Resources._checked : LorviTec.Properties.Resources._unchecked).ToXImage()), r["ID"], stringext.ifempty(stringext.str(r["DESC"]), "n/a"));
 
                     if (highlighted) row.Brush = XBrushes.Red;
 
@@ -941,7 +942,7 @@ namespace nameSpaceReport {
                     tBottom.DrawTable(xg);
                 }
 
-                DrawFooter(page, xg, _defaultBrush);
+                DrawFooter(page, xg, _defaultBrush.ToXBrush());
             }
         }
         #endregion

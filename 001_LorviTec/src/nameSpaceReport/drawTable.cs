@@ -46,7 +46,7 @@ namespace nameSpaceReport
             if (dbTable.Columns.Contains("DESC"))
                 g.DrawString(dr["DESC"].str(), font1, c, new XRect(310, y, (double)p.Width - 10, (double)p.Height - 70), XStringFormats.TopLeft);
             dbTable.AcceptChanges();
-            XImage z = dr["USE"].tobool() ? LorviTec.Properties.Resources._checked : LorviTec.Properties.Resources._unchecked;
+            XImage z = (dr["USE"].tobool() ? LorviTec.Properties.Resources._checked : LorviTec.Properties.Resources._unchecked).ToXImage();
             g.DrawImage(z, 30, y);
             z.Dispose();
 
@@ -97,7 +97,7 @@ namespace nameSpaceReport
             if (dbTable.Columns.Contains("DESC"))
                 g.DrawString(dr["DESC"].str(), font1, c, new XRect(310, y, (double)p.Width - 10, (double)p.Height - 70), XStringFormats.TopLeft);
             dbTable.AcceptChanges();
-            XImage image = dr["USE"].tobool() ? LorviTec.Properties.Resources._checked : LorviTec.Properties.Resources._unchecked;
+            XImage image = (dr["USE"].tobool() ? LorviTec.Properties.Resources._checked : LorviTec.Properties.Resources._unchecked).ToXImage();
             g.DrawImage(image, 30, y);
             image.Dispose();
 
@@ -143,7 +143,7 @@ namespace nameSpaceReport
             if (dbTable.Columns.Contains("DESC"))
                 g.DrawString(dr["DESC"].str(), fnt3, c, new XRect(310, y, (double)p.Width - 10, (double)p.Height - 70), XStringFormats.TopLeft);
             dbTable.AcceptChanges();
-            XImage image = dr["USE"].tobool() ? LorviTec.Properties.Resources._checked : LorviTec.Properties.Resources._unchecked;
+            XImage image = (dr["USE"].tobool() ? LorviTec.Properties.Resources._checked : LorviTec.Properties.Resources._unchecked).ToXImage();
             g.DrawImage(image, 30, y);
             image.Dispose();
 
@@ -188,8 +188,8 @@ namespace nameSpaceReport
             gfx_table[0].DrawString(ID, fnt3, XBrushes.Red, new XRect(0, y, (double)tablePage[0].Width - 10, (double)tablePage[0].Height - 70), XStringFormats.TopLeft);
             gfx_table[0].DrawString(str3, fnt4, XBrushes.Blue, new XRect(50, y, (double)tablePage[0].Width - 10, (double)tablePage[0].Height - 70), XStringFormats.TopLeft);
             gfx_table[0].DrawLine(p1, new System.Drawing.PointF(20, (float)y + 20), new System.Drawing.PointF((int)tablePage[0].Width.Value, (float)y + 20));
-            XImage image = LorviTec.Properties.Resources._checked;
-            XImage image2 = LorviTec.Properties.Resources._unchecked;
+            XImage image = LorviTec.Properties.Resources._checked.ToXImage();
+            XImage image2 = LorviTec.Properties.Resources._unchecked.ToXImage();
             dbTable.AcceptChanges();
             if (System.Convert.ToBoolean(dbTable.Rows[i]["USE"]))
             {
@@ -275,8 +275,8 @@ namespace nameSpaceReport
             gfx_table[page].DrawLine(p1, new Point(20, 173), new Point((int)tablePage[0].Width.Value, 173));
             gfx_table[page].DrawString(str3, fnt4, XBrushes.Blue, new XRect(50, y, (double)tablePage[0].Width - 10, (double)tablePage[0].Height - 70), XStringFormats.TopLeft);
             gfx_table[page].DrawLine(p1, new System.Drawing.PointF(20, (float)y + 20), new System.Drawing.PointF((int)tablePage[0].Width.Value, (float)y + 20));
-            XImage image = LorviTec.Properties.Resources._checked;
-            XImage image2 = LorviTec.Properties.Resources._unchecked;
+            XImage image = LorviTec.Properties.Resources._checked.ToXImage();
+            XImage image2 = LorviTec.Properties.Resources._unchecked.ToXImage();
             dbTable.AcceptChanges();
             if (System.Convert.ToBoolean(dbTable.Rows[curcid]["USE"]))
             {
@@ -357,8 +357,8 @@ namespace nameSpaceReport
             gfx_table[page].DrawLine(p1, new Point(20, 173), new Point((int)tablePage[0].Width.Value, 173));
             gfx_table[page].DrawString(str3, fnt4, XBrushes.Blue, new XRect(50, y, (double)tablePage[0].Width - 10, (double)tablePage[0].Height - 70), XStringFormats.TopLeft);
             gfx_table[page].DrawLine(p1, new System.Drawing.PointF(20, (float)y + 20), new System.Drawing.PointF((int)tablePage[0].Width.Value, (float)y + 20));
-            XImage image = LorviTec.Properties.Resources._checked;
-            XImage image2 = LorviTec.Properties.Resources._unchecked;
+            XImage image = LorviTec.Properties.Resources._checked.ToXImage();
+            XImage image2 = LorviTec.Properties.Resources._unchecked.ToXImage();
             dbTable.AcceptChanges();
             if (System.Convert.ToBoolean(dbTable.Rows[cur_point - 1]["USE"]))
             {

@@ -61,7 +61,7 @@ namespace LorviTec.Classes
 
       Bitmap bm = new Bitmap(statusTrackDisplay.Width, statusTrackDisplay.Height);
 
-      bm = (Bitmap)Image.FromFile(axMapScreenShotBMP + "\\" + "StatusTrackPlot.bmp", true);      
+      bm = (Bitmap)Image.FromFile((axMapScreenShotBMP + "\\" + "StatusTrackPlot.bmp").Replace('\\', System.IO.Path.DirectorySeparatorChar), true);      
 
       displayBitmap(ref bm, axMapScreenShotBMP, statusTrackDisplay);
 

@@ -5,17 +5,16 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using MapWinGIS;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using LorviTec;
 using LorviTec.Properties;
-using LorviTec.nsAccuracyAnalyst;
 
 namespace LorviTec.Classes
 {
     class rptImageReview
     {
+        static rptImageReview() { PdfSharp.Fonts.DebianFontResolver.Install(); } // fonts for PDFsharp under Mono (see stubs/PdfSharp)
         public double[] _dblErrorData;
 
         public DataTable _dataTableUsed = new DataTable();
@@ -37,8 +36,8 @@ namespace LorviTec.Classes
         private XFont _dftFont_Times12 = new XFont(@"Times", 12, XFontStyle.Bold);
         private XFont _dftFont_Times10 = new XFont(@"Times", 10, XFontStyle.Bold);
 
-        private XImage _ximage_SISLogo = Resources._logo;
-        private XImage _ximage_SISDetailedLogo = Resources._company_info_logo;
+        private XImage _ximage_SISLogo = Resources._logo.ToXImage();
+        private XImage _ximage_SISDetailedLogo = Resources._company_info_logo.ToXImage();
 
         private Pen _dftPen_Black = new Pen(Color.Black);
         private Color _dftColor_Black = Color.Black;
@@ -722,7 +721,7 @@ namespace LorviTec.Classes
         public void rptImageReviewDrawRowFirstPage(int i, XGraphics[] gfx_table, PdfPage[] tablePage)
         {
 
-            XBrush brush = Brushes.Gray;
+            XBrush brush = Brushes.Gray.ToXBrush();
             XFont lgnd_1Font_Times12 = new XFont(@"Times", 12, XFontStyle.Regular);
             XFont lgnd_1Font_Times10 = new XFont(@"Times", 10, XFontStyle.Bold);
             XFont lgnd_1Font_Times10_2 = new XFont(@"Times", 10, XFontStyle.Regular);
@@ -783,7 +782,7 @@ namespace LorviTec.Classes
             row_num = (i + intAcceptedImagesCntStart).ToString() + ")";
 
             double Top = (i * 30) + 153; ;
-            XBrush brush = Brushes.Gray;
+            XBrush brush = Brushes.Gray.ToXBrush();
             XFont lgnd_1Font_Times12 = new XFont(@"Times", 12, XFontStyle.Regular);
             Pen black_Pen1 = new Pen(Color.Black);
             XFont lgnd_1Font_Times10 = new XFont(@"Times", 10, XFontStyle.Bold);
@@ -837,7 +836,7 @@ namespace LorviTec.Classes
             row_num = (i + intAcceptedImagesCntStart).ToString() + ")";
 
             double Top = (i * 30) + 153; ;
-            XBrush brush = Brushes.Gray;
+            XBrush brush = Brushes.Gray.ToXBrush();
             XFont lgnd_1Font_Times12 = new XFont(@"Times", 12, XFontStyle.Regular);
             Pen black_Pen1 = new Pen(Color.Black);
             XFont lgnd_1Font_Times10 = new XFont(@"Times", 10, XFontStyle.Bold);
@@ -883,7 +882,7 @@ namespace LorviTec.Classes
         public void rptImageReviewPointsDrawRowFirstPage(int i, XGraphics[] gfx_table, PdfPage[] tablePage)
         {
 
-            XBrush brush = Brushes.Gray;
+            XBrush brush = Brushes.Gray.ToXBrush();
             XFont lgnd_1Font_Times12 = new XFont(@"Times", 12, XFontStyle.Regular);
             XFont lgnd_1Font_Times10 = new XFont(@"Times", 10, XFontStyle.Bold);
             XFont lgnd_1Font_Times10_2 = new XFont(@"Times", 10, XFontStyle.Regular);
@@ -996,7 +995,7 @@ namespace LorviTec.Classes
             double halfMark = Top + 45;
 
 
-            XBrush brush = Brushes.Gray;
+            XBrush brush = Brushes.Gray.ToXBrush();
             XFont lgnd_1Font_Times12 = new XFont(@"Times", 12, XFontStyle.Regular);
             Pen black_Pen1 = new Pen(Color.Black);
             XFont lgnd_1Font_Times10 = new XFont(@"Times", 10, XFontStyle.Bold);
@@ -1101,7 +1100,7 @@ namespace LorviTec.Classes
             double halfMark = Top + 45;
 
 
-            XBrush brush = Brushes.Gray;
+            XBrush brush = Brushes.Gray.ToXBrush();
             XFont lgnd_1Font_Times12 = new XFont(@"Times", 12, XFontStyle.Regular);
             Pen black_Pen1 = new Pen(Color.Black);
             XFont lgnd_1Font_Times10 = new XFont(@"Times", 10, XFontStyle.Bold);
@@ -1252,7 +1251,7 @@ namespace LorviTec.Classes
                 //Used
                 if (Convert.ToBoolean(this._dataTableUsed.Rows[i]["USE"]) == true)
                 {
-                    XBrush brush = Brushes.Black;
+                    XBrush brush = Brushes.Black.ToXBrush();
                     string idFieldValue = "Point " + this._dataTableUsed.Rows[i]["ID"].ToString() + ":";
 
                     gfxFirstMiniPage.DrawString(idFieldValue, this._dftFont_Times14, brush, new XRect(0, 75, pageFirstMiniPage.Width - 10, pageFirstMiniPage.Height - 10), XStringFormats.TopLeft);
@@ -1331,7 +1330,7 @@ namespace LorviTec.Classes
                     {
                         #region Used Photo 2
 
-                        XBrush brush = Brushes.Black;
+                        XBrush brush = Brushes.Black.ToXBrush();
                         string idFieldValue2 = "Point " + this._dataTableUsed.Rows[j]["ID"].ToString() + ":";
 
                         gfxFirstMiniPage.DrawString(idFieldValue2, this._dftFont_Times14, brush, new XRect(0, pageFirstMiniPage.Height.Value / 2 + 45, pageFirstMiniPage.Width - 10, pageFirstMiniPage.Height - 10), XStringFormats.TopLeft);

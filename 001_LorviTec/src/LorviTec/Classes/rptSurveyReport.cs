@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using PdfSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using System.Drawing.Drawing2D;
@@ -8,8 +9,7 @@ using System.Drawing;
 using System.IO;
 using LorviTec.Classes;
 using System.Diagnostics;
-using InControlFinalRebuild.Classes;
-using LorviTec.Classes.nameSpaceReport;
+using nameSpaceReport;
 using System.Data.OleDb;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
@@ -19,14 +19,13 @@ using System.Security.Permissions;
 using AxMapWinGIS;
 using System.Data;
 using MapWinGIS;
-using LorviTec.Forms.ModifyForms;
 using LorviTec.Forms;
-using AutomatingDataPrep_In_GIS_;
 
 namespace LorviTec.Classes
 {
     internal class rptSurveyReport
     {
+        static rptSurveyReport() { PdfSharp.Fonts.DebianFontResolver.Install(); } // fonts for PDFsharp under Mono (see stubs/PdfSharp)
         #region Variables
 
         //Variable for constructing the Report  
@@ -45,8 +44,8 @@ namespace LorviTec.Classes
         private XFont _dftFont_Times10 = new XFont("Times", 10, XFontStyle.Bold);
         private static XPdfFontOptions _dftFont_UnicodeOptions = new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfFontEmbedding.Default);
         private XFont _dftFont_TimeUnicode12 = new XFont("Times", 12, XFontStyle.Bold, _dftFont_UnicodeOptions);
-        private XImage _ximage_VELTEVIKLogo = Properties.Resources._logo;
-        private XImage _ximage_VELTEVIKDetailedLogo = Properties.Resources._company_info_logo;
+        private XImage _ximage_VELTEVIKLogo = Properties.Resources._logo.ToXImage();
+        private XImage _ximage_VELTEVIKDetailedLogo = Properties.Resources._company_info_logo.ToXImage();
         private Pen _dftPen;
         private Pen _dftPen_Skinny;
         private Pen _dftPen_Black = new Pen(System.Drawing.Color.Black);
@@ -66,8 +65,8 @@ namespace LorviTec.Classes
         public int _intNumMatchIMG;
         public string _strPolyID;
         private string _strThresHeader = "";
-        private string[] _PhotoPath = LorviTec.Classes.staticCompleteDataTableWithPaths.PhotoPath;
-        private string[] _SketchPath = LorviTec.Classes.staticCompleteDataTableWithPaths.SketchPath;
+        private string[] _PhotoPath = staticCompleteDataTableWithPaths.PhotoPath;
+        private string[] _SketchPath = staticCompleteDataTableWithPaths.SketchPath;
         private string ImagePathExtension = ".jpg";
         //Variables for taking in all of the generated tables, and photos
         private string[] _strAssociatetdImagePaths_Used;
@@ -139,7 +138,7 @@ namespace LorviTec.Classes
                 }
                 else
                 {
-                    XImage ximageLogo = XImage.FromFile(Classes.StaticReportOptions.customLogoPath);
+                    XImage ximageLogo = XImage.FromFile(StaticReportOptions.customLogoPath);
                     if (ximageLogo.PixelWidth <= 290 && ximageLogo.PixelHeight <= 65)
                     {
                         gfx_table[0].DrawImage(ximageLogo, 0, -10);
@@ -219,7 +218,7 @@ namespace LorviTec.Classes
                         }
                         else
                         {
-                            XImage ximageLogo = XImage.FromFile(Classes.StaticReportOptions.customLogoPath);
+                            XImage ximageLogo = XImage.FromFile(StaticReportOptions.customLogoPath);
                             if (ximageLogo.PixelWidth <= 290 && ximageLogo.PixelHeight <= 65)
                             {
                                 gfx_table[i].DrawImage(ximageLogo, 0, -10);
@@ -329,7 +328,7 @@ namespace LorviTec.Classes
                 }
                 else
                 {
-                    XImage ximageLogo = XImage.FromFile(Classes.StaticReportOptions.customLogoPath);
+                    XImage ximageLogo = XImage.FromFile(StaticReportOptions.customLogoPath);
                     if (ximageLogo.PixelWidth <= 290 && ximageLogo.PixelHeight <= 65)
                     {
                         gfx_imagePage.DrawImage(ximageLogo, 0, -10);
@@ -508,7 +507,7 @@ namespace LorviTec.Classes
                 }
                 else
                 {
-                    XImage ximageLogo = XImage.FromFile(Classes.StaticReportOptions.customLogoPath);
+                    XImage ximageLogo = XImage.FromFile(StaticReportOptions.customLogoPath);
                     if (ximageLogo.PixelWidth <= 290 && ximageLogo.PixelHeight <= 65)
                     {
                         gfx_imagePage.DrawImage(ximageLogo, 0, -10);
@@ -647,7 +646,7 @@ namespace LorviTec.Classes
             }
             else
             {
-                XImage ximageLogo = XImage.FromFile(Classes.StaticReportOptions.customLogoPath);
+                XImage ximageLogo = XImage.FromFile(StaticReportOptions.customLogoPath);
                 if (ximageLogo.PixelWidth <= 290 && ximageLogo.PixelHeight <= 65)
                 {
                     gfx_table[0].DrawImage(ximageLogo, 0, -10);
@@ -724,7 +723,7 @@ namespace LorviTec.Classes
                     }
                     else
                     {
-                        XImage ximageLogo = XImage.FromFile(Classes.StaticReportOptions.customLogoPath);
+                        XImage ximageLogo = XImage.FromFile(StaticReportOptions.customLogoPath);
                         if (ximageLogo.PixelWidth <= 290 && ximageLogo.PixelHeight <= 65)
                         {
                             gfx_table[i].DrawImage(ximageLogo, 0, -10);
@@ -826,7 +825,7 @@ namespace LorviTec.Classes
             }
             else
             {
-                XImage ximageLogo = XImage.FromFile(Classes.StaticReportOptions.customLogoPath);
+                XImage ximageLogo = XImage.FromFile(StaticReportOptions.customLogoPath);
                 if (ximageLogo.PixelWidth <= 290 && ximageLogo.PixelHeight <= 65)
                 {
                     gfx_SummaryPage.DrawImage(ximageLogo, 0, -10);
@@ -979,8 +978,8 @@ namespace LorviTec.Classes
             gfx_table[0].DrawLine(rowPen_Black, new System.Drawing.Point(20, 153), new System.Drawing.Point(560, 153)); //Header Bottom Line
             string _idText = dataTable.Rows[i]["ID"].ToString();
             gfx_table[0].DrawString(_idText, _textFontBold, XBrushes.Blue, new XRect(50, y_pos_row - 10, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
-            XImage image_Checked = (XImage)Properties.Resources._checked;
-            XImage image_UnChecked = (XImage)Properties.Resources._unchecked;
+            XImage image_Checked = Properties.Resources._checked.ToXImage();
+            XImage image_UnChecked = Properties.Resources._unchecked.ToXImage();
             dataTable.AcceptChanges();
             
             if (Convert.ToBoolean(dataTable.Rows[i]["USE"]) == true)
@@ -1096,8 +1095,8 @@ namespace LorviTec.Classes
             string _idText = dataTable.Rows[_curPoint]["ID"].ToString();
             //start table with pake point data
             gfx_table[page].DrawString(_idText, _textFontBold1, XBrushes.Blue, new XRect(50, y_pos_row, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
-            XImage image_Checked = (XImage)Properties.Resources._checked;
-            XImage image_UnChecked = (XImage)Properties.Resources._unchecked;
+            XImage image_Checked = Properties.Resources._checked.ToXImage();
+            XImage image_UnChecked = Properties.Resources._unchecked.ToXImage();
             dataTable.AcceptChanges();
             // checks & unchecks data point leftside
             if (Convert.ToBoolean(dataTable.Rows[i]["USE"]) == true)
@@ -1199,8 +1198,8 @@ namespace LorviTec.Classes
             string _idText = dataTable.Rows[cur_point - 1]["ID"].ToString();
             //start table with pake point data
             gfx_table[page].DrawString(_idText, _textFontBold1, XBrushes.Blue, new XRect(50, y_pos_row - 10, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
-            XImage image_Checked = (XImage)Properties.Resources._checked;
-            XImage image_UnChecked = (XImage)Properties.Resources._unchecked;
+            XImage image_Checked = Properties.Resources._checked.ToXImage();
+            XImage image_UnChecked = Properties.Resources._unchecked.ToXImage();
             dataTable.AcceptChanges();
             // checks & unchecks data point leftside
             if (Convert.ToBoolean(dataTable.Rows[i]["USE"]) == true)
@@ -1302,8 +1301,8 @@ namespace LorviTec.Classes
             //Check use checkbox, and ID lines
             gfx_table[0].DrawString(_columnText, _textFont_Common, XBrushes.Red, new XRect(0, y_pos_row, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
             //Adding in images for checkbox values
-            XImage image_Checked = (XImage)Properties.Resources._checked;
-            XImage image_UnChecked = (XImage)Properties.Resources._unchecked;
+            XImage image_Checked = Properties.Resources._checked.ToXImage();
+            XImage image_UnChecked = Properties.Resources._unchecked.ToXImage();
             dbTable.AcceptChanges();
             if (Convert.ToBoolean(dbTable.Rows[i]["USE"]) == true)
             {
@@ -1406,8 +1405,8 @@ namespace LorviTec.Classes
             gfx_table[page].DrawString(_columnText, _textFont_Common, XBrushes.Red, new XRect(0, y_pos_row, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
 
             //Check use checkbox, and ID lines
-            XImage image_Checked = (XImage)Properties.Resources._checked;
-            XImage image_UnChecked = (XImage)Properties.Resources._unchecked;
+            XImage image_Checked = Properties.Resources._checked.ToXImage();
+            XImage image_UnChecked = Properties.Resources._unchecked.ToXImage();
             dbTable.AcceptChanges();
             if (Convert.ToBoolean(dbTable.Rows[i]["USE"]) == true)
             {
@@ -1480,8 +1479,8 @@ namespace LorviTec.Classes
             gfx_table[page].DrawString(_columnText, _textFont_Common, XBrushes.Red, new XRect(0, y_pos_row, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
 
             //Check use checkbox, and ID lines
-            XImage image_Checked = (XImage)Properties.Resources._checked;
-            XImage image_UnChecked = (XImage)Properties.Resources._unchecked;
+            XImage image_Checked = Properties.Resources._checked.ToXImage();
+            XImage image_UnChecked = Properties.Resources._unchecked.ToXImage();
             dbTable.AcceptChanges();
             if (Convert.ToBoolean(dbTable.Rows[i]["USE"]) == true)
             {

@@ -15,6 +15,5 @@ namespace LorviTec.Forms
 
         private static double _dblNODATA = -9999;
 
-        private static string _strApplicationPath = null;
     }
 }

@@ -13,10 +13,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using BeltaNor.Classes;
 using MapWinGIS;
 using nsAccuracyAnalyst;
-using nsRaster;
 
 namespace LorviTec.Forms
     {

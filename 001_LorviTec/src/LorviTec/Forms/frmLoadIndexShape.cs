@@ -15,8 +15,6 @@ using System.Windows.Forms;
 using LorviTec;
 using MapWinGIS;
 using System.IO;
-using static LorviTec.Forms.frmI2IMode;
-using static LorviTec.Forms.frmIndexShape;
 
 
 

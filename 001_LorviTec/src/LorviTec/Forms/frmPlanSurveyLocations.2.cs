@@ -16,9 +16,6 @@ namespace LorviTec.Forms
 
 	public partial class frmPlanSurveyLocations : Form
 	{
-		private static string _strApplicationPath;
-		public static string _strDefaultPlanningFilePath;
-
 		private bool usedSaveMapImage(int rowCount, string strPath)
 		{
 			bool blnReturn = false;

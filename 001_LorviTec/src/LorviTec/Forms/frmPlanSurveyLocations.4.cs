@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using LorviTec.Custom_Classes;
 using MapWinGIS;
 using Microsoft.VisualBasic;
 using nsAccuracyAnalyst;
@@ -14,11 +13,6 @@ namespace LorviTec.Forms
 {
     public partial class frmPlanSurveyLocations : Form
     {
-        private static string _strApplicationPath = string.Empty;
-        public static string _strOptionsConfig = string.Empty;
-        public static string _strDefaultPlanningFilePath = string.Empty;
-        public static frmIndexShape _ParentForm;
-
         private void drawCirclesForReport(int intHighlight)
         {
             double x, y;

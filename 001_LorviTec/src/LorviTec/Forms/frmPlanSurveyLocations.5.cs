@@ -1,10 +1,8 @@
 using AxMapWinGIS;
 using LorviTec.Properties;
-using LorviTec.database;
 using MapWinGIS;
 using namespaceToolboxTester;
 using nsAccuracyAnalyst;
-using OSGeo.OGR;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -901,8 +899,6 @@ namespace LorviTec.Forms
             }
             return strFileName;
         }
-
-        public static string _strDefaultPlanningFilePath = Application.StartupPath + @"\DOCS\TEMP_FORMS_DATA\savedTempPlanningFile.txt";
 
         private void axMap1_PreviewKeyDown(System.Object sender, PreviewKeyDownEventArgs e)
         {

@@ -284,24 +284,5 @@ namespace LorviTec.Forms
         #endregion
 
         #endregion
-
-        private static string _strApplicationPath;
-        /// <summary>
-        /// Static, so every instance of this form uses the same trail file path.
-        /// </summary>
-        public static string _strDefaultPlanningFilePath;
-
-        /// <summary>
-        /// Disposes the designer components only when called with disposing set to true, then
-        /// passes the call on to the base form.
-        /// </summary>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

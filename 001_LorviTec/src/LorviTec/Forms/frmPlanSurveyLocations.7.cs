@@ -1,6 +1,6 @@
 namespace LorviTec.Forms
 {
-    public partial class frmPlanSurveyLocations : System.Windows.Forms.Form
+    public partial class frmSinglePlanSurveyLocations : System.Windows.Forms.Form
     {
         private static double _dblNODATA = -9999d;
         private static string _strApplicationPath = null;
@@ -8,6 +8,6 @@ namespace LorviTec.Forms
         public static bool blnDoneLoadCSV = false;
         public static string _strOptionsConfig = string.Concat(System.Windows.Forms.Application.CommonAppDataPath, "\\Options.conf");
         public static string _strDefaultPlanningFilePath = string.Concat(System.Windows.Forms.Application.CommonAppDataPath, "\\AA_ProjectPlanner_Temp.txt");
-        public static frmIndexShape _ParentForm = new frmIndexShape(false);
+        public static frmMain _ParentForm;
     }
 }

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using MapWinGIS;
-using ChartTools;
 using System.Data;
-using LorviTec.Classes.StaticClasses;
 using System.IO;
 using System.ComponentModel;
 using Image = MapWinGIS.Image;
@@ -140,9 +138,10 @@ namespace LorviTec.Forms
         #endregion
         #region Generic Defined Object Properties
         #region Form Defined Object Functions
+        private static double _dblNODATA = -9999d;
         private static string _strApplicationPath;
-        public static string _strOptionsConfig;
-        public static string _strDefaultPlanningFilePath;
+        public static string _strOptionsConfig = string.Concat(System.Windows.Forms.Application.CommonAppDataPath, "\\Options.conf");
+        public static string _strDefaultPlanningFilePath = string.Concat(System.Windows.Forms.Application.CommonAppDataPath, "\\AA_ProjectPlanner_Temp.txt");
         #endregion
 
         public double _dblXMin = 0;
@@ -157,7 +156,6 @@ namespace LorviTec.Forms
         #endregion
 
         #region Form Controls
-        private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton btnZoomIn;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;

@@ -7,7 +7,6 @@
  * through clsFileHandler. The two chip-name format boxes are kept mutually exclusive by their
  * change handlers.
  */
-using LorviTec.Helper;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

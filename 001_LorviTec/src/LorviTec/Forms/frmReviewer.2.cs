@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using MapWinGIS;
-using nsSSCProt;
 using nsAccuracyAnalyst;
 using LorviTec;
 using LorviTec.Forms;

@@ -8,9 +8,7 @@ using MapWinGIS;
 using AxMapWinGIS;
 using System.IO;
 using OSGeo.GDAL;
-using OSGeo.OGR;
 using OSGeo.OSR;
-using MapWinInterfaces;
 using System.Xml.Linq;
 using System.Data.SqlClient;
 using Microsoft.VisualBasic;
@@ -19,10 +17,6 @@ namespace LorviTec.Forms
 {
     public partial class frmReviewer : Form
     {
-        private static double _dblNODATA;
-        public static bool _blnMultipleAcceptReject = false;
-        public static string strAnalystInitials = null;
-
         public void LoadFullModeImages()
         {
             //Added to clear all loaded images (Image Layers in the Map control)

@@ -7,20 +7,12 @@ using nsAccuracyAnalyst;
 using MapWinGIS;
 using namespaceToolboxTester;
 using nameSpaceZoom;
-using clipboard;
 using System.IO;
-using osgeo.gdal;
-using nsImagePropertiesEventHandler;
 
 namespace LorviTec.Forms
 {
     public partial class frmReviewer : Form
     {
-        private static double _dblNODATA;
-        private static string _strApplicationPath;
-        public static bool _blnMultipleAcceptReject;
-        public static string _strDefaultReviewFilePath;
-
         private bool loadImage(string strFileName, int intShape)
         {
             bool blnLoaded = false;

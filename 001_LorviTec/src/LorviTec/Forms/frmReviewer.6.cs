@@ -12,11 +12,6 @@ namespace LorviTec.Forms
 {
     public partial class frmReviewer : System.Windows.Forms.Form
     {
-        #region "Declarations"
-        private static string _strApplicationPath = Application.StartupPath;
-        public static string _strOptionsConfig = _strApplicationPath + "\\AA_Options.xml";
-        #endregion
-
 
         #region SaveReview
 
@@ -623,11 +618,11 @@ namespace LorviTec.Forms
             {
                 if (_blnShpFileLoaded)
                 {
-                    LorviTec.Classes.clsFileHandler clsFile = new LorviTec.Classes.clsFileHandler();
+                    LorviTec.clsFileHandler clsFile = new LorviTec.clsFileHandler();
                     string strCSV = clsFile.saveReviewPointsDialog();
                     if (strCSV != null)
                     {
-                        LorviTec.Classes.clsExportCSV myNewCSV = new clsExportCSV();
+                        clsExportCSV myNewCSV = new clsExportCSV();
                         myNewCSV.savePoints(strCSV, _globalDataTable, dataGridView1);
                     }
                 }
@@ -655,11 +650,11 @@ namespace LorviTec.Forms
                 {
                     if (_globalDataTable.Rows.Count > 0)
                     {
-                        LorviTec.Classes.clsFileHandler File = new LorviTec.Classes.clsFileHandler();
+                        LorviTec.clsFileHandler File = new LorviTec.clsFileHandler();
                         string strNew = File.saveConvertedReviewShapefileDialog();
                         if (strNew != null)
                         {
-                            LorviTec.Classes.clsPoints2SHP myNewShp = new LorviTec.Classes.clsPoints2SHP();
+                            LorviTec.clsPoints2SHP myNewShp = new LorviTec.clsPoints2SHP();
                             myNewShp.ptsToSHPConversion(strNew, _globalDataTable, strX, strY, strReason, strFullReason);
                         }
                     }

@@ -8,13 +8,11 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using LorviTec.Classes;
-using LORVITEC.Classes;
 using MapWinGIS;
 using AxMapWinGIS;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.FileIO;
 using nsAccuracyAnalyst;
-using StringEXT;
 using SearchOption = System.IO.SearchOption;
 
 namespace LorviTec.Forms
@@ -94,13 +92,6 @@ namespace LorviTec.Forms
             }
         }
 
-        public static bool _blnMultipleAcceptReject = false;
-
-        public static bool blnInitialsAssigned = false;
-        public static string strAnalystInitials;
-
-        public static string _strOptionsConfig;
-
         private void LoadOptions()
         {
             staticOptionsForComments.DataTablesClear();
@@ -119,10 +110,6 @@ namespace LorviTec.Forms
                 dblDataTable.Columns.Add("Abbreviation", typeof(string));
             }
         }
-
-        public static bool _LoadedCSVhasReps = false;
-        public static bool blnDoneLoadCSV = false;
-        public static string _strDefaultReviewFilePath;
 
         private void btnSvContextExtent_Click_1(object sender, EventArgs e)
         {            
@@ -177,7 +164,7 @@ namespace LorviTec.Forms
                     if (strPathReviewCSVFilename != null)
                     {
                         DataTable dtblNewTemp = new DataTable();
-                        blnLoadedCSV = clsReviewerSaveHandler.CSVreadMultipleColumns(strPathReviewCSVFilename, out dtblNewTemp, _globalDataTable.Rows.Count);
+                        blnLoadedCSV = clsReviewerSaveHandler.CSVreadMultipleColumns(strPathReviewCSVFilename, ref dtblNewTemp, _globalDataTable.Rows.Count);
 
                         if (blnLoadedCSV)
                         {

@@ -376,7 +376,7 @@ namespace LorviTec.Forms
             exportToolStripMenuItem.HideDropDown();
             this.Refresh();
 
-            Image img = null;
+            System.Drawing.Image img = null;
 
             try
             {
@@ -786,17 +786,6 @@ namespace LorviTec.Forms
         {
 
         }
-
-        /// <summary>
-        /// Static, so the application path is shared by all instances; it is handed to each new
-        /// fixed-scale window.
-        /// </summary>
-        private static string _strApplicationPath;
-        /// <summary>
-        /// Public static path of the working trail file, shared by every instance; the undo, redo
-        /// and new-trail actions all read or delete the file at this path.
-        /// </summary>
-        public static string _strDefaultReviewFilePath;
 
         /// <summary>
         /// Disposes designer components only on an explicit dispose, not during finalization, then

@@ -1,7 +1,6 @@
 using LorviTec;
 #if!ALT
 using LorviTec.Classes;
-using LorviTec.Utilities;
 using nsAccuracyAnalyst;
 #endif
 using LorviTec.Forms;
@@ -176,8 +175,6 @@ namespace LorviTec.Forms
         }
 
         private static string _strApplicationPath;
-        public static string _strOptionsConfig;
-        public static string _strDefaultReviewFilePath;
 
         #endregion Members
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using MapWinGIS;
 using System.IO;
 using OSGeo.GDAL;
-using LorviTec.StringManipulations;
 using nsAccuracyAnalyst;
 
 

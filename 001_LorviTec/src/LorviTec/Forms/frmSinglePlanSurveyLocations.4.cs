@@ -14,7 +14,6 @@ using MapWinGIS;
 using System.IO;
 using nsAccuracyAnalyst;
 using ScreenShot;
-using nsAccuracyAnalyst.DataExports;
 using System.Diagnostics;
 
 namespace LorviTec.Forms

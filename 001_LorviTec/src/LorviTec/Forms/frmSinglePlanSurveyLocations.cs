@@ -10,7 +10,6 @@ using LorviTec.Classes;
 using OSGeo.GDAL;
 using LorviTec.Forms;
 using nsAccuracyAnalyst;
-using LorviTec.Classes.Snap_Shot_Map;
 
 namespace LorviTec.Forms
 {
