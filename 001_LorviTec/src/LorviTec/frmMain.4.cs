@@ -404,7 +404,7 @@ namespace LorviTec
 
         private void createOverviewToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string strCmdRoot = @"..\..\..\..\Gdal\gdalwin32-1.6\bin\gdaladdo.exe";
+            string strCmdRoot = System.IO.Path.Combine(Application.StartupPath, @"..\..\..\..\Gdal\gdalwin32-1.6\bin\gdaladdo.exe");
             string strCmdArgs = @" -r nearest -ro """ + _strFileName + @"""";
             strCmdArgs += " 2 4 8 16";
 
