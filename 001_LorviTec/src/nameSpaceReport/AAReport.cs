@@ -1419,7 +1419,7 @@ namespace nameSpaceReport {
             if (filename != null && document.PageCount > 0) {
                 try {
                     document.Save(filename) ;
-                    Process.Start(filename) ;
+                    try { Process.Start(filename) ; } catch (System.ComponentModel.Win32Exception) { }
                     bSaved = true ;
                 } catch (IOException ex) {
                     var sError = ex.Message.ToString();

@@ -1413,7 +1413,7 @@ namespace LorviTec.Classes
                 try
                 {
                     document.Save(filename);
-                    Process.Start(filename);
+                    try { Process.Start(filename); } catch (System.ComponentModel.Win32Exception) { }
                 }
                 catch (IOException ex)
                 {

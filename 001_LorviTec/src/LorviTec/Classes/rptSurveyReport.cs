@@ -1563,7 +1563,7 @@ namespace LorviTec.Classes
                 {
                     document.Save(filename);
                     //Start the Saved file so the user can see it and verify it
-                    Process.Start(filename);
+                    try { Process.Start(filename); } catch (System.ComponentModel.Win32Exception) { }
                 }
                 catch (IOException ex)
                 {

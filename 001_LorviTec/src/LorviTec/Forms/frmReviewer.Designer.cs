@@ -125,7 +125,6 @@ namespace LorviTec.Forms
             newToolStripMenuItem.Text = "New";
             reviewTrailToolStripMenuItem.Name = "reviewTrailToolStripMenuItem";
             reviewTrailToolStripMenuItem.Text = "Review Trail";
-            reviewTrailToolStripMenuItem.Click += reviewTrailToolStripMenuItem_Click;
             reviewTrailToolStripMenuItem.Click += reviewTrailToolStripMenuItem_Click_1;
             loadToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { reviewTrailToolStripMenuItem1 });
             loadToolStripMenuItem.Name = "loadToolStripMenuItem";
@@ -139,7 +138,6 @@ namespace LorviTec.Forms
             toolStripSeparator14.Name = "toolStripSeparator14";
             exitToolStripMenuItem.Name = "exitToolStripMenuItem";
             exitToolStripMenuItem.Text = "Exit";
-            exitToolStripMenuItem.Click += exitToolStripMenuItem_Click;
             exitToolStripMenuItem.Click += exitToolStripMenuItem_Click_1;
             toolsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { fixedScaleReviewToolStripMenuItem, layerManagerToolStripMenuItem, toolStripSeparator12, openPolygonToolStripMenuItem, removePolygonToolStripMenuItem, openPolylineToolStripMenuItem, removePolylineToolStripMenuItem, openPointToolStripMenuItem, removePointToolStripMenuItem });
             toolsToolStripMenuItem.Name = "toolsToolStripMenuItem";
@@ -171,11 +169,9 @@ namespace LorviTec.Forms
             calloutsToolStripMenuItem.Text = "Callouts";
             toCSVToolStripMenuItem.Name = "toCSVToolStripMenuItem";
             toCSVToolStripMenuItem.Text = "To CSV";
-            toCSVToolStripMenuItem.Click += toCSVToolStripMenuItem_Click;
             toCSVToolStripMenuItem.Click += toCSVToolStripMenuItem_Click_1;
             toPointShapefileToolStripMenuItem.Name = "toPointShapefileToolStripMenuItem";
             toPointShapefileToolStripMenuItem.Text = "To Point Shapefile";
-            toPointShapefileToolStripMenuItem.Click += toPointShapefileToolStripMenuItem_Click;
             toPointShapefileToolStripMenuItem.Click += toPointShapefileToolStripMenuItem_Click_1;
             snapShotToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { accuracyAnalystWindowToolStripMenuItem, toolStripSeparator13, mapToolStripMenuItem });
             snapShotToolStripMenuItem.Name = "snapShotToolStripMenuItem";
@@ -192,12 +188,10 @@ namespace LorviTec.Forms
             helpToolStripMenuItem.Text = "Help";
             userManualToolStripMenuItem.Name = "userManualToolStripMenuItem";
             userManualToolStripMenuItem.Text = "User Manual";
-            userManualToolStripMenuItem.Click += userManualToolStripMenuItem_Click;
             userManualToolStripMenuItem.Click += userManualToolStripMenuItem_Click_1;
             toolStripSeparator11.Name = "toolStripSeparator11";
             aboutAccuracyAnToolStripMenuItem.Name = "aboutAccuracyAnToolStripMenuItem";
             aboutAccuracyAnToolStripMenuItem.Text = "About LorviTec";
-            aboutAccuracyAnToolStripMenuItem.Click += aboutAccuracyAnToolStripMenuItem_Click;
             aboutAccuracyAnToolStripMenuItem.Click += aboutAccuracyAnToolStripMenuItem_Click_1;
             // 
             // toolStrip1
@@ -361,7 +355,6 @@ namespace LorviTec.Forms
             btnSvContextExtent.Name = "btnSvContextExtent";
             btnSvContextExtent.Size = new System.Drawing.Size(112, 23);
             btnSvContextExtent.Text = "Save Context Extent";
-            btnSvContextExtent.Click += btnSvContextExtent_Click;
             btnSvContextExtent.Click += btnSvContextExtent_Click_1;
             BtnZoomImage.Location = new System.Drawing.Point(9, 61);
             BtnZoomImage.Name = "BtnZoomImage";
