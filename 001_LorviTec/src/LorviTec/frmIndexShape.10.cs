@@ -271,9 +271,9 @@ namespace LorviTec
             }
             else
             {
-                sf.Close();
                 System.Windows.Forms.MessageBox.Show("Shapefile is of type " + sf.ShapefileType.ToString()
                     + ". \n Select a Shapefile of Polyline / PolylineZ / PolylineM format.");
+                sf.Close();
                 return false;
             }
         }
@@ -356,9 +356,9 @@ namespace LorviTec
             }
             else
             {
-                sf.Close();
                 System.Windows.Forms.MessageBox.Show("Shapefile is of type " + sf.ShapefileType.ToString()
                     + ". \n Select a Shapefile of Point / PointZ / PointM format.");
+                sf.Close();
                 return false;
             }
         }

@@ -495,10 +495,9 @@ namespace LorviTec
             }
             else
             {
-                axMapShapefile.Close();
-
                 MessageBox.Show("Shapefile is of type " +  axMapShapefile.ShapefileType.ToString() 
                     + ". \n Select a Shapefile of Polygon / PolygonZ / PolygonM format.");
+                axMapShapefile.Close();
                 return false;
             }
 

@@ -142,8 +142,8 @@ namespace LorviTec.Forms
                     sf.Close();
                     return true;
                 }
-                sf.Close();
                 "Shape file is of type {0}.\r\nSelect a shape file of type Polygon/Z/M".format(sf.ShapefileType).msgbox_e();
+                sf.Close();
                 return false;
             }
             catch (Exception ex)
