@@ -413,8 +413,8 @@ namespace LorviTec
             this.label10.Text = "Circular Error Plot";
             this.label11.Text = "Vector Offset Plot";
             this.label8.Text = "";
-            this.picturebox_circularPlot.Size = new System.Drawing.Size(220, 220);
-            this.pictureBox_vectorPlot.Size = new System.Drawing.Size(220, 220);
+            this.picturebox_circularPlot.Size = new System.Drawing.Size(240, 220);
+            this.pictureBox_vectorPlot.Size = new System.Drawing.Size(240, 220);
             placeRows(this.groupBox5, 2, this.label10, this.label11, this.picturebox_circularPlot, this.pictureBox_vectorPlot, this.label8);
             //
             // splitContainer2

@@ -335,6 +335,7 @@ namespace LorviTec
             //
             this.dataGridView1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridView1.Name = "dataGridView1";
+            this.dataGridView1.AllowUserToAddRows = false;
             //
             // groupBox4: navigation
             //
@@ -413,8 +414,8 @@ namespace LorviTec
             this.label11.Text = "Vector Offset Plot";
             this.label8.Text = "";
             this.btnRegraph.Text = "Regraph";
-            this.picturebox_circularPlot.Size = new System.Drawing.Size(220, 220);
-            this.pictureBox_vectorPlot.Size = new System.Drawing.Size(220, 220);
+            this.picturebox_circularPlot.Size = new System.Drawing.Size(240, 220);
+            this.pictureBox_vectorPlot.Size = new System.Drawing.Size(240, 220);
             placeRows(this.groupBox5, 2, this.label10, this.label11, this.picturebox_circularPlot, this.pictureBox_vectorPlot, this.btnRegraph, this.label8);
             //
             // splitContainer2
