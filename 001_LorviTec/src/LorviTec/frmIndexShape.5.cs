@@ -385,8 +385,8 @@ namespace LorviTec
                             m_axmap.Refresh();
                             MapWinGIS.Image img1 = m_axmap.SnapShot(m_axmap.Extents);
                             bool tempBool = img1.Save(tempPath3, false, MapWinGIS.ImageType.USE_FILE_EXTENSION, null);
-                            picturebox_circularPlot.Image.Save(tempPath1);
-                            pictureBox_vectorPlot.Image.Save(tempPath2);
+                            picturebox_circularPlot.Image.Save(tempPath1.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                            pictureBox_vectorPlot.Image.Save(tempPath2.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                             AAreport report = new AAreport();
                             report._dblErrorData = report.getError(this);
                             report._dataTableUsed.Columns.Add("USE", typeof(bool));
@@ -516,9 +516,9 @@ namespace LorviTec
             tempMapImage = m_axmap.SnapShot(m_axmap.Extents);
             bnlSaveMapImage = tempMapImage.Save(tmpFile, false, MapWinGIS.ImageType.USE_FILE_EXTENSION, null);
             string newTmpfile = System.IO.Path.ChangeExtension(tmpFile, ".tif");
-            using (System.Drawing.Image bmp1 = System.Drawing.Image.FromFile(tmpFile))
+            using (System.Drawing.Image bmp1 = System.Drawing.Image.FromFile(tmpFile.Replace('\\', System.IO.Path.DirectorySeparatorChar)))
             {
-                bmp1.Save(newTmpfile, System.Drawing.Imaging.ImageFormat.Tiff);
+                bmp1.Save(newTmpfile.Replace('\\', System.IO.Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Tiff);
             }
             m_axmap.Refresh();
             MapWinGIS.Extents axMapExtents = m_axmap.Extents;
@@ -557,8 +557,8 @@ namespace LorviTec
             tempMapImage = m_axmap.SnapShot(m_axmap.Extents);
             bnlSaveMapImage = tempMapImage.Save(tmpFile, false, MapWinGIS.ImageType.USE_FILE_EXTENSION, null);
             string newTmpfile = System.IO.Path.ChangeExtension(tmpFile, ".tif");
-            System.Drawing.Image bmp = System.Drawing.Image.FromFile(tmpFile);
-            bmp.Save(newTmpfile, System.Drawing.Imaging.ImageFormat.Tiff);
+            System.Drawing.Image bmp = System.Drawing.Image.FromFile(tmpFile.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+            bmp.Save(newTmpfile.Replace('\\', System.IO.Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Tiff);
             m_axmap.Refresh();
             MapWinGIS.Extents axMapExtents = m_axmap.Extents;
             createTIFWorldFile(tmpFile, axMapExtents);
@@ -578,7 +578,7 @@ namespace LorviTec
             FileInfo fileWorld = new FileInfo(newFilename);
             StreamWriter writer = fileWorld.CreateText();
 
-            System.Drawing.Bitmap bitmap = (System.Drawing.Bitmap)System.Drawing.Image.FromFile(filename);            
+            System.Drawing.Bitmap bitmap = (System.Drawing.Bitmap)System.Drawing.Image.FromFile(filename.Replace('\\', System.IO.Path.DirectorySeparatorChar));            
             int pixHeight = bitmap.Height;
             int pixWidth = bitmap.Width;
             double xPixelSize = (imgExtents.xMax - imgExtents.xMin) / pixWidth;

@@ -129,9 +129,8 @@ public class frmDefaultColumnSelection : Form
 		}
 		// Rebinding a fresh copy shows the new codes, and the saved index then restores the user's
 		// column selection.
-		this.dtTempDataTable = staticCompleteDataTableWithPaths.CompleteDataTable.Copy();
-		this.dataGridView1.DataSource = this.dtTempDataTable;
-		this.dataGridView1.Refresh();
+		this.dataGridView1.SelectionMode = DataGridViewSelectionMode.CellSelect;
+		this.frmDefaultRowSelection_Load(null, null);
 		this.dataGridView1.MultiSelect = false;
 		if (index >= 0)
 		{
