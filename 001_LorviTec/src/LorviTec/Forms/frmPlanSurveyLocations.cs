@@ -612,7 +612,7 @@ namespace LorviTec.Forms
                                 clsReport._strScaling = txtCurrentScale2.Text ;
 
                                 clsConsistencyCheck clsCons = new clsConsistencyCheck(_strSHPfilename, _strImageFolders, _strImgType);
-                                if (clsCons.checkConsistancy(_strField, false))
+                                if (clsCons.checkFileConsistancy(_strField, false, _strImageFolders))
                                 {
                                     clsCons.getFileListInIndexShp(_strField);
                                 }
