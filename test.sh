@@ -11,7 +11,7 @@ out=tests/LorviTec.Tests/bin/Release/net48
 cp "$packages"/xunit.runner.console/2.9.3/tools/net48/* "$out"/
 log=$(mktemp)
 set +e
-timeout 2400 xvfb-run -a -s "-screen 0 1600x1200x24" mono "$out/xunit.console.exe" "$out/LorviTec.Tests.dll" -parallel none -noshadow "$@" 2>&1 | tee "$log"
+timeout 2400 xvfb-run -a -s "-screen 0 1600x1200x24" mono "$out/xunit.console.exe" "$out/LorviTec.Tests.dll" -parallel none -noshadow -appdomains denied "$@" 2>&1 | tee "$log"
 rc=${PIPESTATUS[0]}
 set -e
 line=$(grep -E "Total: [0-9]+" "$log" | tail -1)

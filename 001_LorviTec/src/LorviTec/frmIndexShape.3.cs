@@ -725,7 +725,7 @@ namespace LorviTec
                 _globalDataTable.Clear();
                 _globalDataTable.AcceptChanges();
                 _globalDataTable = dataTableFilteredVals.Copy();
-                dataGridView1.DataSource = _globalDataTable.Copy();
+                dataGridView1.DataSource = _globalDataTable;
                 dataGridView1.SelectionChanged += dataGridView1_SelectionChanged;
                 dataGridView1.Refresh();
             }

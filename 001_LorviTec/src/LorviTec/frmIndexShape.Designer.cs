@@ -894,6 +894,7 @@ namespace LorviTec
             this.btnCaclRMSE.Size = new System.Drawing.Size(89, 24);
             this.btnCaclRMSE.TabIndex = 43;
             this.btnCaclRMSE.Text = "Calc RMSE";
+            this.btnCaclRMSE.Click += new System.EventHandler(this.button1_Click);
             // 
             // groupBox1: circular error and vector offset plots
             // 

@@ -10,17 +10,13 @@ namespace ScreenShot
     public class ScreenCapture
     {
         /// <summary>
-        /// Returns the pixels the window shows on the screen (its client area).
+        /// Returns the window's own pixels (its client area), drawn by the window into a bitmap.
         /// </summary>
         public Image CaptureWindowToFile(IntPtr handle)
         {
             Control window = Control.FromHandle(handle);
-            Rectangle area = window.RectangleToScreen(window.ClientRectangle);
-            Bitmap bmp = new Bitmap(area.Width, area.Height);
-            using (Graphics g = Graphics.FromImage(bmp))
-            {
-                g.CopyFromScreen(area.Location, Point.Empty, area.Size);
-            }
+            Bitmap bmp = new Bitmap(window.ClientSize.Width, window.ClientSize.Height);
+            window.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
             return bmp;
         }
     }
