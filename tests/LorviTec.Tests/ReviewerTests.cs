@@ -226,5 +226,104 @@ namespace LorviTec.Tests
             var review = System.Xml.Linq.XDocument.Load(aap).Root.Element("Review");
             Assert.Equal(id, (string)review.Element("ReviewGCP").Element("Point").Attribute("ID"));
         }
+
+        // The file names of the tile images on the reviewer's map.
+        static string[] Images(frmReviewer r)
+        {
+            var map = (AxMapWinGIS.AxMap)Get(r, "axMap1");
+            return Enumerable.Range(0, map.NumLayers).Select(i => map.get_GetObject(map.get_LayerHandle(i))).OfType<MapWinGIS.Image>()
+                .Select(i => i.Filename.Split('\\', '/').Last()).Distinct().OrderBy(n => n).ToArray();
+        }
+
+        [Fact] // jobs 52, 53: Load CSV through frmALTSelectionCSV (ID, X1, Y1, CALLOUT ABBREVIATION tagged, header row ignored), then
+                // Export > Callouts > To Point Shapefile writes those points with their reason
+        public void CsvPointsLoadedAndExportedToPointShapefile()
+        {
+            string dir = TestData.NewDir(), shp = Path.Combine(dir, "pts.shp");
+            string csv = TestData.Text(dir, "pts.csv", "ID,X,Y,WHY", "P1,500500,4001500,SH", "P2,501500,4000500,BL");
+            string[] ids = null;
+            Review(r =>
+            {
+                Click(r, "btnLoadCSVFile");
+                ids = ((DataTable)Get(r, "_globalDataTable")).Rows.Cast<DataRow>().Select(d => d["ID"] + "@" + d["X1"] + "," + d["Y1"] + ":" + d["Reason"]).ToArray();
+                Click(r, "toPointShapefileToolStripMenuItem");
+            }, f =>
+            {
+                if (!(f is frmALTSelectionCSV a)) return Answer(f, file: f.Text.Contains("Shapefile") ? shp : csv);
+                var grid = (DataGridView)Get(a, "dataGridView1");
+                string[] tags = { "radioBtnID", "radioBtnX1", "radioBtnY1", "radioBtnReason" };   // column 0 is the reader's NUM_ID
+                for (int c = 0; c < tags.Length; c++) { grid.CurrentCell = grid.Rows[0].Cells[c + 1]; ((RadioButton)Get(a, tags[c])).PerformClick(); }
+                Click(a, "btnOK");
+                return DialogResult.None;
+            });
+            Assert.Equal(new[] { "P1@500500,4001500:SH", "P2@501500,4000500:BL" }, ids);
+            string info = Run("ogrinfo", "-q -al \"" + shp + "\"");
+            Assert.Contains("POINT (500500 4001500)", info);
+            Assert.Contains("POINT (501500 4000500)", info);
+            Assert.Contains("CALLOUT (String) = BL", info);
+        }
+
+        [Fact] // job 58: Image Mode 1 loads the clicked tile, Image Mode 3 its neighbours too; Zoom In halves the view, Full Extent restores it
+        public void ImageModesLoadTilesAndZoomToolsMoveTheView()
+        {
+            string[] one = null, three = null;
+            double full = 0, zoomed = 0, back = 0;
+            Review(r =>
+            {
+                var map = (AxMapWinGIS.AxMap)Get(r, "axMap1");
+                Click(r, "btnFullExtent");
+                full = map.Extents.xMax - map.Extents.xMin;
+                Click(r, "btnIMode1");
+                ClickMap(r, 500500, 4001500);
+                one = Images(r);
+                Click(r, "btnIMode3");
+                ClickMap(r, 500500, 4001500);
+                three = Images(r);
+                Click(r, "btnZoomIn");
+                ClickMap(r, 501000, 4001000);
+                zoomed = map.Extents.xMax - map.Extents.xMin;
+                Click(r, "btnFullExtent");
+                back = map.Extents.xMax - map.Extents.xMin;
+            });
+            Assert.Equal(new[] { "T1.tif" }, one);
+            Assert.Equal(new[] { "T1.tif", "T2.tif", "T3.tif", "T4.tif" }, three);
+            Assert.Equal(full / 2, zoomed, 3);
+            Assert.Equal(full, back, 3);
+        }
+
+        [Fact] // job 59: a review-point reason added in the reviewer's Options is offered for the next callout
+        public void ReasonAddedInReviewerOptionsIsOfferedForCallouts()
+        {
+            DataRow row = null;
+            File.Delete(Path.GetTempPath() + "AA_Options/Options.conf"); // the main window starts on the default options
+            Review(r => { Click(r, "BtnOptions"); Callout(r); row = ((DataTable)Get(r, "_globalDataTable")).Copy().Rows[0]; }, f =>
+            {
+                if (f is frmReviewExclusiveReasons) { All(f).OfType<ComboBox>().First().SelectedItem = "Smudge"; return Press(f, "OK"); }
+                if (!(f is frmOptions o)) return Answer(f);
+                ((TabControl)Get(o, "tabOptions")).SelectedTab = (TabPage)Get(o, "tabComments");
+                using (new Dialogs(e => { ((TextBox)Get(e, "txtComment")).Text = "Smudge"; ((TextBox)Get(e, "txtAbbreviation")).Text = "QZ"; Click(e, "btnOK"); return DialogResult.OK; }))
+                    Click(o, "btnAddReviewPoint");
+                Click(o, "btnSaveDefault");
+                return DialogResult.None;
+            });
+            Assert.Equal("QZ", row["Reason"]);
+            Assert.Equal("Smudge", row["FullReason"]);
+        }
+
+        [Fact] // job 59: Snap Shot > Map and > LorviTec Window write bitmaps of the chosen names; About opens; User Manual says its file is missing
+        public void SnapshotsAboutAndManual()
+        {
+            string dir = TestData.NewDir(), map = Path.Combine(dir, "map.bmp"), win = Path.Combine(dir, "win.bmp");
+            var seen = new List<string>();
+            Review(r =>
+            {
+                foreach (string item in new[] { "mapToolStripMenuItem", "accuracyAnalystWindowToolStripMenuItem", "aboutAccuracyAnToolStripMenuItem", "userManualToolStripMenuItem" })
+                    Click(r, item);
+            }, f => Answer(f, file: f.Text.Contains("Extents") ? map : win), seen);
+            foreach (string bmp in new[] { map, win })
+                using (var b = new System.Drawing.Bitmap(bmp)) Assert.True(b.Width > 100 && b.Height > 100);
+            Assert.Contains(seen, s => s.StartsWith("About "));
+            Assert.Contains(seen, s => s.Contains("SIS_AAV3_USER_GUIDE.pdf doesn't exit."));
+        }
     }
 }

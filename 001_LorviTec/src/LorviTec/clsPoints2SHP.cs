@@ -227,7 +227,7 @@ namespace LorviTec
 
                                 sf0.EditInsertShape(newPoint, ref shpIndex);
                                 bool ctest = sf0.EditCellValue(field_index2, shpIndex, globalDataTable.Rows[row]["Reason"]);
-                                bool ctest2 = sf0.EditCellValue(field_index3, shpIndex, globalDataTable.Rows[row]["Reason_Full"]);
+                                bool ctest2 = sf0.EditCellValue(field_index3, shpIndex, globalDataTable.Rows[row]["FullReason"]);
                                 bool ctest3 = sf0.EditCellValue(field_index4, shpIndex, Convert.ToDouble(globalDataTable.Rows[row]["X1"].ToString()));
                                 bool ctest4 = sf0.EditCellValue(field_index5, shpIndex, Convert.ToDouble(globalDataTable.Rows[row]["Y1"].ToString()));
                                 bool ctest5 = sf0.EditCellValue(field_index6, shpIndex, globalDataTable.Rows[row]["Comment"].ToString());
