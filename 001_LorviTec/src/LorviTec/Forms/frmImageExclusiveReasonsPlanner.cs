@@ -8,18 +8,24 @@ namespace LorviTec.Forms
     /// Asks why an image tile fails the review. The reasons are the reviewer's image exclusion
     /// options (staticOptionsForComments.DataTableReviewImage: Comment and its Abbreviation). On OK
     /// the abbreviation goes to _strReason and the full text to _strFullReviewReason, which the
-    /// caller writes into the tile's detail and fail-reason fields.
+    /// caller writes into the tile's detail and fail-reason fields. frmReviewExclusiveReasons builds on it.
     /// </summary>
     public class frmImageExclusiveReasonsPlanner : Form
     {
-        public frmImageExclusiveReasonsPlanner()
+        private DataTable _dtReasons;
+
+        public frmImageExclusiveReasonsPlanner() : this(staticOptionsForComments.DataTableReviewImage)
+        {
+        }
+
+        protected frmImageExclusiveReasonsPlanner(DataTable dtReasons)
         {
             InitializeComponent();
+            _dtReasons = dtReasons;
 
-            nsAccuracyAnalyst.staticAccuracyAnalystProperties._strReason = "";
-            nsAccuracyAnalyst.staticAccuracyAnalystProperties._strFullReviewReason = "";
+            SetReason("", "");
 
-            foreach (DataRow row in staticOptionsForComments.DataTableReviewImage.Rows)
+            foreach (DataRow row in _dtReasons.Rows)
             {
                 cboReason.Items.Add(Convert.ToString(row["Comment"]));
             }
@@ -29,13 +35,19 @@ namespace LorviTec.Forms
             }
         }
 
-        private void btnOK_Click(object sender, EventArgs e)
+        // Where the abbreviation and the full text of the chosen reason go.
+        protected virtual void SetReason(string strReason, string strFullReason)
+        {
+            nsAccuracyAnalyst.staticAccuracyAnalystProperties._strReason = strReason;
+            nsAccuracyAnalyst.staticAccuracyAnalystProperties._strFullReviewReason = strFullReason;
+        }
+
+        protected virtual void btnOK_Click(object sender, EventArgs e)
         {
             if (cboReason.SelectedIndex > -1)
             {
-                DataRow row = staticOptionsForComments.DataTableReviewImage.Rows[cboReason.SelectedIndex];
-                nsAccuracyAnalyst.staticAccuracyAnalystProperties._strReason = Convert.ToString(row["Abbreviation"]);
-                nsAccuracyAnalyst.staticAccuracyAnalystProperties._strFullReviewReason = Convert.ToString(row["Comment"]);
+                DataRow row = _dtReasons.Rows[cboReason.SelectedIndex];
+                SetReason(Convert.ToString(row["Abbreviation"]), Convert.ToString(row["Comment"]));
             }
             DialogResult = DialogResult.OK;
             Close();
@@ -74,6 +86,6 @@ namespace LorviTec.Forms
 
         private Label lblReason;
         private ComboBox cboReason;
-        private Button btnOK;
+        protected Button btnOK;
     }
 }
