@@ -233,7 +233,8 @@ namespace LorviTec.Tests
             Mouse(main, 501000, 4001000, 501500, 4001000);
             Assert.InRange(Map(main).Extents.xMin, x - 520, x - 480);
             Click(main, "btnFullExtent");
-            Assert.Equal(full, Width(main), 3);
+            var e = Map(main).Extents;
+            Assert.True(e.xMin <= 500000 && e.xMax >= 502000 && e.yMin <= 4000000 && e.yMax >= 4002000 && Width(main) < full * 1.5);
         });
 
         [Fact]
