@@ -51,7 +51,7 @@ namespace LorviTec.Tests
         static DialogResult Answer(Form f)
         {
             Seen.Add(Dialogs.TextOf(f));
-            if (Scripts.TryGetValue(f.GetType(), out var script)) return script(f);
+            if (Scripts.TryGetValue(f.GetType(), out var script)) { try { return script(f); } catch (Exception x) { Seen.Add("exception: " + x.Message); return DialogResult.Cancel; } }   // a throw here would hang the run
             if (f.GetType().Name == "DialogForm")                          // Mono's file dialog
             {
                 object owner = Get(f, "owner");
@@ -96,6 +96,7 @@ namespace LorviTec.Tests
                 return DialogResult.OK;
             }
             if (Dialogs.TextOf(f).EndsWith("Do you want to save the current project?")) return DialogResult.No;
+            if (f.Text == "Select Statistics") return DialogResult.OK;              // OK / Cancel
             return f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance) != null ? DialogResult.Yes : DialogResult.None;
         }
 
@@ -106,6 +107,17 @@ namespace LorviTec.Tests
             var main = new frmIndexShape(false);
             main.Show();
             Click(main, "singleImageProjectToolStripMenuItem");
+            main.Dispose();
+        }
+
+        // Main window → File › Open › Project `aap`; `drive` runs in the single-image window it opens.
+        static void OpenedProject(string aap, Action<frmMain> drive)
+        {
+            Scripts[typeof(frmMain)] = f => { drive((frmMain)f); Click(f, "exitToolStripMenuItem"); return DialogResult.Cancel; };
+            Files.Enqueue(aap);
+            var main = new frmIndexShape(false);
+            main.Show();
+            Click(main, "projectToolStripMenuItem1");
             main.Dispose();
         }
 
@@ -162,12 +174,7 @@ namespace LorviTec.Tests
             Assert.Equal("0", XDocument.Load(aap).Root.Attribute("TYPEID").Value);
 
             // File › Open › Project in the main window hands a TYPEID 0 project to frmMain.
-            Scripts[typeof(frmMain)] = f => { reopened = Points((frmMain)f); Click(f, "exitToolStripMenuItem"); return DialogResult.Cancel; };
-            Files.Enqueue(aap);
-            var main = new frmIndexShape(false);
-            main.Show();
-            Click(main, "projectToolStripMenuItem1");
-            main.Dispose();
+            OpenedProject(aap, m => reopened = Points(m));
 
             Assert.DoesNotContain(Seen, s => s.Contains("not in correct format"));
             Assert.NotNull(reopened);
@@ -216,6 +223,218 @@ namespace LorviTec.Tests
             Assert.InRange(double.Parse(review.Attribute("Y1").Value), 4000700 - reviewPixel, 4000700 + reviewPixel);
             Assert.Equal("kerb corner", review.Attribute("Comment").Value);
             Assert.Equal("AB", review.Attribute("Initials").Value);
+        }
+
+        // The points of a written point shapefile: "x y" per shape (read back with ogr2ogr).
+        static string[] ShapePoints(string shp)
+        {
+            string dir = Path.GetDirectoryName(shp), csv = Path.GetFileNameWithoutExtension(shp) + "_xy.csv";
+            TestData.Run("ogr2ogr", "-f CSV -lco GEOMETRY=AS_XY " + csv + " " + Path.GetFileName(shp), dir);
+            return File.ReadAllLines(Path.Combine(dir, csv)).Skip(1).Select(l => string.Join(" ", l.Split(',').Take(2))).ToArray();
+        }
+
+        // A measured point, then every export of the Export menu; a modal plot window saves its BMP.
+        [Fact]
+        public void ExportsWriteTheUsedPointsPlotsWindowAndMap()
+        {
+            Reset();
+            string dir = TestData.NewDir(), aap = Path.Combine(dir, "single.aap");
+            string image = TestData.GeoTiff(dir, "img", 500000, 4001000);
+            string csv = TestData.Text(dir, "cp.csv", "CP1,500400,4000600", "CP2,502500,4000600");
+            string F(string name) => Path.Combine(dir, name);
+            DataTable measured = null;
+            Func<Form, DialogResult> savePlot = f => { Click(f, "btnSave"); return DialogResult.Cancel; };
+            Scripts[typeof(frmVectorOffsetPlot)] = savePlot;
+            Scripts[typeof(frmCircularPlot)] = savePlot;
+            SingleImageProject(m =>
+            {
+                NewProject(m, image, csv);
+                Click(m, "btnSelectPoint");
+                ClickMap(m, 500410, 4000580);
+                Click(m, "btnCaclRMSE");
+                measured = Points(m);
+                foreach (var export in new[] { ("allUsedPointsToolStripMenuItem", "points.csv"), ("x1Y1ToShapeFileToolStripMenuItem", "x1y1.shp"),
+                    ("x2Y2ToShapeFileToolStripMenuItem", "x2y2.shp"), ("vectorOffsetPlotToolStripMenuItem", "vector.bmp"),
+                    ("accuracyAnalystWindowToolStripMenuItem", "window.bmp"), ("mapToolStripMenuItem", "map.bmp"), ("saveAsToolStripMenuItem", "single.aap"),
+                    ("projectToolStripMenuItem1", "single.aap"), ("circularErrorPlotToolStripMenuItem", "circular.bmp") })   // the circular plot needs an opened project
+                {
+                    Files.Enqueue(F(export.Item2));
+                    Click(m, export.Item1);
+                }
+            });
+
+            DataRow cp1 = measured.Select("ID = 'CP1'")[0];
+            Assert.Empty(Files);
+            string[] lines = File.ReadAllLines(F("points.csv"));
+            Assert.Equal(3, lines.Length);                                  // header and the whole grid
+            Assert.StartsWith("True,CP1,500400.000,4000600.000,," + cp1["X2"] + "," + cp1["Y2"] + "," + cp1["deltaX"], lines[1]);
+            Assert.StartsWith("False,CP2,", lines[2]);
+            Assert.Equal(new[] { "500400 4000600" }, ShapePoints(F("x1y1.shp")));
+            string[] xy2 = ShapePoints(F("x2y2.shp"))[0].Split(' ');
+            Assert.Equal((double)cp1["X2"], double.Parse(xy2[0]), 6);
+            Assert.Equal((double)cp1["Y2"], double.Parse(xy2[1]), 6);
+            foreach (string bmp in new[] { "vector.bmp", "circular.bmp", "window.bmp", "map.bmp" })
+                using (var b = new System.Drawing.Bitmap(F(bmp))) Assert.True(b.Width > 50 && b.Height > 50, bmp);
+        }
+
+        // A saved project whose measured point got a photo, opened again: the photo book shows it, the report lists it.
+        [Fact]
+        public void PhotoBookAndReportOfTheOpenedProject()
+        {
+            Reset();
+            string dir = TestData.NewDir(), aap = Path.Combine(dir, "single.aap"), pdf = Path.Combine(dir, "report.pdf"), photos = Path.Combine(dir, "photos");
+            string image = TestData.GeoTiff(dir, "img", 500000, 4001000);
+            string csv = TestData.Text(dir, "cp.csv", "CP1,500400,4000600");
+            Directory.CreateDirectory(photos);
+            using (var bmp = new System.Drawing.Bitmap(64, 48)) bmp.Save(Path.Combine(photos, "IMG_1.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+            SingleImageProject(m =>
+            {
+                NewProject(m, image, csv);
+                Click(m, "btnSelectPoint");
+                ClickMap(m, 500410, 4000580);
+                Files.Enqueue(aap);
+                Click(m, "saveAsToolStripMenuItem");
+            });
+            XDocument doc = XDocument.Load(aap);
+            doc.Root.Element("GCP").Element("Point").SetAttributeValue("PHOTO_0", "IMG_1");
+            doc.Root.Descendants("Photo_Path").First().Value = photos;
+            doc.Save(aap);
+
+            string book = null, rmse = null;
+            Scripts[typeof(frmReportCustomize_SelectStats)] = f => { Click(f, "btnOK"); return DialogResult.OK; };
+            Scripts[typeof(frmReportCustomize)] = f => { Click(f, "btnSave"); if (f.Visible) Click(f, "btnSave"); return DialogResult.None; };
+            OpenedProject(aap, m =>
+            {
+                Click(m, "btnPhotoBook");
+                var photoBook = Application.OpenForms.OfType<frmPhotoBook>().Single();
+                book = ((Label)Get(photoBook, "pointIDlabel")).Text + " " + ((ListView)Get(photoBook, "ImagesAddListView")).Items.Count;
+                Click(photoBook, "button1");
+                rmse = ((Control)Get(m, "tbRMSER")).Text;
+                Files.Enqueue(pdf);
+                Click(m, "reportToolStripMenuItem");
+            });
+            Assert.Equal("Point CP1 1", book);
+            Assert.True(File.Exists(pdf), string.Join(" | ", Seen));
+            TestData.Run("pdftotext", "-layout report.pdf report.txt", dir);
+            string text = File.ReadAllText(Path.Combine(dir, "report.txt"));
+            Assert.Contains("Point CP1", text);
+            Assert.Matches(@"RmseH:\s+" + double.Parse(rmse).ToString().Replace(".", @"\."), text);
+        }
+
+        // Options add a reason that the grid offers when a point is unchecked; bulk Select All checks it again; Global ID renames the points.
+        [Fact]
+        public void OptionsReasonBulkEditAndGlobalId()
+        {
+            Reset();
+            string dir = TestData.NewDir(), image = TestData.GeoTiff(dir, "img", 500000, 4001000);
+            string csv = TestData.Text(dir, "cp.csv", "CP1,500400,4000600", "CP2,500600,4000400");
+            Scripts[typeof(frmOptions)] = o =>
+            {
+                ((TabControl)Get(o, "tabOptions")).SelectedTab = (TabPage)Get(o, "tabComments");
+                Click(o, "btnAddAAV2");
+                Click(o, "btnSaveDefault");
+                return DialogResult.None;
+            };
+            Scripts[typeof(frmOptionsConfigurationManualEntry)] = e =>
+            {
+                ((TextBox)Get(e, "txtComment")).Text = "Shadow";
+                ((TextBox)Get(e, "txtAbbreviation")).Text = "SH";
+                Click(e, "btnOK");
+                return DialogResult.OK;
+            };
+            Scripts[typeof(frmGlobalID)] = g => { ((TextBox)Get(g, "txtPrefix")).Text = "G"; Click(g, "btnOK"); return DialogResult.OK; };
+            string unchecked_ = null, bulk = null, ids = null;
+            SingleImageProject(m =>
+            {
+                NewProject(m, image, csv);
+                Click(m, "optionsToolStripMenuItem");
+                var grid = (DataGridView)Get(m, "dataGridView1");
+                grid.CurrentCell = grid[0, 1];
+                grid[0, 1].Value = false;                                   // USE unchecked: the reasons menu opens
+                var reasons = (ContextMenuStrip)Get(m, "contextMenuOptionDynamic");
+                Do(() => reasons.Items.Cast<ToolStripItem>().Single(i => i.Text == "Shadow").PerformClick());
+                unchecked_ = Points(m).Rows[1]["USE"] + " " + Points(m).Rows[1]["Reason"];
+                Click(m, "selectAll_BulkEditsContext");
+                bulk = Points(m).Rows[1]["USE"] + " " + Points(m).Rows[1]["Reason"];
+                Click(m, "createGlobalPointIDToolStripMenuItem");
+                ids = string.Join(" ", Points(m).Rows.Cast<DataRow>().Select(r => r["ID"]));
+            });
+            Assert.Equal("False SH", unchecked_);
+            Assert.Contains("Select All Points: Are you sure you want to select all points in the Datagrid? ", Seen);
+            Assert.Equal("True ", bulk);
+            Assert.Equal("G_1 G_2", ids);
+        }
+
+        // A shapefile of one shape, made from its WKT.
+        static string Shape(string dir, string name, string wkt)
+        {
+            TestData.Text(dir, name + ".csv", "WKT,id", "\"" + wkt + "\",1");
+            TestData.Run("ogr2ogr", "-f \"ESRI Shapefile\" " + name + ".shp " + name + ".csv", dir);
+            return Path.Combine(dir, name + ".shp");
+        }
+
+        // The boundary and the three ancillary layers from the menus go on the map over the image, and come off again.
+        [Fact]
+        public void BoundaryAndAncillaryLayersGoOnTheMap()
+        {
+            Reset();
+            string dir = TestData.NewDir(), image = TestData.GeoTiff(dir, "img", 500000, 4001000);
+            string area = Shape(dir, "area", "POLYGON ((500100 4000100,500900 4000100,500900 4000900,500100 4000900,500100 4000100))");
+            string line = Shape(dir, "line", "LINESTRING (500000 4000500,501000 4000500)"), point = Shape(dir, "pt", "POINT (500500 4000500)");
+            string[] on = null, off = null;
+            SingleImageProject(m =>
+            {
+                var map = (AxMapWinGIS.AxMap)Get(m, "axMap1");
+                Func<string[]> layers = () => Enumerable.Range(0, map.NumLayers).Select(i => map.get_GetObject(map.get_LayerHandle(i)))
+                    .Select(l => l is MapWinGIS.Shapefile s ? Path.GetFileName(s.Filename) + " " + s.ShapefileType : "image").ToArray();
+                Click(m, "addProjectInformationToolStripMenuItem");
+                foreach (var open in new[] { ("addImageToolStripMenuItem", image), ("loadBoundaryFileToolStripMenuItem", area),
+                    ("openPolygonStripMenuItem", area), ("openPolylineStripMenuItem", line), ("openPointStripMenuItem", point) })
+                {
+                    Files.Enqueue(open.Item2);
+                    Click(m, open.Item1);
+                }
+                on = layers();
+                foreach (string remove in new[] { "removePolygonStripMenuItem", "removePolylineStripMenuItem", "removePointStripMenuItem" }) Click(m, remove);
+                off = layers();
+            });
+            Assert.Equal(new[] { "image", "area.shp SHP_POLYGON", "area.shp SHP_POLYGON", "line.shp SHP_POLYLINE", "pt.shp SHP_POINT" }, on);
+            Assert.Equal(new[] { "image", "area.shp SHP_POLYGON" }, off);
+        }
+
+        // The image loaded in a new single-image project; `window` runs in the planner (reviewer) opened from its button.
+        static void InSingleWindow<T>(string dir, string button, Action<T> window) where T : Form
+        {
+            string image = TestData.GeoTiff(dir, "img", 500000, 4001000), csv = TestData.Text(dir, "cp.csv", "CP1,500400,4000600");
+            Scripts[typeof(T)] = f => { window((T)f); return DialogResult.Cancel; };
+            frmSingleReviewer.blnInitialsAssigned = true;
+            SingleImageProject(m => { NewProject(m, image, csv); Click(m, button); });
+        }
+
+        // Planner: a planned point exported to CSV and point shapefile, and its survey report.
+        [Fact]
+        public void PlannerExportsAndSurveyReport()
+        {
+            Reset();
+            string dir = TestData.NewDir();
+            string F(string name) => Path.Combine(dir, name);
+            Scripts[typeof(frmCustomLogoSelection)] = f => { Click(f, "btnSave"); return DialogResult.OK; };
+            DataRow row = null;
+            InSingleWindow<frmSinglePlanSurveyLocations>(dir, "BtnPlanSurveyLocations", p =>
+            {
+                Click(p, "btnSelectPoint");
+                ClickMap(p, 500300, 4000300);
+                row = ((DataTable)Get(p, "_globalDataTable")).Copy().Rows[0];
+                foreach (var export in new[] { ("btnExportCSV", "plan.csv"), ("btnExportPointShapefile", "plan.shp"), ("btnPlanSurveyReport", "survey.pdf") })
+                {
+                    Files.Enqueue(F(export.Item2));
+                    Click(p, export.Item1);
+                }
+            });
+            Assert.StartsWith("PT_1," + row["X1"] + "," + row["Y1"] + ",", File.ReadAllLines(F("plan.csv"))[1]);
+            Assert.Equal(new[] { row["X1"] + " " + row["Y1"] }, ShapePoints(F("plan.shp")));
+            TestData.Run("pdftotext", "-layout survey.pdf survey.txt", dir);
+            Assert.Contains("Point PT_1:", File.ReadAllText(F("survey.txt")));
         }
 
         [Fact]

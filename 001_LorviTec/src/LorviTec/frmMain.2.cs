@@ -41,7 +41,7 @@ namespace LorviTec
                             // error handling if error checking passes proceed as normal, else throw exception
                             if (_imgHeight > 0 && _imgWidth > 0 && _imgdx > 0 && _imgdy > 0 && _imgHeight < staticAccuracyAnalystProperties.MAXHEIGHT && _imgWidth < staticAccuracyAnalystProperties.MAXWIDTH)
                             {
-                                axMap1.AddLayer(_IMG, true);
+                                _intIMGLayerHandle = axMap1.AddLayer(_IMG, true);
                                 extentsMapScreenShot();
                                 axMap1.SendMouseMove = true;
                                 axMap1.SendMouseUp = true;
@@ -661,7 +661,7 @@ namespace LorviTec
                     DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle();
                     dataGridViewCellStyle.Format = "F3";
 
-                    for (int i = 2; i < _globalDataTable.Columns.Count ; i++)
+                    for (int i = 2; i < dataGridView1.Columns.Count ; i++)
                     {
                         dataGridView1.Columns[i].DefaultCellStyle = dataGridViewCellStyle;
                         dataGridView1.Columns[i].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -691,7 +691,7 @@ namespace LorviTec
                     drawCircles(dataGridView1.CurrentCellAddress.Y);
                     _blnGRPLoaded = true;
 
-                    for (int i = 0; i < _globalDataTable.Columns.Count; i++)
+                    for (int i = 0; i < dataGridView1.Columns.Count; i++)
                     {
                         dataGridView1.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable; 
                     }
