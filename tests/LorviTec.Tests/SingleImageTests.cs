@@ -97,6 +97,7 @@ namespace LorviTec.Tests
             }
             if (Dialogs.TextOf(f).EndsWith("Do you want to save the current project?")) return DialogResult.No;
             if (f.Text == "Select Statistics") return DialogResult.OK;              // OK / Cancel
+            if (f.Text == "Save Planning File?") return DialogResult.No;
             return f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance) != null ? DialogResult.Yes : DialogResult.None;
         }
 
@@ -384,9 +385,6 @@ namespace LorviTec.Tests
             string[] on = null, off = null;
             SingleImageProject(m =>
             {
-                var map = (AxMapWinGIS.AxMap)Get(m, "axMap1");
-                Func<string[]> layers = () => Enumerable.Range(0, map.NumLayers).Select(i => map.get_GetObject(map.get_LayerHandle(i)))
-                    .Select(l => l is MapWinGIS.Shapefile s ? Path.GetFileName(s.Filename) + " " + s.ShapefileType : "image").ToArray();
                 Click(m, "addProjectInformationToolStripMenuItem");
                 foreach (var open in new[] { ("addImageToolStripMenuItem", image), ("loadBoundaryFileToolStripMenuItem", area),
                     ("openPolygonStripMenuItem", area), ("openPolylineStripMenuItem", line), ("openPointStripMenuItem", point) })
@@ -394,21 +392,54 @@ namespace LorviTec.Tests
                     Files.Enqueue(open.Item2);
                     Click(m, open.Item1);
                 }
-                on = layers();
+                on = Layers(m);
                 foreach (string remove in new[] { "removePolygonStripMenuItem", "removePolylineStripMenuItem", "removePointStripMenuItem" }) Click(m, remove);
-                off = layers();
+                off = Layers(m);
             });
             Assert.Equal(new[] { "image", "area.shp SHP_POLYGON", "area.shp SHP_POLYGON", "line.shp SHP_POLYLINE", "pt.shp SHP_POINT" }, on);
             Assert.Equal(new[] { "image", "area.shp SHP_POLYGON" }, off);
+        }
+
+        // The layers of a window's map, bottom up: "image", or a shapefile's name and type.
+        static string[] Layers(Form f)
+        {
+            var map = (AxMapWinGIS.AxMap)Get(f, "axMap1");
+            return Enumerable.Range(0, map.NumLayers).Select(i => map.get_GetObject(map.get_LayerHandle(i)))
+                .Select(l => l is MapWinGIS.Shapefile s ? Path.GetFileName(s.Filename) + " " + s.ShapefileType : "image").ToArray();
+        }
+
+        // The planner's own ancillary layers go on its map over the image, and come off again.
+        [Fact]
+        public void PlannerAncillaryLayersGoOnItsMap()
+        {
+            Reset();
+            string dir = TestData.NewDir();
+            string area = Shape(dir, "area", "POLYGON ((500100 4000100,500900 4000100,500900 4000900,500100 4000900,500100 4000100))");
+            string line = Shape(dir, "line", "LINESTRING (500000 4000500,501000 4000500)"), point = Shape(dir, "pt", "POINT (500500 4000500)");
+            string[] on = null, off = null;
+            InSingleWindow<frmSinglePlanSurveyLocations>(dir, "BtnPlanSurveyLocations", p =>
+            {
+                foreach (var open in new[] { ("openPolygonToolStripMenuItem", area), ("openPolylineToolStripMenuItem", line), ("openPointToolStripMenuItem", point) })
+                {
+                    Files.Enqueue(open.Item2);
+                    Click(p, open.Item1);
+                }
+                on = Layers(p);
+                foreach (string remove in new[] { "removePolygonToolStripMenuItem", "removePolylineToolStripMenuItem", "removePointToolStripMenuItem" }) Click(p, remove);
+                off = Layers(p);
+            });
+            Assert.Equal(new[] { "image", "area.shp SHP_POLYGON", "line.shp SHP_POLYLINE", "pt.shp SHP_POINT" }, on);
+            Assert.Equal(new[] { "image" }, off);
         }
 
         // The image loaded in a new single-image project; `window` runs in the planner (reviewer) opened from its button.
         static void InSingleWindow<T>(string dir, string button, Action<T> window) where T : Form
         {
             string image = TestData.GeoTiff(dir, "img", 500000, 4001000), csv = TestData.Text(dir, "cp.csv", "CP1,500400,4000600");
-            Scripts[typeof(T)] = f => { window((T)f); return DialogResult.Cancel; };
-            frmSingleReviewer.blnInitialsAssigned = true;
-            SingleImageProject(m => { NewProject(m, image, csv); Click(m, button); });
+            Dialogs closing = null;                                          // answers what the window asks on closing
+            Scripts[typeof(T)] = f => { window((T)f); closing = new Dialogs(Answer); return DialogResult.Cancel; };
+            SingleImageProject(m => { NewProject(m, image, csv); frmSingleReviewer.blnInitialsAssigned = true; Click(m, button); });   // a new project asks the initials again
+            closing?.Dispose();
         }
 
         // Planner: a planned point exported to CSV and point shapefile, and its survey report.
@@ -435,6 +466,80 @@ namespace LorviTec.Tests
             Assert.Equal(new[] { row["X1"] + " " + row["Y1"] }, ShapePoints(F("plan.shp")));
             TestData.Run("pdftotext", "-layout survey.pdf survey.txt", dir);
             Assert.Contains("Point PT_1:", File.ReadAllText(F("survey.txt")));
+        }
+
+        // Planner: points from CSV (ID, X1, Y1 and the point type tagged); the fixed planning tool's trail saved and loaded back.
+        [Fact]
+        public void PlannerCsvPointsAndFixedPlanningTrail()
+        {
+            Reset();
+            string dir = TestData.NewDir(), trail = Path.Combine(dir, "trail.txt");
+            string csv = TestData.Text(dir, "plan.csv", "ID,EASTING,NORTHING,TYPE", "CP1,500250.5,4000750,CP", "CP2,500500,4000500.25,CL");
+            Scripts[typeof(frmALTSelectionCSV_Planner)] = a =>
+            {
+                var grid = (DataGridView)Get(a, "dataGridView1");
+                string[] tags = { "radioBtnID", "radioBtnX1", "radioBtnY1", "radioBtnPointType" };   // column 0 is the reader's NUM_ID
+                for (int c = 0; c < tags.Length; c++) { grid.CurrentCell = grid.Rows[0].Cells[c + 1]; Click(a, tags[c]); }
+                Click(a, "btnOK");
+                return DialogResult.None;
+            };
+            Scripts[typeof(frmFixedScale_AppendOpt)] = f => { Click(f, "btnReplace"); return DialogResult.OK; };
+            string[] rows = null, saved = null;
+            List<List<double>> loaded = null;
+            InSingleWindow<frmSinglePlanSurveyLocations>(dir, "BtnPlanSurveyLocations", p =>
+            {
+                Files.Enqueue(csv);
+                Click(p, "btnLoadCSV");
+                rows = ((DataTable)Get(p, "_globalDataTable")).Rows.Cast<DataRow>().Select(r => string.Join(" ", r["ID"], r["X1"], r["Y1"], r["Reason"])).ToArray();
+                Click(p, "fixedPlanningToolToolStripMenuItem");
+                var tool = Application.OpenForms.OfType<frmFSRSurveyPlannerSingleImage>().Single();
+                foreach (string button in new[] { "btnStart", "btnPanRight", "btnStop" }) Click(tool, button);
+                Files.Enqueue(trail);
+                Click(tool, "btnReviewFileSave");
+                saved = File.ReadAllLines(trail);
+                Files.Enqueue(trail);
+                Click(tool, "btnReviewFileLoad");
+                loaded = tool._listReviewPoints;
+                Files.Enqueue(Path.Combine(dir, "menu.txt"));
+                Click(p, "savePlanningFileToolStripMenuItem");                  // File › Save Planning File of the planner
+            });
+            Assert.Equal(new[] { "CP1 500250.5 4000750 CP", "CP2 500500 4000500.25 CL" }, rows);
+            Assert.Equal(2, saved.Length);                                   // the start and the step right
+            Assert.Equal(saved.Select(l => l.Split(',')[1].Trim() + " " + l.Split(',')[2].Trim()), loaded.Select(l => l[0] + " " + l[1]));
+            Assert.Equal(saved, File.ReadAllLines(Path.Combine(dir, "menu.txt")));
+        }
+
+        // Reviewer: points from CSV (ID, X1, Y1 and the reason tagged), exported to CSV and point shapefile.
+        [Fact]
+        public void ReviewerCsvPointsExported()
+        {
+            Reset();
+            string dir = TestData.NewDir();
+            string F(string name) => Path.Combine(dir, name);
+            string csv = TestData.Text(dir, "rev.csv", "ID,X,Y,WHY", "R1,500300,4000300,SH", "R2,500600,4000650,BL");
+            Scripts[typeof(frmALTSelectionCSV)] = a =>
+            {
+                var grid = (DataGridView)Get(a, "dataGridView1");
+                string[] tags = { "radioBtnID", "radioBtnX1", "radioBtnY1", "radioBtnReason" };   // column 0 is the reader's NUM_ID
+                for (int c = 0; c < tags.Length; c++) { grid.CurrentCell = grid.Rows[0].Cells[c + 1]; Click(a, tags[c]); }
+                Click(a, "btnOK");
+                return DialogResult.None;
+            };
+            string[] rows = null;
+            InSingleWindow<frmSingleReviewer>(dir, "BtnReviewer", r =>
+            {
+                foreach (var step in new[] { ("btnLoadCSV", csv), ("btnExportCSV", F("review.csv")), ("btnExportPointShapefile", F("review.shp")) })
+                {
+                    Files.Enqueue(step.Item2);
+                    Click(r, step.Item1);
+                    if (rows == null) rows = ((DataTable)Get(r, "_globalDataTable")).Rows.Cast<DataRow>().Select(d => d["ID"] + "@" + d["X1"] + "," + d["Y1"] + ":" + d["Reason"]).ToArray();
+                }
+            });
+            Assert.Equal(new[] { "R1@500300,4000300:SH", "R2@500600,4000650:BL" }, rows);
+            string[] lines = File.ReadAllLines(F("review.csv"));
+            Assert.StartsWith("True,R1,500300.000,4000300.000,SH,", lines[1]);
+            Assert.StartsWith("True,R2,500600.000,4000650.000,BL,", lines[2]);
+            Assert.Equal(new[] { "500300 4000300", "500600 4000650" }, ShapePoints(F("review.shp")));
         }
 
         [Fact]
