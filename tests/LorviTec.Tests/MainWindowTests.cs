@@ -121,7 +121,7 @@ namespace LorviTec.Tests
         }
 
         // A project (TYPEID 1) on new tiles with P1 in T1 (measured) and P2 in T4.
-        static string Project(out string dir)
+        internal static string Project(out string dir)
         {
             dir = Tiles();
             return TestData.Text(dir, "demo.aap", "<AccuracyAnalystProjectFile TYPE=\"MULTIPLE\" TYPEID=\"1\"><Project>",

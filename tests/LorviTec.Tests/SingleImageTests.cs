@@ -322,7 +322,8 @@ namespace LorviTec.Tests
             Assert.Matches(@"RmseH:\s+" + double.Parse(rmse).ToString().Replace(".", @"\."), text);
         }
 
-        // Options add a reason that the grid offers when a point is unchecked; bulk Select All checks it again; Global ID renames the points.
+        // Options add a reason that the grid offers when a point is unchecked; bulk Select All checks it again; Global ID renames the points;
+        // File › Close clears the project.
         [Fact]
         public void OptionsReasonBulkEditAndGlobalId()
         {
@@ -344,7 +345,7 @@ namespace LorviTec.Tests
                 return DialogResult.OK;
             };
             Scripts[typeof(frmGlobalID)] = g => { ((TextBox)Get(g, "txtPrefix")).Text = "G"; Click(g, "btnOK"); return DialogResult.OK; };
-            string unchecked_ = null, bulk = null, ids = null;
+            string unchecked_ = null, bulk = null, ids = null, closed = null;
             SingleImageProject(m =>
             {
                 NewProject(m, image, csv);
@@ -359,11 +360,14 @@ namespace LorviTec.Tests
                 bulk = Points(m).Rows[1]["USE"] + " " + Points(m).Rows[1]["Reason"];
                 Click(m, "createGlobalPointIDToolStripMenuItem");
                 ids = string.Join(" ", Points(m).Rows.Cast<DataRow>().Select(r => r["ID"]));
+                Click(m, "closeToolStripMenuItem");                         // "save?" answered No: the project is cleared
+                closed = Points(m).Rows.Count + " " + Layers(m).Length;
             });
             Assert.Equal("False SH", unchecked_);
             Assert.Contains("Select All Points: Are you sure you want to select all points in the Datagrid? ", Seen);
             Assert.Equal("True ", bulk);
             Assert.Equal("G_1 G_2", ids);
+            Assert.Equal("0 0", closed);
         }
 
         // A shapefile of one shape, made from its WKT.
@@ -550,6 +554,25 @@ namespace LorviTec.Tests
             Scripts[typeof(frmIndexShape)] = f => { opened = true; return DialogResult.Cancel; };
             SingleImageProject(m => Click(m, "multipleImageProjectToolStripMenuItem"));
             Assert.True(opened);
+        }
+
+        // File › Open › Project in the single-image window hands a multiple-image project (TYPEID 1) to the main window.
+        [Fact]
+        public void MultipleImageProjectOpenedHandsOverToTheMainWindow()
+        {
+            Reset();
+            string aap = MainWindowTests.Project(out string dir);
+            string[] ids = null;
+            Dialogs closing = null;                                          // answers the main window's "save?" on closing
+            Scripts[typeof(frmIndexShape)] = f =>
+            {
+                ids = ((DataTable)Get(f, "_globalDataTable")).Rows.Cast<DataRow>().Select(r => (string)r["ID"]).ToArray();
+                closing = new Dialogs(Answer);
+                return DialogResult.Cancel;
+            };
+            SingleImageProject(m => { Files.Enqueue(aap); Click(m, "projectToolStripMenuItem1"); });
+            closing?.Dispose();
+            Assert.Equal(new[] { "P1", "P2" }, ids);
         }
 
         [Fact]
