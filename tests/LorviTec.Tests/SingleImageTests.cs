@@ -69,14 +69,7 @@ namespace LorviTec.Tests
             }
             if (f is frmSelectionCSV)                                       // roles: ID, X1, Y1 on the file's three columns
             {
-                var grid = (DataGridView)Get(f, "dataGridView1");
-                string[] roles = { "radioBtnID", "radioBtnX1", "radioBtnY1" };
-                for (int i = 0; i < 3; i++)
-                {
-                    grid.CurrentCell = grid[i + 1, 0];
-                    Click(f, roles[i]);
-                }
-                Click(f, "btnOK");
+                Tag(f, "radioBtnID", "radioBtnX1", "radioBtnY1");
                 return DialogResult.OK;
             }
             if (f is frmReviewExclusiveReasons)
@@ -99,6 +92,18 @@ namespace LorviTec.Tests
             if (f.Text == "Select Statistics") return DialogResult.OK;              // OK / Cancel
             if (f.Text == "Save Planning File?") return DialogResult.No;
             return f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance) != null ? DialogResult.Yes : DialogResult.None;
+        }
+
+        // A column dialog of a CSV file: the roles given to the file's columns in turn (column 0 is the reader's NUM_ID), then OK.
+        static void Tag(Form f, params string[] roles)
+        {
+            var grid = (DataGridView)Get(f, "dataGridView1");
+            for (int c = 0; c < roles.Length; c++)
+            {
+                grid.CurrentCell = grid[c + 1, 0];
+                Click(f, roles[c]);
+            }
+            Click(f, "btnOK");
         }
 
         // Main window → File › New › Single Image Project; `drive` runs in the single-image window.
@@ -481,10 +486,7 @@ namespace LorviTec.Tests
             string csv = TestData.Text(dir, "plan.csv", "ID,EASTING,NORTHING,TYPE", "CP1,500250.5,4000750,CP", "CP2,500500,4000500.25,CL");
             Scripts[typeof(frmALTSelectionCSV_Planner)] = a =>
             {
-                var grid = (DataGridView)Get(a, "dataGridView1");
-                string[] tags = { "radioBtnID", "radioBtnX1", "radioBtnY1", "radioBtnPointType" };   // column 0 is the reader's NUM_ID
-                for (int c = 0; c < tags.Length; c++) { grid.CurrentCell = grid.Rows[0].Cells[c + 1]; Click(a, tags[c]); }
-                Click(a, "btnOK");
+                Tag(a, "radioBtnID", "radioBtnX1", "radioBtnY1", "radioBtnPointType");
                 return DialogResult.None;
             };
             Scripts[typeof(frmFixedScale_AppendOpt)] = f => { Click(f, "btnReplace"); return DialogResult.OK; };
@@ -523,10 +525,7 @@ namespace LorviTec.Tests
             string csv = TestData.Text(dir, "rev.csv", "ID,X,Y,WHY", "R1,500300,4000300,SH", "R2,500600,4000650,BL");
             Scripts[typeof(frmALTSelectionCSV)] = a =>
             {
-                var grid = (DataGridView)Get(a, "dataGridView1");
-                string[] tags = { "radioBtnID", "radioBtnX1", "radioBtnY1", "radioBtnReason" };   // column 0 is the reader's NUM_ID
-                for (int c = 0; c < tags.Length; c++) { grid.CurrentCell = grid.Rows[0].Cells[c + 1]; Click(a, tags[c]); }
-                Click(a, "btnOK");
+                Tag(a, "radioBtnID", "radioBtnX1", "radioBtnY1", "radioBtnReason");
                 return DialogResult.None;
             };
             string[] rows = null;

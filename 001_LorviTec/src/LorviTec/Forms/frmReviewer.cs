@@ -615,7 +615,7 @@ namespace LorviTec.Forms
         }
 
         #region DataGridView Functionalities
-        private void initializeDataTable(DataTable dblDataTable)
+        internal static void initializeDataTable(DataTable dblDataTable)
         {
             dblDataTable.Columns.Add("USE", typeof(bool));
             dblDataTable.Columns.Add("ID", typeof(string));

@@ -164,7 +164,7 @@ namespace LorviTec.Forms
                     axMap1.AddLayer(_BoundarySHPFile, true);
             }
 
-            initializeDataTable(_globalDataTable);
+            frmReviewer.initializeDataTable(_globalDataTable);         // the review points' columns, as frmReviewer's
             if (staticCompleteDataTableWithPaths.ReviewDataTable != null && staticCompleteDataTableWithPaths.ReviewDataTable.Rows.Count > 0)
             {
                 _globalDataTable = staticCompleteDataTableWithPaths.ReviewDataTable.Copy();
@@ -180,19 +180,6 @@ namespace LorviTec.Forms
             axMap1.MapCursor = tkCursor.crsrArrow;
             axMap1.ZoomToMaxExtents();
             drawCircles();
-        }
-
-        private void initializeDataTable(DataTable dblDataTable)
-        {
-            dblDataTable.Columns.Add("USE", typeof(bool));
-            dblDataTable.Columns.Add("ID", typeof(string));
-            dblDataTable.Columns.Add("X1", typeof(double));
-            dblDataTable.Columns.Add("Y1", typeof(double));
-            dblDataTable.Columns.Add("Reason", typeof(string));
-            dblDataTable.Columns.Add("FullReason", typeof(string));
-            dblDataTable.Columns.Add("Comment", typeof(string));
-            dblDataTable.Columns.Add("Initials", typeof(string));
-            dblDataTable.Columns.Add("TileID", typeof(string));
         }
 
         /// <summary>
