@@ -13,9 +13,9 @@ public class clsExportCSV
             int columncount = DataGridView.Columns.Count;
             for (int ColumnCount = 0; ColumnCount < columncount; ColumnCount++)
             {
-                if (ColumnCount == 6)
+                if (DataGridView.Columns[ColumnCount].DataPropertyName == "deltaX")
                     outputFile.Write("Delta X");
-                else if (ColumnCount == 7)
+                else if (DataGridView.Columns[ColumnCount].DataPropertyName == "deltaY")
                     outputFile.Write("Delta Y");
                 else
                     outputFile.Write(DataGridView.Columns[ColumnCount].HeaderText);
@@ -82,11 +82,9 @@ public class clsExportCSV
 
                 outputFile.Write(" , , , ");
 
-                if (dt.Rows[i]["Reason"].ToString() != "")
-                    outputFile.Write(dt.Rows[i]["Reason"].ToString() + ", ");
+                outputFile.Write(dt.Rows[i]["Reason"].ToString() + ", ");
 
-                if (dt.Rows[i]["Comment"].ToString() != "")
-                    outputFile.Write(dt.Rows[i]["Comment"].ToString() + ", ");
+                outputFile.Write(dt.Rows[i]["Comment"].ToString() + ", ");
 
                 outputFile.Write(" , , ");
                 outputFile.Write(outputFile.NewLine);

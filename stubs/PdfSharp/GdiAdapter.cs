@@ -1,7 +1,7 @@
 // Stand-in for the missing PDFsharp GDI+ build (PDFsharp-gdi, UseGdiObjects): the build references the NuGet core
 // package PDFsharp 1.50.4000-beta3b, which lacks the GDI+ build's conversions from System.Drawing. These extension
 // overloads on XGraphics take System.Drawing Pen/Brush/Point/PointF/Rectangle so the report code's calls bind unchanged;
-// ToXImage/ToXBrush stand for the implicit Bitmap->XImage and Brush->XBrush conversions.
+// ToXImage/ToXBrush stand for the implicit Bitmap->XImage and Brush->XBrush conversions, FromFile for XImage.FromFile.
 using System.Drawing;
 using System.IO;
 
@@ -21,6 +21,14 @@ namespace PdfSharp.Drawing
             bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
             ms.Position = 0;
             return XImage.FromStream(ms);
+        }
+
+        // Stands for the GDI+ build's XImage.FromFile, which reads the file through GDI+: a file that gives no resolution
+        // (a JPEG with JFIF units 0, a bitmap with 0 pixels per metre) comes in at 96 dpi, as ToXImage does.
+        public static XImage FromFile(string path)
+        {
+            using (Stream file = File.OpenRead(path))
+            using (Bitmap bmp = new Bitmap(file)) return bmp.ToXImage();
         }
 
         public static void DrawLine(this XGraphics g, Pen p, PointF a, PointF b) => g.DrawLine(p.ToXPen(), a.ToXPoint(), b.ToXPoint());

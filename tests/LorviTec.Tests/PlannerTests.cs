@@ -59,12 +59,14 @@ namespace LorviTec.Tests
             {
                 row = PlanPoint(p);
                 Get<TextBox>(p, "textBoxComment").Text = "by the road";
+                PlanPoint(p, X + 200);   // no comment: its row keeps every field
                 Get<Button>(p, "btnExportCSV").PerformClick();
                 Get<Button>(p, "btnExportPointShapefile").PerformClick();
             });
             string[] lines = File.ReadAllLines(csv);
             Assert.Equal("ID, X_Plan, Y_Plan, X_Survey, Y_Survey, Z_Survey, Point_Type, Comments, Pic1, Pic2, Sketch", lines[0]);
             Assert.Equal("PLN_1," + row["X1"] + "," + row["Y1"] + ",  , , , CL, by the road,  , , ", lines[1]);
+            Assert.Equal(11, lines[2].Split(',').Length);
             TestData.Run("ogr2ogr", "-f CSV -lco GEOMETRY=AS_XY back.csv plan.shp", dir);
             string[] xy = File.ReadAllLines(Path.Combine(dir, "back.csv"))[1].Split(',');   // X,Y,MWShapeID: the code writes the points only
             Assert.Equal((double)row["X1"], double.Parse(xy[0], System.Globalization.CultureInfo.InvariantCulture), 6);
@@ -117,14 +119,17 @@ namespace LorviTec.Tests
             DataRow row = null;
             InPlanner(dir, new Queue<string>(new[] { pdf }), p =>
             {
-                row = PlanPoint(p);
+                PlanPoint(p)["USE"] = false;   // an unused point before the used one (the report once gave each the comment of the row before)
+                row = PlanPoint(p, X + 200);
+                Get<TextBox>(p, "textBoxComment").Text = "by the road";
                 Get<ToolStripButton>(p, "btnPlanSurveyReport").PerformClick();
             });
             TestData.Run("pdftotext", "-layout survey.pdf survey.txt", dir);
             string text = File.ReadAllText(Path.Combine(dir, "survey.txt"));
             Assert.Contains("# of Matching Images: 4", text);   // the four tiles' images are in the image folder
-            Assert.Contains("Point PLN_1:", text);
-            Assert.Contains("X1: " + ((double)row["X1"]).ToString("F3") + "   Y1: " + ((double)row["Y1"]).ToString("F3") + "   Point Type: Control", text);
+            Assert.Contains("Point PLN_2:", text);
+            Assert.Contains("Comment: by the road", text);
+            Assert.Contains("X1: " + Math.Round((double)row["X1"], 3) + "   Y1: " + Math.Round((double)row["Y1"], 3) + "   Point Type: Control", text);
         }
 
         [Fact]
@@ -186,13 +191,14 @@ namespace LorviTec.Tests
             finally { using (new Dialogs(f => DialogResult.No)) main.Close(); }
         }
 
-        // Select Point, then a left click at the pixel of (X, Y); returns the new grid row.
-        static DataRow PlanPoint(frmPlanSurveyLocations p)
+        // Select Point (unless it is on), then a left click at the pixel of (x, Y); returns the new grid row.
+        static DataRow PlanPoint(frmPlanSurveyLocations p, double x = X)
         {
-            Get<ToolStripButton>(p, "btnSelectPoint").PerformClick();
+            var select = Get<ToolStripButton>(p, "btnSelectPoint");
+            if (!select.Checked) select.PerformClick();
             var map = Get<AxMapWinGIS.AxMap>(p, "axMap1");
             double px = 0, py = 0;
-            map.ProjToPixel(X, Y, ref px, ref py);
+            map.ProjToPixel(x, Y, ref px, ref py);
             var click = new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(px), (int)Math.Round(py), 0);
             Call(map, "OnMouseDown", click);
             Call(map, "OnMouseUp", click);

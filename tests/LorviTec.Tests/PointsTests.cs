@@ -296,7 +296,7 @@ namespace LorviTec.Tests
                 Click(main, "allUsedPointsToolStripMenuItem", csv);
                 string[] lines = File.ReadAllLines(csv);
                 Assert.Equal(5, lines.Length);
-                Assert.StartsWith("USE,ID,X1,Y1,Z1,X2,Delta X,Delta Y", lines[0]);
+                Assert.StartsWith("USE,ID,X1,Y1,Z1,X2,Y2,Delta X,Delta Y,DESC", lines[0]);
                 Assert.StartsWith("True,CP2,500800.000,4001200.000,,500797,4001201,-3,1,", lines[2]);
                 Click(main, "x2Y2ToShapeFileToolStripMenuItem", shp);
                 Assert.Contains(Seen, s => s.Contains("The file has been converted."));

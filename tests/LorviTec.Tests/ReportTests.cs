@@ -26,8 +26,8 @@ namespace LorviTec.Tests
         private static void Click(object o, string name) { Field<Button>(o, name).PerformClick(); }
         private static void Menu(object o, string name) { Field<ToolStripItem>(o, name).PerformClick(); }
 
-        // tiles T1..T4; P1..P3 measured (one per tile), P4 unused ("AL"); P1 has two photos, P2 one.
-        private static string Project(string dir, string photoFolder)
+        // tiles T1..T4; P1..P3 measured (one per tile), P4 unused ("AL") and `more` unused points after it; P1 has two photos, P2 one.
+        private static string Project(string dir, string photoFolder, int more = 0)
         {
             TestData.TileIndex(dir);
             string photos = Path.Combine(dir, "photos");
@@ -46,7 +46,7 @@ namespace LorviTec.Tests
                 "<Point ID=\"P1\" X1=\"500500\" Y1=\"4001500\" X2=\"500500.3\" Y2=\"4001500.4\" USE=\"true\" STATUS=\"\" PHOTO_0=\"IMG_1\" PHOTO_1=\"IMG_1b\" />",
                 "<Point ID=\"P2\" X1=\"501500\" Y1=\"4001500\" X2=\"501499.8\" Y2=\"4001500.1\" USE=\"true\" STATUS=\"\" PHOTO_0=\"IMG_2\" />",
                 "<Point ID=\"P3\" X1=\"500500\" Y1=\"4000500\" X2=\"500500.1\" Y2=\"4000499.5\" USE=\"true\" STATUS=\"\" />",
-                "<Point ID=\"P4\" X1=\"501500\" Y1=\"4000500\" USE=\"false\" STATUS=\"AL\" /></GCP>",
+                string.Concat(Enumerable.Range(4, more + 1).Select(i => "<Point ID=\"P" + i + "\" X1=\"501500\" Y1=\"4000500\" USE=\"false\" STATUS=\"AL\" />")) + "</GCP>",
                 "<Path><PHOTOS><Photo_Path>" + (photoFolder ?? photos) + "</Photo_Path><Photo_Path>" + photos + "</Photo_Path>" + string.Concat(Enumerable.Repeat("<Photo_Path/>", 4)) + "</PHOTOS>",
                 "<SKETCH>" + string.Concat(Enumerable.Repeat("<Sketch_Path/>", 6)) + "</SKETCH></Path></AccuracyAnalystProjectFile>");
         }
@@ -174,7 +174,7 @@ namespace LorviTec.Tests
         public void PhotoBookPickedPhotoIsTheOneTheReportShows()
         {
             string dir = TestData.NewDir(), pdf = Path.Combine(dir, "report.pdf");
-            var main = Open(Project(dir, null));
+            var main = Open(Project(dir, null, 3));   // 7 points: the report once looked up photo folder i for row i
             try
             {
                 Menu(main, "btnPhotoBook");

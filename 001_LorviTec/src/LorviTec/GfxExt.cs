@@ -7,7 +7,7 @@ namespace LorviTec
         public static bool ScaleImage(this XGraphics g, string simgpath, int x, int y, int w, int h)
         {
             if (!System.IO.File.Exists(simgpath)) return false;
-            else return ScaleImage(g, XImage.FromFile(simgpath), x, y, w, h, true);
+            else return ScaleImage(g, GdiAdapter.FromFile(simgpath), x, y, w, h, true);
         }
 
         public static bool ScaleImage(this XGraphics g, XImage i, int x, int y, int w, int h, bool bdispose=true)

@@ -789,6 +789,11 @@ namespace LorviTec
 
         private void createOverviewToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (_IMG == null)
+            {
+                MessageBox.Show("Please load an image.");
+                return;
+            }
             string exePath = Path.Combine(Application.StartupPath, @"..\..\..\..\Gdal\gdalwin32-1.6\bin\gdaladdo.exe");
 
             string commandArgs = @" -r nearest -ro """ + _IMG.Filename + @"""";

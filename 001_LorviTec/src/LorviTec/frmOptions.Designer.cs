@@ -365,6 +365,10 @@ namespace LorviTec
             table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
             table.Controls.Add(new Label { Text = caption, AutoSize = true, Anchor = AnchorStyles.Left }, 0, row);
             control.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+            if (control is ComboBox)
+            {
+                ((ComboBox)control).DropDownStyle = ComboBoxStyle.DropDownList;
+            }
             table.Controls.Add(control, 1, row);
             if (browse != null)
             {

@@ -10,13 +10,19 @@ namespace ScreenShot
     public class ScreenCapture
     {
         /// <summary>
-        /// Returns the window's own pixels (its client area), drawn by the window into a bitmap.
+        /// Returns the window as it stands on the screen: the screen's pixels over its client area.
         /// </summary>
         public Image CaptureWindowToFile(IntPtr handle)
         {
             Control window = Control.FromHandle(handle);
-            Bitmap bmp = new Bitmap(window.ClientSize.Width, window.ClientSize.Height);
-            window.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
+            Rectangle bounds = window.RectangleToScreen(window.ClientRectangle);
+            // X refuses to read pixels off the screen: only the part of the window on the screen is copied
+            Rectangle visible = Rectangle.Intersect(bounds, Screen.FromControl(window).Bounds);
+            Bitmap bmp = new Bitmap(bounds.Width, bounds.Height);
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.CopyFromScreen(visible.Location, new Point(visible.X - bounds.X, visible.Y - bounds.Y), visible.Size);
+            }
             return bmp;
         }
     }

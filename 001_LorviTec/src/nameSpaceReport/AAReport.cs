@@ -155,7 +155,7 @@ namespace nameSpaceReport {
 
                         if (StaticReportOptions.dtPaths.Columns.Contains("USED_IMAGE") && (indivVal = StaticReportOptions.dtPaths.Rows[i]["USED_IMAGE"].ToString()).isnotempty()) {
                             _strAssociatedImagePaths_Used[intIndexCounter] = indivVal ;
-                        } else _strAssociatedImagePaths_Used[intIndexCounter] = _strPhotoPath[i] + "\\" + staticCompleteDataTableWithPaths.CompleteDataTable.Rows[i]["PHOTO_0"].ToString() + ImagePathExtension ;
+                        } else _strAssociatedImagePaths_Used[intIndexCounter] = _strPhotoPath[0] + "\\" + staticCompleteDataTableWithPaths.CompleteDataTable.Rows[i]["PHOTO_0"].ToString() + ImagePathExtension ;
 
                         if (StaticReportOptions.dtPaths.Columns.Contains("USED_IMAGE2") && (indivVal = StaticReportOptions.dtPaths.Rows[i]["USED_IMAGE2"].ToString()).isnotempty()) {
                             _strAssociatedImagePaths_Used2[intIndexCounter] = indivVal ;
@@ -167,7 +167,7 @@ namespace nameSpaceReport {
 
                         if (StaticReportOptions.dtPaths.Columns.Contains("USED_IMAGE") && (indivVal = StaticReportOptions.dtPaths.Rows[i]["USED_IMAGE"].ToString()).isnotempty()) {
                             _strAssociatedImagePaths_NotUsed[intIndexCounter2] = indivVal ;
-                        } else _strAssociatedImagePaths_NotUsed[intIndexCounter2] = _strPhotoPath[i] + "\\" + staticCompleteDataTableWithPaths.CompleteDataTable.Rows[i]["PHOTO_0"].ToString() + ImagePathExtension ;
+                        } else _strAssociatedImagePaths_NotUsed[intIndexCounter2] = _strPhotoPath[0] + "\\" + staticCompleteDataTableWithPaths.CompleteDataTable.Rows[i]["PHOTO_0"].ToString() + ImagePathExtension ;
 
                         if (StaticReportOptions.dtPaths.Columns.Contains("USED_IMAGE2") && (indivVal = StaticReportOptions.dtPaths.Rows[i]["USED_IMAGE2"].ToString()).isnotempty()) {
                             _strAssociatedImagePaths_NotUsed2[intIndexCounter2] = indivVal ;
@@ -382,7 +382,7 @@ namespace nameSpaceReport {
 
                             var strImagePath = Path.Combine(strPath , "ntu" + j + ".bmp") ;
                             if (File.Exists(strImagePath)) {
-                                var img = XImage.FromFile(strImagePath) ;
+                                var img = GdiAdapter.FromFile(strImagePath) ;
                                 xg.DrawImage(img , 20 , page.Height.Value / 2 + 75) ;
                                 img.Dispose() ;
                             }

@@ -223,7 +223,7 @@ namespace LorviTec.Classes
             }
             else
             {
-                XImage ximageCustomLogo = XImage.FromFile(StaticReportOptions.customLogoPath);
+                XImage ximageCustomLogo = GdiAdapter.FromFile(StaticReportOptions.customLogoPath);
 
                 if (ximageCustomLogo.PixelWidth > 290 || ximageCustomLogo.PixelHeight > 65)
                 {
@@ -280,7 +280,7 @@ namespace LorviTec.Classes
             //Tiled Image
             gfxSummaryPage.DrawLine(this._dftPen, new Point(0, 370), new Point((int)pageSummaryPage.Width.Value, 370));
             gfxSummaryPage.DrawString("Tiled-Image Area", this._dftFont_CG14, _defaultBrush, new XRect(0, 370, 20, 20), XStringFormats.TopLeft);
-            XImage _ximage = XImage.FromFile(strSummaryPageImagePath);
+            XImage _ximage = GdiAdapter.FromFile(strSummaryPageImagePath);
 
             int intNewImageWidth_;
             int intNewImageHeight_;
@@ -340,7 +340,7 @@ namespace LorviTec.Classes
                 }
                 else
                 {
-                    XImage ximageCustomLogo = XImage.FromFile(StaticReportOptions.customLogoPath);
+                    XImage ximageCustomLogo = GdiAdapter.FromFile(StaticReportOptions.customLogoPath);
 
                     if (ximageCustomLogo.PixelWidth > 290 || ximageCustomLogo.PixelHeight > 65)
                     {
@@ -416,7 +416,7 @@ namespace LorviTec.Classes
                         }
                         else
                         {
-                            XImage ximageCustomLogo = XImage.FromFile(StaticReportOptions.customLogoPath);
+                            XImage ximageCustomLogo = GdiAdapter.FromFile(StaticReportOptions.customLogoPath);
 
                             if (ximageCustomLogo.PixelWidth > 290 || ximageCustomLogo.PixelHeight > 65)
                             {
@@ -538,7 +538,7 @@ namespace LorviTec.Classes
             }
             else
             {
-                XImage ximageCustomLogo = XImage.FromFile(StaticReportOptions.customLogoPath);
+                XImage ximageCustomLogo = GdiAdapter.FromFile(StaticReportOptions.customLogoPath);
 
                 if (ximageCustomLogo.PixelWidth > 290 || ximageCustomLogo.PixelHeight > 65)
                 {
@@ -622,7 +622,7 @@ namespace LorviTec.Classes
                     }
                     else
                     {
-                        XImage ximageCustomLogo = XImage.FromFile(StaticReportOptions.customLogoPath);
+                        XImage ximageCustomLogo = GdiAdapter.FromFile(StaticReportOptions.customLogoPath);
 
                         if (ximageCustomLogo.PixelWidth > 290 || ximageCustomLogo.PixelHeight > 65)
                         {
@@ -1218,7 +1218,7 @@ namespace LorviTec.Classes
                 }
                 else
                 {
-                    XImage ximageCustomLogo = XImage.FromFile(StaticReportOptions.customLogoPath);
+                    XImage ximageCustomLogo = GdiAdapter.FromFile(StaticReportOptions.customLogoPath);
 
                     if (ximageCustomLogo.PixelWidth > 290 || ximageCustomLogo.PixelHeight > 65)
                     {
@@ -1261,7 +1261,7 @@ namespace LorviTec.Classes
                     //Used/Has Photo
                     if (File.Exists(strPath + @"\" + "u" + i + ".bmp"))
                     {
-                        XImage _ximage = XImage.FromFile(strPath + @"\" + "u" + i + ".bmp");
+                        XImage _ximage = GdiAdapter.FromFile(strPath + @"\" + "u" + i + ".bmp");
 
                         if (_ximage.PixelWidth > 563 || _ximage.PixelHeight > 314)
                         {
@@ -1340,7 +1340,7 @@ namespace LorviTec.Classes
                         //Used/Has Photo
                         if (File.Exists(strPath + @"\" + "u" + j + ".bmp"))
                         {
-                            XImage _ximage = XImage.FromFile(strPath + @"\" + "u" + j + ".bmp");
+                            XImage _ximage = GdiAdapter.FromFile(strPath + @"\" + "u" + j + ".bmp");
 
                             if (_ximage.PixelWidth > 563 || _ximage.PixelHeight > 314)
                             {

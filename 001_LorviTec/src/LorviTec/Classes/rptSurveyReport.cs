@@ -138,7 +138,7 @@ namespace LorviTec.Classes
                 }
                 else
                 {
-                    XImage ximageLogo = XImage.FromFile(StaticReportOptions.customLogoPath);
+                    XImage ximageLogo = GdiAdapter.FromFile(StaticReportOptions.customLogoPath);
                     if (ximageLogo.PixelWidth <= 290 && ximageLogo.PixelHeight <= 65)
                     {
                         gfx_table[0].DrawImage(ximageLogo, 0, -10);
@@ -218,7 +218,7 @@ namespace LorviTec.Classes
                         }
                         else
                         {
-                            XImage ximageLogo = XImage.FromFile(StaticReportOptions.customLogoPath);
+                            XImage ximageLogo = GdiAdapter.FromFile(StaticReportOptions.customLogoPath);
                             if (ximageLogo.PixelWidth <= 290 && ximageLogo.PixelHeight <= 65)
                             {
                                 gfx_table[i].DrawImage(ximageLogo, 0, -10);
@@ -328,7 +328,7 @@ namespace LorviTec.Classes
                 }
                 else
                 {
-                    XImage ximageLogo = XImage.FromFile(StaticReportOptions.customLogoPath);
+                    XImage ximageLogo = GdiAdapter.FromFile(StaticReportOptions.customLogoPath);
                     if (ximageLogo.PixelWidth <= 290 && ximageLogo.PixelHeight <= 65)
                     {
                         gfx_imagePage.DrawImage(ximageLogo, 0, -10);
@@ -364,7 +364,7 @@ namespace LorviTec.Classes
                     string imagePath = strPath + "u" + i + ".bmp";
                     if (File.Exists(imagePath))
                     {
-                        XImage image = XImage.FromFile(imagePath);
+                        XImage image = GdiAdapter.FromFile(imagePath);
                         XRect Targetframe = new XRect(60, 105, imagePage.Width - 140, imagePage.Height / 2 - 75);
                         if (image.PixelWidth <= 563 && image.PixelHeight <= 314)
                         {
@@ -426,7 +426,7 @@ namespace LorviTec.Classes
                         string imagePath = strPath + "u" + cur_Row + ".bmp";
                         if (File.Exists(imagePath))
                         {
-                            XImage image = XImage.FromFile(imagePath);
+                            XImage image = GdiAdapter.FromFile(imagePath);
                             XRect Targetframe = new XRect(60, imagePage.Height / 2 + 75, imagePage.Width - 140, imagePage.Height / 2 - 75);
                             if (image.PixelWidth <= 563 && image.PixelHeight <= 314)
                             {
@@ -507,7 +507,7 @@ namespace LorviTec.Classes
                 }
                 else
                 {
-                    XImage ximageLogo = XImage.FromFile(StaticReportOptions.customLogoPath);
+                    XImage ximageLogo = GdiAdapter.FromFile(StaticReportOptions.customLogoPath);
                     if (ximageLogo.PixelWidth <= 290 && ximageLogo.PixelHeight <= 65)
                     {
                         gfx_imagePage.DrawImage(ximageLogo, 0, -10);
@@ -542,7 +542,7 @@ namespace LorviTec.Classes
                     string imagePath = strPath + "ntu" + i + ".bmp";
                     if (File.Exists(imagePath))
                     {
-                        XImage image = XImage.FromFile(imagePath);
+                        XImage image = GdiAdapter.FromFile(imagePath);
                         XRect Targetframe = new XRect(60, 105, imagePage.Width - 140, imagePage.Height / 2 - 75);
                         gfx_imagePage.DrawImage(image, Targetframe);
                         image.Dispose();
@@ -585,7 +585,7 @@ namespace LorviTec.Classes
                         string imagePath = strPath + "ntu" + cur_Row + ".bmp";
                         if (File.Exists(imagePath))
                         {
-                            XImage image = XImage.FromFile(imagePath);
+                            XImage image = GdiAdapter.FromFile(imagePath);
                             XRect Targetframe = new XRect(60, imagePage.Height / 2 + 75, imagePage.Width - 140, imagePage.Height / 2 - 75);
                             gfx_imagePage.DrawImage(image, Targetframe);
                             image.Dispose();
@@ -646,7 +646,7 @@ namespace LorviTec.Classes
             }
             else
             {
-                XImage ximageLogo = XImage.FromFile(StaticReportOptions.customLogoPath);
+                XImage ximageLogo = GdiAdapter.FromFile(StaticReportOptions.customLogoPath);
                 if (ximageLogo.PixelWidth <= 290 && ximageLogo.PixelHeight <= 65)
                 {
                     gfx_table[0].DrawImage(ximageLogo, 0, -10);
@@ -723,7 +723,7 @@ namespace LorviTec.Classes
                     }
                     else
                     {
-                        XImage ximageLogo = XImage.FromFile(StaticReportOptions.customLogoPath);
+                        XImage ximageLogo = GdiAdapter.FromFile(StaticReportOptions.customLogoPath);
                         if (ximageLogo.PixelWidth <= 290 && ximageLogo.PixelHeight <= 65)
                         {
                             gfx_table[i].DrawImage(ximageLogo, 0, -10);
@@ -825,7 +825,7 @@ namespace LorviTec.Classes
             }
             else
             {
-                XImage ximageLogo = XImage.FromFile(StaticReportOptions.customLogoPath);
+                XImage ximageLogo = GdiAdapter.FromFile(StaticReportOptions.customLogoPath);
                 if (ximageLogo.PixelWidth <= 290 && ximageLogo.PixelHeight <= 65)
                 {
                     gfx_SummaryPage.DrawImage(ximageLogo, 0, -10);
@@ -914,7 +914,7 @@ namespace LorviTec.Classes
             gfx_SummaryPage.DrawString("Tiled-Image Area", _dftFont_CG14, _defaultBrush, new XRect(0, 370, 20, 20), XStringFormats.TopLeft);
 
             XImage axMap;
-            axMap = XImage.FromFile(strPath + "axMap2.bmp");
+            axMap = GdiAdapter.FromFile(strPath + "axMap2.bmp");
             int finalWidth_axMap;
             int finalHeight_axMap;
             _clsUtils.getLogoResizeDimension(700, 400, axMap.PixelWidth, axMap.PixelHeight, out finalWidth_axMap, out finalHeight_axMap);
@@ -1030,9 +1030,9 @@ namespace LorviTec.Classes
             string _strComments;
             string _strComments_extra;
             //check to see if more than 88 char and split up
-            if (_dataTableGlobal.Rows[i]["Comment"].ToString().Length >= 88)
+            if (dataTable.Rows[i]["Comment"].ToString().Length >= 88)
             {
-                char[] separator = _dataTableGlobal.Rows[i]["Comment"].ToString().ToCharArray();
+                char[] separator = dataTable.Rows[i]["Comment"].ToString().ToCharArray();
                 _strComments = null;
                 _strComments_extra = null;
 
@@ -1048,7 +1048,7 @@ namespace LorviTec.Classes
             }
             else
             {
-                _strComments = _dataTableGlobal.Rows[i]["Comment"].ToString();
+                _strComments = dataTable.Rows[i]["Comment"].ToString();
                 _strComments_extra = "";
             }
             gfx_table[0].DrawString("Comment: " + _strComments, _textFont, _columnTextBrush, new XRect(30, inPageRowTotal1 + 10, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
@@ -1141,9 +1141,9 @@ namespace LorviTec.Classes
             //save Title and Comment APPROPRIATELY
             string text4;
             string text5;
-            if (_dataTableGlobal.Rows[_curPoint]["Comment"].ToString().Length >= 88)
+            if (dataTable.Rows[_curPoint]["Comment"].ToString().Length >= 88)
             {
-                char[] array = _dataTableGlobal.Rows[_curPoint]["Comment"].ToString().ToCharArray();
+                char[] array = dataTable.Rows[_curPoint]["Comment"].ToString().ToCharArray();
                 text4 = null;
                 text5 = null;
                 for (int j = 0; j < 88; j++)
@@ -1159,7 +1159,7 @@ namespace LorviTec.Classes
             }
             else
             {
-                text4 = _dataTableGlobal.Rows[_curPoint]["Comment"].ToString();
+                text4 = dataTable.Rows[_curPoint]["Comment"].ToString();
                 text5 = "";
             }
             gfx_table[page].DrawString("Comment: " + text4, _textFont1, _columnTextBrush, new XRect(30.0, num + 10.0, tablePage[0].Width - 10, tablePage[0].Height - 70.0), XStringFormats.TopLeft);
@@ -1243,9 +1243,9 @@ namespace LorviTec.Classes
             string _strComments;
             string _strComments_extra;
             //check to see if more than 88 char and split up
-            if (_dataTableGlobal.Rows[cur_point - 1]["Comment"].ToString().Length >= 88)
+            if (dataTable.Rows[cur_point - 1]["Comment"].ToString().Length >= 88)
             {
-                char[] separator = _dataTableGlobal.Rows[cur_point - 1]["Comment"].ToString().ToCharArray();
+                char[] separator = dataTable.Rows[cur_point - 1]["Comment"].ToString().ToCharArray();
                 _strComments = null;
                 _strComments_extra = null;
 
@@ -1261,7 +1261,7 @@ namespace LorviTec.Classes
             }
             else
             {
-                _strComments = _dataTableGlobal.Rows[cur_point - 1]["Comment"].ToString();
+                _strComments = dataTable.Rows[cur_point - 1]["Comment"].ToString();
                 _strComments_extra = "";
             }
             //Draws in the comment and then the rest of the comments if needed
@@ -1356,9 +1356,9 @@ namespace LorviTec.Classes
             string _strComments;
             string _strComments_extra;
             //check to see if more than 98 char and split up
-            if (_dataTableGlobal.Rows[i]["Comment"].ToString().Length >= 98)
+            if (dbTable.Rows[i]["Comment"].ToString().Length >= 98)
             {
-                char[] separator = _dataTableGlobal.Rows[i]["Comment"].ToString().ToCharArray();
+                char[] separator = dbTable.Rows[i]["Comment"].ToString().ToCharArray();
                 _strComments = null;
                 _strComments_extra = null;
 
@@ -1374,7 +1374,7 @@ namespace LorviTec.Classes
             }
             else
             {
-                _strComments = _dataTableGlobal.Rows[i]["Comment"].ToString();
+                _strComments = dbTable.Rows[i]["Comment"].ToString();
                 _strComments_extra = "";
             }
             gfx_table[0].DrawString("Comment: " + _strComments, _textFont, _columnTextBrush, new XRect(30, inPageRowTotal1 + 10, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);

@@ -108,7 +108,7 @@ namespace LorviTec.Forms
             this.btnGenerate.Anchor = AnchorStyles.Right | AnchorStyles.Top;
             this.btnGenerate.Click += new EventHandler(this.btnGenerate_Click);
             this.panelTop.Dock = DockStyle.Top;
-            this.panelTop.Height = 38;
+            this.panelTop.Size = new System.Drawing.Size(610, 38);
             this.panelTop.Controls.AddRange(new Control[] { this.lblImage, this.txtImage, this.btnBrowseImage, this.btnGenerate });
 
             this.txtMetaData.Multiline = true;
@@ -124,7 +124,7 @@ namespace LorviTec.Forms
             this.btnClose.Anchor = AnchorStyles.Right | AnchorStyles.Top;
             this.btnClose.Click += new EventHandler(this.btnClose_Click);
             this.panelBottom.Dock = DockStyle.Bottom;
-            this.panelBottom.Height = 38;
+            this.panelBottom.Size = new System.Drawing.Size(610, 38);
             this.panelBottom.Controls.AddRange(new Control[] { this.lblStatus, this.btnClose });
 
             this.ClientSize = new System.Drawing.Size(610, 420);

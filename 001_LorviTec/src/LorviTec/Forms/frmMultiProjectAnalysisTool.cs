@@ -159,6 +159,7 @@ namespace LorviTec.Forms
             this.dataGridViewPoints.ReadOnly = true;
             this.dataGridViewPoints.AllowUserToAddRows = false;
             this.splitContainer.Dock = DockStyle.Fill;
+            this.splitContainer.Size = new System.Drawing.Size(760, 480);
             this.splitContainer.SplitterDistance = 420;
             this.splitContainer.Panel1.Controls.Add(this.dataGridViewPoints);
             this.splitContainer.Panel1.Controls.Add(this.listProjects);

@@ -564,6 +564,7 @@ namespace LorviTec.Forms
                                 clsReport._dataTableUsed.Columns.Add("X1", typeof(double));
                                 clsReport._dataTableUsed.Columns.Add("Y1", typeof(double));
                                 clsReport._dataTableUsed.Columns.Add("Reason", typeof(string));
+                                clsReport._dataTableUsed.Columns.Add("Comment", typeof(string));
 
                                 clsReport._dataTableNotUsed.Columns.Add("USE", typeof(bool));
                                 clsReport._dataTableNotUsed.Columns.Add("ID", typeof(string));
@@ -574,6 +575,7 @@ namespace LorviTec.Forms
                                 clsReport._dataTableNotUsed.Columns.Add("DeltaX", typeof(double));
                                 clsReport._dataTableNotUsed.Columns.Add("DeltaY", typeof(double));
                                 clsReport._dataTableNotUsed.Columns.Add("Reason", typeof(string));
+                                clsReport._dataTableNotUsed.Columns.Add("Comment", typeof(string));
 
                                 DataRow drUsed = null;
                                 DataRow drNotUsed = null;
@@ -674,9 +676,9 @@ namespace LorviTec.Forms
             img = (Image)axMap1.SnapShot(axMap1.Extents);
             blnImageSaveResult = img.Save(strImagepath, false, MapWinGIS.ImageType.USE_FILE_EXTENSION);
             string strTifFilePath = Path.ChangeExtension(strImagepath, ".tif");
-            System.Drawing.Image imgSave = System.Drawing.Image.FromFile(strImagepath);
+            System.Drawing.Image imgSave = System.Drawing.Image.FromFile(strImagepath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
 
-            imgSave.Save(strTifFilePath, System.Drawing.Imaging.ImageFormat.Tiff);
+            imgSave.Save(strTifFilePath.Replace('\\', System.IO.Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Tiff);
             this.axMap1.Refresh();
             Extents imgWindowExtents = (Extents)axMap1.Extents;
             createTIFWorldFile(strImagepath, imgWindowExtents);
@@ -713,9 +715,9 @@ namespace LorviTec.Forms
             img = (Image)axMap1.SnapShot(axMap1.Extents);
             blnImageSaveResult = img.Save(strImagepath, false, MapWinGIS.ImageType.USE_FILE_EXTENSION);
             string strTifFilePath = Path.ChangeExtension(strImagepath, ".tif");
-            System.Drawing.Image imgSave = System.Drawing.Image.FromFile(strImagepath);
+            System.Drawing.Image imgSave = System.Drawing.Image.FromFile(strImagepath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
 
-            imgSave.Save(strTifFilePath, System.Drawing.Imaging.ImageFormat.Tiff);
+            imgSave.Save(strTifFilePath.Replace('\\', System.IO.Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Tiff);
             this.axMap1.Refresh();
             Extents imgWindowExtents = (Extents)axMap1.Extents;
             createTIFWorldFile(strImagepath, imgWindowExtents);
@@ -740,7 +742,7 @@ namespace LorviTec.Forms
             FileInfo fi = new FileInfo(tfw);
             StreamWriter sw = fi.CreateText();
 
-            System.Drawing.Bitmap bmp = (System.Drawing.Bitmap)System.Drawing.Image.FromFile(filename);
+            System.Drawing.Bitmap bmp = (System.Drawing.Bitmap)System.Drawing.Image.FromFile(filename.Replace('\\', System.IO.Path.DirectorySeparatorChar));
             // Get the image dimensions
             int imageHeight = bmp.Height;
             int imageWidth = bmp.Width;

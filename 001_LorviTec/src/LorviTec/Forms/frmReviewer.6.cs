@@ -567,7 +567,7 @@ namespace LorviTec.Forms
             {
                 double dblXSource = (double)_globalDataTable.Rows[dataGridView1.CurrentRow.Index]["X1"];
                 double dblYSource = (double)_globalDataTable.Rows[dataGridView1.CurrentRow.Index]["Y1"];
-                mapUtilities.setScaleAccordingToTrackBar(ref axMap1, dblXSource, dblYSource, Convert.ToDouble(txtCurrentScale2.Text), 50, 500, _SlideBarValue, ref txtCurrentScale2);
+                mapUtilities.setScaleAccordingToTrackBar(ref axMap1, dblXSource, dblYSource, Convert.ToDouble(txtCurrentScale2.Text), _intScaleIncrements, _dblSteps, _SlideBarValue, ref txtCurrentScale2);
 
                 foreach (Form f in Application.OpenForms)
                 {

@@ -623,6 +623,7 @@ namespace LorviTec.Forms
                 if (oForm is frmFixedScaleReview)
                 {
                     fixedScaleReview.newFixedScaleReview();
+                    break;
                 }
             }
         }

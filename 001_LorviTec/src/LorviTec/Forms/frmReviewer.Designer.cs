@@ -198,6 +198,7 @@ namespace LorviTec.Forms
             // 
             toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { btnZoomIn, toolStripSeparator5, btnZoomOut, toolStripSeparator6, btnPan, toolStripSeparator7, btnFullExtent, toolStripSeparator8, btnIdentifier, toolStripSeparator9, btnSelectPoint, toolStripSeparator2, btnIMode1, toolStripSeparator3, btnIMode3, toolStripSeparator4, btnClearImage, toolStripSeparator10, btnSortDataView, btnLoadCSVFile, BtnOptions, GlobalPointIDtoolStripButton1, btnImageReviewReport, toolStripSeparator15, dragLoadImages, toolStripDropDownButton_MarkUpTiles });
             toolStrip1.Name = "toolStrip1";
+            toolStrip1.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             btnZoomIn.Name = "btnZoomIn";
             btnZoomIn.Text = "Zoom In";
             btnZoomIn.Click += btnZoomIn_Click;
@@ -220,6 +221,7 @@ namespace LorviTec.Forms
             toolStripSeparator9.Name = "toolStripSeparator9";
             btnSelectPoint.Name = "btnSelectPoint";
             btnSelectPoint.Text = "Add Callout";
+            btnSelectPoint.Click += BtnReviewPoint_Click;
             toolStripSeparator2.Name = "toolStripSeparator2";
             btnIMode1.Name = "btnIMode1";
             btnIMode1.Text = "Image Mode 1";
@@ -418,10 +420,12 @@ namespace LorviTec.Forms
             btnSaveReview.Name = "btnSaveReview";
             btnSaveReview.Size = new System.Drawing.Size(124, 23);
             btnSaveReview.Text = "Save Review";
+            btnSaveReview.Click += btnOK_Click;
             btnExit.Location = new System.Drawing.Point(139, 48);
             btnExit.Name = "btnExit";
             btnExit.Size = new System.Drawing.Size(124, 23);
             btnExit.Text = "Exit";
+            btnExit.Click += btnCancel_Click;
             // 
             // frmReviewer
             // 

@@ -154,6 +154,7 @@ namespace LorviTec.Forms
                             objCreateReport._dataTableUsed.Columns.Add("X1", typeof(double));
                             objCreateReport._dataTableUsed.Columns.Add("Y1", typeof(double));
                             objCreateReport._dataTableUsed.Columns.Add("Reason", typeof(string));
+                            objCreateReport._dataTableUsed.Columns.Add("Comment", typeof(string));
 
                             objCreateReport._dataTableNotUsed.Columns.Add("USE", typeof(bool));
                             objCreateReport._dataTableNotUsed.Columns.Add("ID", typeof(string));
@@ -164,6 +165,7 @@ namespace LorviTec.Forms
                             objCreateReport._dataTableNotUsed.Columns.Add("DeltaX", typeof(double));
                             objCreateReport._dataTableNotUsed.Columns.Add("DeltaY", typeof(double));
                             objCreateReport._dataTableNotUsed.Columns.Add("Reason", typeof(string));
+                            objCreateReport._dataTableNotUsed.Columns.Add("Comment", typeof(string));
 
                             DataRow dRow1 = null;
                             DataRow dRow2 = null;
