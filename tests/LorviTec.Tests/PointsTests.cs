@@ -237,6 +237,7 @@ namespace LorviTec.Tests
                 var reasons = (DataTable)typeof(frmIndexShape).Assembly.GetType("LorviTec.staticOptionsForComments").GetProperty("DataTableAAV2").GetValue(null);
                 using (Answer(null))
                 {
+                    grid.CurrentCell = grid[0, 1];                                  // the box clicked
                     grid.Rows[1].Cells[0].Value = false;
                     Assert.True(menu.Visible);
                     menu.Items[1].PerformClick();
@@ -245,6 +246,14 @@ namespace LorviTec.Tests
                 Assert.Equal(Math.Sqrt((1 + 4) / 2.0), Box(main, "rms_x"), 3);
                 Assert.Equal(Math.Sqrt((4 + 4) / 2.0), Box(main, "rms_y"), 3);
                 Assert.Equal("2", F<TextBox>(main, "txtBoxNumObservation").Text);
+                using (Answer(null))
+                {
+                    grid.CurrentCell = grid[0, 2];
+                    grid.Rows[2].Cells[0].Value = false;
+                    Assert.True(menu.Visible);
+                    menu.Close(ToolStripDropDownCloseReason.AppClicked);            // closed without a pick: Other
+                }
+                Assert.Equal("OT", Table(main).Rows[2]["Reason"]);
             }
             finally { Close(main); }
         }

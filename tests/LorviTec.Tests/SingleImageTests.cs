@@ -350,7 +350,7 @@ namespace LorviTec.Tests
                 return DialogResult.OK;
             };
             Scripts[typeof(frmGlobalID)] = g => { ((TextBox)Get(g, "txtPrefix")).Text = "G"; Click(g, "btnOK"); return DialogResult.OK; };
-            string unchecked_ = null, bulk = null, ids = null, closed = null;
+            string unchecked_ = null, other = null, bulk = null, ids = null, closed = null;
             SingleImageProject(m =>
             {
                 NewProject(m, image, csv);
@@ -361,6 +361,10 @@ namespace LorviTec.Tests
                 var reasons = (ContextMenuStrip)Get(m, "contextMenuOptionDynamic");
                 Do(() => reasons.Items.Cast<ToolStripItem>().Single(i => i.Text == "Shadow").PerformClick());
                 unchecked_ = Points(m).Rows[1]["USE"] + " " + Points(m).Rows[1]["Reason"];
+                grid.CurrentCell = grid[0, 0];
+                grid[0, 0].Value = false;
+                Do(() => reasons.Close(ToolStripDropDownCloseReason.AppClicked));   // closed without a pick: Other
+                other = Points(m).Rows[0]["Reason"].ToString();
                 Click(m, "selectAll_BulkEditsContext");
                 bulk = Points(m).Rows[1]["USE"] + " " + Points(m).Rows[1]["Reason"];
                 Click(m, "createGlobalPointIDToolStripMenuItem");
@@ -369,6 +373,7 @@ namespace LorviTec.Tests
                 closed = Points(m).Rows.Count + " " + Layers(m).Length;
             });
             Assert.Equal("False SH", unchecked_);
+            Assert.Equal("OT", other);
             Assert.Contains("Select All Points: Are you sure you want to select all points in the Datagrid? ", Seen);
             Assert.Equal("True ", bulk);
             Assert.Equal("G_1 G_2", ids);

@@ -404,6 +404,7 @@ namespace LorviTec
         {
             // Create the dynamic context
             contextMenuOptionDynamic = new ContextMenuStrip();
+            contextMenuOptionDynamic.Closing += new ToolStripDropDownClosingEventHandler(contextMenuOptionDynamic_Closing);
             ToolStripMenuItem menuItem;
 
             for (int i = 0; i < staticOptionsForComments.DataTableAAV2.Rows.Count; i++)

@@ -491,6 +491,7 @@ namespace LorviTec
         private void LoadContextMenu()
         {
             contextMenuOptionDynamic = new System.Windows.Forms.ContextMenuStrip();
+            contextMenuOptionDynamic.Closing += new ToolStripDropDownClosingEventHandler(contextMenuOptionDynamic_Closing);
             System.Windows.Forms.ToolStripMenuItem mnuItem;
             for (int i = 0; i < staticOptionsForComments.DataTableAAV2.Rows.Count; i++)
             {
