@@ -60,6 +60,7 @@ namespace LorviTec.Classes
       double dblYRange = _dblYMax - _dblYMin;
 
       Bitmap bm = new Bitmap(statusTrackDisplay.Width, statusTrackDisplay.Height);
+      bm.Dispose();
 
       bm = (Bitmap)Image.FromFile((axMapScreenShotBMP + "\\" + "StatusTrackPlot.bmp").Replace('\\', System.IO.Path.DirectorySeparatorChar), true);      
 
@@ -115,6 +116,10 @@ namespace LorviTec.Classes
       }
 
       gfx = drawCallouts(statusTrackDisplay, dataTable, intHighlightRow, dblXRange, dblYRange, gfx);
+      gfx.Dispose();
+      mypen.Dispose();
+      lineThickness.Dispose();
+      pointThickness.Dispose();
 
       statusTrackDisplay.Image = bm;
       return pan;
@@ -171,9 +176,12 @@ namespace LorviTec.Classes
     {
       statusTrackDisplay.SizeMode = PictureBoxSizeMode.StretchImage;
       Bitmap bmap = new Bitmap(statusTrackDisplay.Width, statusTrackDisplay.Height);
+      Image previousImage = statusTrackDisplay.Image;
       statusTrackDisplay.Image = bmap;
+      if (previousImage != null) previousImage.Dispose();
       Graphics gfx = Graphics.FromImage(bmap);
       gfx.SmoothingMode = SmoothingMode.AntiAlias;
+      gfx.Dispose();
     }
 
 
@@ -187,9 +195,13 @@ namespace LorviTec.Classes
       Size pSize = new Size();
       pSize.Width = statusTrackDisplay.Width;
       pSize.Height = statusTrackDisplay.Height;
+      Bitmap loadedImage = MyImage;
       MyImage = (Bitmap)resizeImage(MyImage, pSize);
+      loadedImage.Dispose();
       MyImage.SetResolution(300, 300);
+      Image previousImage = statusTrackDisplay.Image;
       statusTrackDisplay.Image = MyImage;
+      if (previousImage != null && previousImage != MyImage) previousImage.Dispose();
     }
 
     #endregion
