@@ -126,6 +126,8 @@ namespace LorviTec.Classes
             rptImageReview_UsedSnapShotPages(strPath, document, _defaultBrush);
 
             saveReport(document, filename);
+            _ximage_SISLogo.Dispose();
+            _ximage_SISDetailedLogo.Dispose();
 
             //Clear list objects
             clearData();
@@ -214,12 +216,10 @@ namespace LorviTec.Classes
             
             XGraphics gfxSummaryPage = XGraphics.FromPdfPage(pageSummaryPage);
             gfxSummaryPage.DrawImage(this._ximage_SISLogo, pageSummaryPage.Width - 170, -10, 170, 65);
-            _ximage_SISLogo.Dispose();
 
             if (StaticReportOptions.blnIncludeCustomLogo == false)
             {
                 gfxSummaryPage.DrawImage(this._ximage_SISDetailedLogo, 0, -10, 290, 65);
-                _ximage_SISDetailedLogo.Dispose();
             }
             else
             {
@@ -238,7 +238,6 @@ namespace LorviTec.Classes
                     }
                     else
                     {
-                        ximageCustomLogo = this._ximage_SISDetailedLogo;
                         gfxSummaryPage.DrawImage(this._ximage_SISDetailedLogo, 0, -10, 290, 65);
                     }
 
@@ -323,20 +322,18 @@ namespace LorviTec.Classes
                 {
                     pageTables[n] = document.AddPage();
                     pageTables[n].TrimMargins.All = XUnit.FromPoint(30);
-                    gfxTables[n] = XGraphics.FromPdfPage(pageTables[n]);
 
                     pageTables[n].Size = PdfSharp.PageSize.A3;
                     pageTables[n].TrimMargins.All = XUnit.FromPoint(30);
+                    gfxTables[n] = XGraphics.FromPdfPage(pageTables[n]);
                 }
 
                 ////Create the first page of the report
                 gfxTables[0].DrawImage(this._ximage_SISLogo, pageTables[0].Width - 170, -10, 170, 65);
-                _ximage_SISLogo.Dispose();
 
                 if (StaticReportOptions.blnIncludeCustomLogo == false)
                 {
                     gfxTables[0].DrawImage(this._ximage_SISDetailedLogo, 0, -10, 290, 65);
-                    _ximage_SISDetailedLogo.Dispose();
                 }
                 else
                 {
@@ -355,7 +352,6 @@ namespace LorviTec.Classes
                         }
                         else
                         {
-                            ximageCustomLogo = this._ximage_SISDetailedLogo;
                             gfxTables[0].DrawImage(this._ximage_SISDetailedLogo, 0, -10, 290, 65);
                         }
 
@@ -407,12 +403,10 @@ namespace LorviTec.Classes
                     for (int n = 1; n < intTablesNumber; n++)
                     {
                         gfxTables[n].DrawImage(this._ximage_SISLogo, pageTables[n].Width - 170, -10, 170, 65);
-                        _ximage_SISLogo.Dispose();
 
                         if (StaticReportOptions.blnIncludeCustomLogo == false)
                         {
                             gfxTables[n].DrawImage(this._ximage_SISDetailedLogo, 0, -10, 290, 65);
-                            _ximage_SISDetailedLogo.Dispose();
                         }
                         else
                         {
@@ -431,7 +425,6 @@ namespace LorviTec.Classes
                                 }
                                 else
                                 {
-                                    ximageCustomLogo = this._ximage_SISDetailedLogo;
                                     gfxTables[n].DrawImage(this._ximage_SISDetailedLogo, 0, -10, 290, 65);
                                 }
 
@@ -521,20 +514,18 @@ namespace LorviTec.Classes
             {
                 pageTables[n] = document.AddPage();
                 pageTables[n].TrimMargins.All = XUnit.FromPoint(30);
-                gfxTables[n] = XGraphics.FromPdfPage(pageTables[n]);
 
                 pageTables[n].Size = PdfSharp.PageSize.A3;
                 pageTables[n].TrimMargins.All = XUnit.FromPoint(30);
+                gfxTables[n] = XGraphics.FromPdfPage(pageTables[n]);
             }
 
             //Create the first page of the report
             gfxTables[0].DrawImage(this._ximage_SISLogo, pageTables[0].Width - 170, -10, 170, 65);
-            _ximage_SISLogo.Dispose();
 
             if (StaticReportOptions.blnIncludeCustomLogo == false)
             {
                 gfxTables[0].DrawImage(this._ximage_SISDetailedLogo, 0, -10, 290, 65);
-                _ximage_SISDetailedLogo.Dispose();
             }
             else
             {
@@ -553,7 +544,6 @@ namespace LorviTec.Classes
                     }
                     else
                     {
-                        ximageCustomLogo = this._ximage_SISDetailedLogo;
                         gfxTables[0].DrawImage(this._ximage_SISDetailedLogo, 0, -10, 290, 65);
                     }
 
@@ -613,12 +603,10 @@ namespace LorviTec.Classes
                 for (int n = 1; n < intUsedTablesNumber; n++)
                 {
                     gfxTables[n].DrawImage(this._ximage_SISLogo, pageTables[n].Width - 170, -10, 170, 65);
-                    _ximage_SISLogo.Dispose();
 
                     if (StaticReportOptions.blnIncludeCustomLogo == false)
                     {
                         gfxTables[n].DrawImage(this._ximage_SISDetailedLogo, 0, -10, 290, 65);
-                        _ximage_SISDetailedLogo.Dispose();
                     }
                     else
                     {
@@ -637,7 +625,6 @@ namespace LorviTec.Classes
                             }
                             else
                             {
-                                ximageCustomLogo = this._ximage_SISDetailedLogo;
                                 gfxTables[n].DrawImage(this._ximage_SISDetailedLogo, 0, -10, 290, 65);
                             }
 
@@ -1209,12 +1196,10 @@ namespace LorviTec.Classes
 
                 XGraphics gfxFirstMiniPage = XGraphics.FromPdfPage(pageFirstMiniPage);
                 gfxFirstMiniPage.DrawImage(this._ximage_SISLogo, pageFirstMiniPage.Width - 170, -10, 170, 65);
-                _ximage_SISLogo.Dispose();
 
                 if (StaticReportOptions.blnIncludeCustomLogo == false)
                 {
                     gfxFirstMiniPage.DrawImage(this._ximage_SISDetailedLogo, 0, -10, 290, 65);
-                    _ximage_SISDetailedLogo.Dispose();
                 }
                 else
                 {
@@ -1233,7 +1218,6 @@ namespace LorviTec.Classes
                         }
                         else
                         {
-                            ximageCustomLogo = this._ximage_SISDetailedLogo;
                             gfxFirstMiniPage.DrawImage(this._ximage_SISDetailedLogo, 0, -10, 290, 65);
                         }
 
@@ -1422,6 +1406,10 @@ namespace LorviTec.Classes
                     {
                         MessageBox.Show("Cannot save file because it is already open", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         saveReport(document, filename);
+                    }
+                    else
+                    {
+                        MessageBox.Show(strError, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
