@@ -100,6 +100,8 @@ namespace LorviTec.Classes
 
             //Attempt to save the file
             saveReport(document, filename);
+            _ximage_VELTEVIKLogo.Dispose();
+            _ximage_VELTEVIKDetailedLogo.Dispose();
 
             return true;
         }
@@ -122,19 +124,17 @@ namespace LorviTec.Classes
                 {
                     tablePage[j] = document.AddPage();
                     tablePage[j].TrimMargins.All = XUnit.FromPoint(30);
-                    gfx_table[j] = XGraphics.FromPdfPage(tablePage[j]);
                     tablePage[j].Size = PageSize.Letter;
                     tablePage[j].TrimMargins.All = XUnit.FromPoint(30);
+                    gfx_table[j] = XGraphics.FromPdfPage(tablePage[j]);
                 }
 
                 //Header of Page
                 gfx_table[0].DrawImage(_ximage_VELTEVIKLogo, tablePage[0].Width - 170, -10, 170, 65);
-                _ximage_VELTEVIKLogo.Dispose();
 
                 if (StaticReportOptions.blnIncludeCustomLogo == false)
                 {
                     gfx_table[0].DrawImage(_ximage_VELTEVIKDetailedLogo, 0, -10, 290, 65);
-                    _ximage_VELTEVIKDetailedLogo.Dispose();
                 }
                 else
                 {
@@ -156,7 +156,6 @@ namespace LorviTec.Classes
                         }
                         else
                         {
-                            ximageLogo = _ximage_VELTEVIKDetailedLogo;
                             gfx_table[0].DrawImage(_ximage_VELTEVIKDetailedLogo, 0, -10, 290, 65);
                         }
                         ximageLogo.Dispose();
@@ -209,12 +208,10 @@ namespace LorviTec.Classes
                     {
                         //Header of Page
                         gfx_table[i].DrawImage(_ximage_VELTEVIKLogo, tablePage[i].Width - 170, -10, 170, 65);
-                        _ximage_VELTEVIKLogo.Dispose();
 
                         if (StaticReportOptions.blnIncludeCustomLogo == false)
                         {
                             gfx_table[i].DrawImage(_ximage_VELTEVIKDetailedLogo, 0, -10, 290, 65);
-                            _ximage_VELTEVIKDetailedLogo.Dispose();
                         }
                         else
                         {
@@ -236,7 +233,6 @@ namespace LorviTec.Classes
                                 }
                                 else
                                 {
-                                    ximageLogo = _ximage_VELTEVIKDetailedLogo;
                                     gfx_table[i].DrawImage(_ximage_VELTEVIKDetailedLogo, 0, -10, 290, 65);
                                 }
                                 ximageLogo.Dispose();
@@ -320,11 +316,9 @@ namespace LorviTec.Classes
 
                 //Header of Page
                 gfx_imagePage.DrawImage(_ximage_VELTEVIKLogo, imagePage.Width - 170, -10, 170, 65);
-                _ximage_VELTEVIKLogo.Dispose();
                 if (StaticReportOptions.blnIncludeCustomLogo == false)
                 {
                     gfx_imagePage.DrawImage(_ximage_VELTEVIKDetailedLogo, 0, -10, 290, 65);
-                    _ximage_VELTEVIKDetailedLogo.Dispose();
                 }
                 else
                 {
@@ -346,7 +340,6 @@ namespace LorviTec.Classes
                         }
                         else
                         {
-                            ximageLogo = _ximage_VELTEVIKDetailedLogo;
                             gfx_imagePage.DrawImage(_ximage_VELTEVIKDetailedLogo, 0, -10, 290, 65);
                         }
                         ximageLogo.Dispose();
@@ -467,10 +460,10 @@ namespace LorviTec.Classes
                         string _strToWrite = "X1: " + _dblX1_rounded + "       Y1: " + _dblY1_rounded + "       Point Type: " + _strComment;
                         gfx_imagePage.DrawString(_strToWrite, _dftFont_Times10, XBrushes.Black, new XRect(100, imagePage.Height.Value / 2 + 58, imagePage.Width - 10, imagePage.Height - 10), XStringFormats.TopLeft);
 
-                        gfx_imagePage.Dispose();
                     }
 
                 }
+                gfx_imagePage.Dispose();
             }
         }
 
@@ -499,11 +492,9 @@ namespace LorviTec.Classes
 
                 //Header of Page
                 gfx_imagePage.DrawImage(_ximage_VELTEVIKLogo, imagePage.Width - 170, -10, 170, 65);
-                _ximage_VELTEVIKLogo.Dispose();
                 if (StaticReportOptions.blnIncludeCustomLogo == false)
                 {
                     gfx_imagePage.DrawImage(_ximage_VELTEVIKDetailedLogo, 0, -10, 290, 65);
-                    _ximage_VELTEVIKDetailedLogo.Dispose();
                 }
                 else
                 {
@@ -525,7 +516,6 @@ namespace LorviTec.Classes
                         }
                         else
                         {
-                            ximageLogo = _ximage_VELTEVIKDetailedLogo;
                             gfx_imagePage.DrawImage(_ximage_VELTEVIKDetailedLogo, 0, -10, 290, 65);
                         }
                         ximageLogo.Dispose();
@@ -631,18 +621,16 @@ namespace LorviTec.Classes
             {
                 tablePage[j] = document.AddPage();
                 tablePage[j].TrimMargins.All = XUnit.FromPoint(30);
-                gfx_table[j] = XGraphics.FromPdfPage(tablePage[j]);
                 tablePage[j].Size = PageSize.Letter;
                 tablePage[j].TrimMargins.All = XUnit.FromPoint(30);
+                gfx_table[j] = XGraphics.FromPdfPage(tablePage[j]);
             }
 
             //Header of Page
             gfx_table[0].DrawImage(_ximage_VELTEVIKLogo, tablePage[0].Width - 170, -10, 170, 65);
-            _ximage_VELTEVIKLogo.Dispose();
             if (StaticReportOptions.blnIncludeCustomLogo == false)
             {
                 gfx_table[0].DrawImage(_ximage_VELTEVIKDetailedLogo, 0, -10, 290, 65);
-                _ximage_VELTEVIKDetailedLogo.Dispose();
             }
             else
             {
@@ -664,7 +652,6 @@ namespace LorviTec.Classes
                     }
                     else
                     {
-                        ximageLogo = _ximage_VELTEVIKDetailedLogo;
                         gfx_table[0].DrawImage(_ximage_VELTEVIKDetailedLogo, 0, -10, 290, 65);
                     }
                     ximageLogo.Dispose();
@@ -715,11 +702,9 @@ namespace LorviTec.Classes
                 {
                     //Header of PDF Page
                     gfx_table[i].DrawImage(_ximage_VELTEVIKLogo, tablePage[i].Width - 170, -10, 170, 65);
-                    _ximage_VELTEVIKLogo.Dispose();
                     if (StaticReportOptions.blnIncludeCustomLogo == false)
                     {
                         gfx_table[i].DrawImage(_ximage_VELTEVIKDetailedLogo, 0, -10, 290, 65);
-                        _ximage_VELTEVIKDetailedLogo.Dispose();
                     }
                     else
                     {
@@ -741,7 +726,6 @@ namespace LorviTec.Classes
                             }
                             else
                             {
-                                ximageLogo = _ximage_VELTEVIKDetailedLogo;
                                 gfx_table[i].DrawImage(_ximage_VELTEVIKDetailedLogo, 0, -10, 290, 65);
                             }
                             ximageLogo.Dispose();
@@ -811,17 +795,15 @@ namespace LorviTec.Classes
         private PdfPage _rptSurvey_SummaryPage(string strPath, PdfDocument document, SolidBrush _defaultBrush)
         {
             PdfPage page_SummaryPage = document.AddPage();
-            XGraphics gfx_SummaryPage = XGraphics.FromPdfPage(page_SummaryPage);
             page_SummaryPage.Size = PageSize.Letter;
             page_SummaryPage.TrimMargins.All = XUnit.FromPoint(30);
+            XGraphics gfx_SummaryPage = XGraphics.FromPdfPage(page_SummaryPage);
 
             //Header of Page
             gfx_SummaryPage.DrawImage(_ximage_VELTEVIKLogo, page_SummaryPage.Width - 170, -10, 170, 65);
-            _ximage_VELTEVIKLogo.Dispose();
             if (StaticReportOptions.blnIncludeCustomLogo == false)
             {
                 gfx_SummaryPage.DrawImage(_ximage_VELTEVIKDetailedLogo, 0, -10, 290, 65);
-                _ximage_VELTEVIKDetailedLogo.Dispose();
             }
             else
             {
@@ -843,7 +825,6 @@ namespace LorviTec.Classes
                     }
                     else
                     {
-                        ximageLogo = _ximage_VELTEVIKDetailedLogo;
                         gfx_SummaryPage.DrawImage(_ximage_VELTEVIKDetailedLogo, 0, -10, 290, 65);
                     }
                     ximageLogo.Dispose();
@@ -992,6 +973,7 @@ namespace LorviTec.Classes
                 gfx_table[0].DrawImage((XImage)image_UnChecked, 30, y_pos_row);
                 image_Checked.Dispose();
             }
+            image_UnChecked.Dispose();
             gfx_table[0].DrawLine(rowPen_Black, new PointF((float)20, (float)(inPageRowTotal1 - 30)), new PointF((float)560, (float)(inPageRowTotal1 - 30))); //Bottom Line of Middle portion
             gfx_table[0].DrawLine(rowPen_Black, new PointF((float)20, (float)inPageRowTotal1), new PointF((float)560, (float)inPageRowTotal1)); //Bottom Line of ID row
             gfx_table[0].DrawLine(rowPen_Black, new PointF((float)240, (float)inPageRowTotal1), new PointF((float)240, (float)inPageRowTotal1 - 30)); //Top Line of Middle portion
@@ -1054,6 +1036,7 @@ namespace LorviTec.Classes
             gfx_table[0].DrawString("Comment: " + _strComments, _textFont, _columnTextBrush, new XRect(30, inPageRowTotal1 + 10, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
             gfx_table[0].DrawString(_strComments_extra, _textFont, _columnTextBrush, new XRect(84, inPageRowTotal1 + 20, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
             gfx_table[0].DrawLine(rowPen_Black, new PointF((float)20, (float)inPageRowTotal_ToComment1), new PointF((float)560, (float)inPageRowTotal_ToComment1)); //Draw the Comment/Use Line
+            rowPen_Black.Dispose();
 
         }
 
@@ -1099,7 +1082,7 @@ namespace LorviTec.Classes
             XImage image_UnChecked = Properties.Resources._unchecked.ToXImage();
             dataTable.AcceptChanges();
             // checks & unchecks data point leftside
-            if (Convert.ToBoolean(dataTable.Rows[i]["USE"]) == true)
+            if (Convert.ToBoolean(dataTable.Rows[_curPoint]["USE"]) == true)
             {
                 gfx_table[page].DrawImage(image_Checked, 30.0, y_pos_row);
                 image_Checked.Dispose();
@@ -1111,6 +1094,7 @@ namespace LorviTec.Classes
                 image_Checked.Dispose();
 
             }
+            image_UnChecked.Dispose();
             gfx_table[page].DrawLine(rowPen_Black1, new PointF(20f, (float)(num - 30.0)), new PointF(560f, (float)(num - 30.0)));
             gfx_table[page].DrawLine(rowPen_Black1, new PointF(20f, (float)num), new PointF(560f, (float)num));
             gfx_table[page].DrawLine(rowPen_Black1, new PointF(240f, (float)num), new PointF(240f, (float)num - 30f));
@@ -1202,7 +1186,7 @@ namespace LorviTec.Classes
             XImage image_UnChecked = Properties.Resources._unchecked.ToXImage();
             dataTable.AcceptChanges();
             // checks & unchecks data point leftside
-            if (Convert.ToBoolean(dataTable.Rows[i]["USE"]) == true)
+            if (Convert.ToBoolean(dataTable.Rows[cur_point - 1]["USE"]) == true)
             {
                 gfx_table[page].DrawImage((XImage)image_Checked, 30, y_pos_row);
                 image_Checked.Dispose();
@@ -1212,6 +1196,7 @@ namespace LorviTec.Classes
                 gfx_table[page].DrawImage((XImage)image_UnChecked, 30, y_pos_row);
                 image_Checked.Dispose();
             }
+            image_UnChecked.Dispose();
             //starts to close before comment section 
             gfx_table[page].DrawLine(rowPen_Black1, new PointF((float)20, (float)(inPageRowTotal1 - 30)), new PointF((float)560, (float)(inPageRowTotal1 - 30))); //Bottom Line of Middle portion
             gfx_table[page].DrawLine(rowPen_Black1, new PointF((float)20, (float)inPageRowTotal1), new PointF((float)560, (float)inPageRowTotal1)); //Bottom Line of ID row
@@ -1314,6 +1299,7 @@ namespace LorviTec.Classes
                 gfx_table[0].DrawImage((XImage)image_UnChecked, 30, y_pos_row);
                 image_Checked.Dispose();
             }
+            image_UnChecked.Dispose();
             gfx_table[0].DrawString(_strOriginalID, _textFontBold, XBrushes.Blue, new XRect(50, y_pos_row, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
 
             //Grid lines for X1
@@ -1418,6 +1404,7 @@ namespace LorviTec.Classes
                 gfx_table[page].DrawImage((XImage)image_UnChecked, 30, y_pos_row);
                 image_Checked.Dispose();
             }
+            image_UnChecked.Dispose();
             //Adding in the gridlines to table outlining (Same for all pages)
             double inPageRowTotal1 = y_pos_row + 28.5;
 
@@ -1492,6 +1479,7 @@ namespace LorviTec.Classes
                 gfx_table[page].DrawImage((XImage)image_UnChecked, 30, y_pos_row);
                 image_Checked.Dispose();
             }
+            image_UnChecked.Dispose();
             //Adding in the gridlines to table outlining (Same for all pages)
             double inPageRowTotal1 = y_pos_row + 28.5;
 
@@ -1573,6 +1561,10 @@ namespace LorviTec.Classes
                     {
                         MessageBox.Show("Cannot save file because it is already open", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         saveReport(document, filename);
+                    }
+                    else
+                    {
+                        MessageBox.Show(strError, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
             }
