@@ -200,9 +200,10 @@ namespace LorviTec.Forms
                                 // Without a REJECT column, every added point gets USE = true.
                                 if (dataGridView1.Columns.Contains("REJECT"))
                                 {
-                                    if (dataGridView1.Rows[i].Cells["REJECT"].Value == typeof(Boolean))
+                                    bool blnUse;
+                                    if (bool.TryParse(Convert.ToString(dataGridView1.Rows[i].Cells["REJECT"].Value), out blnUse))
                                     {
-                                        dataRow["USE"] = Convert.ToBoolean(dataGridView1.Rows[i].Cells["REJECT"].Value);
+                                        dataRow["USE"] = blnUse;
                                     }
                                     else
                                     {
@@ -309,6 +310,11 @@ namespace LorviTec.Forms
                 // Runs before the header is set, so shortening happens on the raw cell values of
                 // the column about to become ID.
                 bool checkIDLength = CheckIDColumn(dataGridView1.CurrentCellAddress.X);
+                if (!checkIDLength)
+                {
+                    dataGridView1.Refresh();
+                    return;
+                }
 
                 dataGridView1.Columns[dataGridView1.CurrentCellAddress.X].HeaderText = strColumnNameCheck;
                 dataGridView1.Columns[dataGridView1.CurrentCellAddress.X].Name = strColumnNameCheck;
