@@ -22,8 +22,12 @@ public class frmCustomLogoSelection : Form
 
 	private void btnBrowseCustomLogo_Click(object sender, EventArgs e)
 	{
-		StaticReportOptions.customLogoPath = this.imgFileDialog();
-		this.txtBoxCustomLogo.Text = StaticReportOptions.customLogoPath;
+		string text = this.imgFileDialog();
+		if (text != null)
+		{
+			StaticReportOptions.customLogoPath = text;
+			this.txtBoxCustomLogo.Text = StaticReportOptions.customLogoPath;
+		}
 	}
 
 	public string imgFileDialog()
@@ -42,9 +46,16 @@ public class frmCustomLogoSelection : Form
 
 	private void btnSave_Click(object sender, EventArgs e)
 	{
+		if (this.cbLogoInclude.Checked && this.txtBoxCustomLogo.Text == string.Empty)
+		{
+			MessageBox.Show("Please choose an image for the custom logo.", "Custom Logo");
+			this.blnEnd = false;
+			return;
+		}
 		if (this.cbLogoInclude.Checked)
 		{
 			StaticReportOptions.blnIncludeCustomLogo = true;
+			StaticReportOptions.customLogoPath = this.txtBoxCustomLogo.Text;
 		}
 		else
 		{
@@ -115,6 +126,11 @@ public class frmCustomLogoSelection : Form
 		{
 			this.cbichipsDefaultFormat.Enabled = true;
 			this.cbichipsAltFormat.Enabled = true;
+		}
+		else
+		{
+			this.cbichipsDefaultFormat.Enabled = false;
+			this.cbichipsAltFormat.Enabled = false;
 		}
 	}
 
