@@ -181,11 +181,10 @@ namespace LorviTec.Forms
         }
 
         /// <summary>
-        /// Only Enter acts. On a valid number, the parent's scale box first receives the old
-        /// current-scale text, then the parent slider moves and the new scale is applied. Both
-        /// current-scale boxes then show the typed value. For example, typing 2500 while the box
-        /// shows 5000 gives the parent box "5000", sets the map to 1:2500 and shows 2500 in both
-        /// boxes.
+        /// Only Enter acts. On a valid number, the new scale is applied first, then the parent's
+        /// scale box and slider receive it. Both current-scale boxes then show the typed value.
+        /// For example, typing 2500 while the box shows 5000 sets the map to 1:2500, moves the
+        /// parent slider to 1:2500 and shows 2500 in both boxes.
         /// </summary>
         private void txtReviewScale_KeyDown(object sender, KeyEventArgs e)
         {
@@ -196,9 +195,10 @@ namespace LorviTec.Forms
 
                 if (success)
                 {
+                    setCurrentScale();
+                    getCurrentScale();
                     _parentCurrentScaleTextBox.Text = txtCurrentScale.Text;
                     _parentForm.moveSliderBar();
-                    setCurrentScale();
                     drawStatusTrackPlot();
                     txtCurrentScale.Text = txtReviewScale.Text;
                     _parentForm.txtCurrentScale2.Text = txtReviewScale.Text;
@@ -346,6 +346,7 @@ namespace LorviTec.Forms
             _parentForm._backupLineofPlannerTrailFile.Clear();
 
             // Set step to current settings
+            checkRadioBtnSteps();
             _parentForm._intCurrentStep = _intCurrentStep;
 
            // Select map point to start planning
@@ -456,7 +457,7 @@ namespace LorviTec.Forms
                 _parentForm._listPlanningPoints.Clear();
 
                 _blnReviewingStarted = false;
-                staticAccuracyAnalystProperties._strReviewFilePath = "";
+                staticAccuracyAnalystProperties._strPlanningFilePath = "";
                 
                 // clear the drawings
                 drawStatusTrackPlot();
@@ -612,15 +613,15 @@ namespace LorviTec.Forms
                 }
                 else if(newOption.strReturn == "Replace")
                 {
-                    _parentForm._listPlanningPoints.Clear();
-                    _listReviewPoints.Clear();
                     OpenFileDialog openFileDialog1 = new OpenFileDialog();
                     openFileDialog1.Filter = "Text Files (*.txt)|*.TXT";
 
                     //Once OpenFileDialog box opens up, provide users the options to open up the file and load the points
                     if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        _blnReviewingStarted = true;
+                        _parentForm._listPlanningPoints.Clear();
+                        _listReviewPoints.Clear();
+                        _blnReviewingStarted = false;
                         loadPlanningFile(openFileDialog1.FileName);
 
                         ResumeTrail();
@@ -635,15 +636,15 @@ namespace LorviTec.Forms
             }
             else
             {
-                _parentForm._listPlanningPoints.Clear();
-                _listReviewPoints.Clear();
                 OpenFileDialog openFileDialog1 = new OpenFileDialog();
                 openFileDialog1.Filter = "Text Files (*.txt)|*.TXT";
 
                 //Once OpenFileDialog box opens up, provide users the options to open up the file and load the points
                 if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    _blnReviewingStarted = true;
+                    _parentForm._listPlanningPoints.Clear();
+                    _listReviewPoints.Clear();
+                    _blnReviewingStarted = false;
                     loadPlanningFile(openFileDialog1.FileName);
 
                     ResumeTrail();
@@ -695,6 +696,14 @@ namespace LorviTec.Forms
                         File.Delete(_strDefaultPlanningFilePath);
                     }
                     StreamWriter savingFile = File.AppendText(_strDefaultPlanningFilePath);
+                    // These are overwritten on every line, so after the loop they hold the last
+                    // line's values.
+                    double dblLastLLX = 0;
+                    double dblLastLLY = 0;
+                    double dblLastCX = 0;
+                    double dblLastCY = 0;
+                    try
+                    {
                     txtReviewScale.Text = strFilepathValues[5].Trim();
 
                     _mapUtils.setCurrentScaleRatio(ref _parentAxmap, Convert.ToDouble(txtReviewScale.Text));
@@ -711,13 +720,6 @@ namespace LorviTec.Forms
                         btnThreeFourthStep.Checked = true;
                     else if (strFilepathValues[6] == " 1.00")
                         btnFullStep.Checked = true;
-
-                    // These are overwritten on every line, so after the loop they hold the last
-                    // line's values.
-                    double dblLastLLX = 0;
-                    double dblLastLLY = 0;
-                    double dblLastCX = 0;
-                    double dblLastCY = 0;
 
                     //Checks every single line in text file to find the points that were clicked
                     foreach (string currentLine in readText)
@@ -794,8 +796,12 @@ namespace LorviTec.Forms
                         //once a planning tool trail line has been loaded, mark the trail as started
                         _blnReviewingStarted = true;
                     }
+                    }
+                    finally
+                    {
                     // Closes the writter
                     savingFile.Close();
+                    }
 
                     // Stored so that ResumeTrail, called right after a load, returns to the
                     // trail's final position.
@@ -809,6 +815,7 @@ namespace LorviTec.Forms
                     // moveAxmap can change the view, so the scale box is read again afterwards.
                     _mapUtils.getCurrentScaleRatio(ref _parentAxmap, ref txtCurrentScale);
                     // Refresh the chart
+                    checkRadioBtnSteps();
                     _parentForm.moveSliderBar();
                     // Called without a row index here, unlike in newFixedScaleReview.
                     _parentForm.drawCircles();
