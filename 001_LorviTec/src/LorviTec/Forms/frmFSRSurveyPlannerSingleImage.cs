@@ -209,12 +209,12 @@ namespace LorviTec.Forms
 
                 if (blnCanConvert == true)
                 {
-                    // This runs before the map scale changes, so the parent's box receives the
-                    // scale shown before this entry. moveSliderBar is also called before
-                    // setCurrentScale.
+                    // The map scale is changed first, so the parent's box and slider receive the
+                    // scale of this entry.
+                    setCurrentScale();
+                    getCurrentScale();
                     this._parentCurrentScaleTextBox.Text = this.txtCurrentScale.Text; // Update the scale box on the previous form with the current ratio.
                     _parentForm.moveSliderBar();
-                    setCurrentScale();
 
                     // 11/20
                     drawStatusTrackPlot();
@@ -340,8 +340,8 @@ namespace LorviTec.Forms
             // Starting a trail empties the parent's undo backup, so earlier undo history cannot be
             // replayed into the new trail.
             _parentForm._backupLineofPlannerTrailFile.Clear();
-            // Passes the index last computed by checkRadioBtnSteps; the radio buttons are not read
-            // again here.
+            // Reads the radio buttons again so the parent receives the currently checked step.
+            checkRadioBtnSteps();
             _parentForm._intCurrentStep = _intCurrentStep;
 
             _parentForm.toggleToModeSelectPoint();
@@ -441,8 +441,8 @@ namespace LorviTec.Forms
                 _parentForm._listPlanningPoints.Clear();
                 _blnReviewingStarted = false;
 
-                // Clears the global review file path along with the local state.
-                nsAccuracyAnalyst.staticAccuracyAnalystProperties._strReviewFilePath = "";
+                // Clears the global planning file path along with the local state.
+                nsAccuracyAnalyst.staticAccuracyAnalystProperties._strPlanningFilePath = "";
                 drawStatusTrackPlot();
                 _parentForm.drawCircles(_parentDataGridView.CurrentCellAddress.Y);
                 btnResume.Enabled = false;
@@ -593,17 +593,16 @@ namespace LorviTec.Forms
                 }
                 else if (prmAppend.strReturn == "Replace")
                 {
-                    // The lists are cleared before the dialog opens, so cancelling the dialog
-                    // after choosing Replace still leaves them empty.
-                    _parentForm._listPlanningPoints.Clear();
-                    _listReviewPoints.Clear();
-
+                    // The lists are cleared only once a file is chosen, so cancelling the dialog
+                    // after choosing Replace keeps them.
                     OpenFileDialog Open1 = new OpenFileDialog();
 
                     Open1.Filter = "Text Files (*.txt)|*.TXT";
 
                     if (Open1.ShowDialog() == DialogResult.OK)
                     {
+                        _parentForm._listPlanningPoints.Clear();
+                        _listReviewPoints.Clear();
                         _blnReviewingStarted = true;
                         loadPlanningFile(Open1.FileName);
                         ResumeTrail();
@@ -619,17 +618,16 @@ namespace LorviTec.Forms
             }
             else // This is a new review so they cannot append
             {
-                // With no review loaded there is nothing to append to, so the lists are cleared
-                // and a file is chosen directly.
-                _parentForm._listPlanningPoints.Clear();
-                _listReviewPoints.Clear();
-
+                // With no review loaded there is nothing to append to, so a file is chosen
+                // directly and the lists are cleared once it is confirmed.
                 OpenFileDialog Open1 = new OpenFileDialog();
 
                 Open1.Filter = "Text Files (*.txt)|*.TXT";
 
                 if (Open1.ShowDialog() == DialogResult.OK)
                 {
+                    _parentForm._listPlanningPoints.Clear();
+                    _listReviewPoints.Clear();
                     _blnReviewingStarted = true;
                     loadPlanningFile(Open1.FileName);
                     ResumeTrail();
@@ -676,6 +674,8 @@ namespace LorviTec.Forms
                     // Gets the last line of the review file, and ensures appending to file
                     // rather than wiping out the file and then starting a new one.
                     StreamWriter w1 = File.AppendText(_strDefaultPlanningFilePath);
+                    try
+                    {
 
                     // Set the scale for the review in FSR form
                     this.txtReviewScale.Text = stringArray[5].Trim();
@@ -813,6 +813,11 @@ namespace LorviTec.Forms
 
                     // Resume is enabled only after a successful load; New disables it again.
                     btnResume.Enabled = true;
+                    }
+                    finally
+                    {
+                        w1.Close();
+                    }
                 }
                 else
                 {
