@@ -177,7 +177,7 @@ namespace LorviTec.Forms
                                 ref pictureBox_StatusTrack,
                                      _globalDataTable.Copy(),
                                      _parentDataGridView.CurrentCellAddress.Y,
-                                     _boolReviewingStarted,
+                                     _blnReviewingStarted,
                                      _parentForm._listReviewPoints,
                                      Color.Black,
                                      Color.Gray);
@@ -207,12 +207,13 @@ namespace LorviTec.Forms
 
              if (success)
                  {
-                 // The parent's box receives txtCurrentScale before the new scale is applied and
-                 // before txtCurrentScale is overwritten below.
+                 // The new scale is applied first, so the parent's box and slider receive the
+                 // scale of this entry.
+                 setCurrentScale();
+                 getCurrentScale();
                  _parentCurrentScaleTextBox.Text = txtCurrentScale.Text;
                  _parentForm.moveSliderBar();
 
-                 setCurrentScale();
                  drawStatusTrackPlot();
 
                  // Both this form's current-scale box and the parent's second scale box show the
@@ -379,6 +380,7 @@ namespace LorviTec.Forms
             _parentForm._backupLineofReviewTrailFile.Clear();
             _parentForm._intNewInstanceTrailcount = 0;
             // The step index is the one last computed by checkRadioBtnSteps.
+            checkRadioBtnSteps();
             _parentForm._intCurrentStep = _intCurrentStep;
 
             _parentForm.toggleToModeSelectPoint();
@@ -628,17 +630,15 @@ namespace LorviTec.Forms
                     }
                 else if (cp.strReturn == "Replace")
                     {
-                    // Replace clears both lists as soon as it is chosen, before the file dialog
-                    // opens.
-                    _parentForm._listReviewPoints.Clear();
-                    _listReviewPoints.Clear();
-
-
+                    // Replace clears both lists only once a file is chosen, so cancelling the
+                    // file dialog keeps them.
                     System.Windows.Forms.OpenFileDialog dlg = new OpenFileDialog();
                     dlg.Filter = "Text Files (*.txt)|*.TXT";
 
                     if (dlg.ShowDialog() == DialogResult.OK)
                         {
+                        _parentForm._listReviewPoints.Clear();
+                        _listReviewPoints.Clear();
                         _blnReviewingStarted = true;
                         loadReviewFile(dlg.FileName);
                         ResumeTrail();
@@ -652,14 +652,13 @@ namespace LorviTec.Forms
                 }
             else
                 {
-                _parentForm._listReviewPoints.Clear();
-                _listReviewPoints.Clear();
-
                 System.Windows.Forms.OpenFileDialog dlg = new OpenFileDialog();
                 dlg.Filter = "Text Files (*.txt)|*.TXT";
 
                 if (dlg.ShowDialog() == DialogResult.OK)
                     {
+                    _parentForm._listReviewPoints.Clear();
+                    _listReviewPoints.Clear();
                     _blnReviewingStarted = true;
                     loadReviewFile(dlg.FileName);
                     ResumeTrail();
@@ -702,6 +701,8 @@ namespace LorviTec.Forms
                         System.IO.File.Delete(_strDefaultReviewFilePath);
 
                     System.IO.StreamWriter test = System.IO.File.AppendText(_strDefaultReviewFilePath);
+                    try
+                    {
 
                     // Field 6 holds the review scale; it is applied to the map, and the scale the
                     // map then reports is shown as the current scale.
@@ -818,6 +819,11 @@ namespace LorviTec.Forms
                     _parentForm.moveSliderBar();
 
                     _parentForm.drawCircles();
+                    }
+                    finally
+                    {
+                    test.Close();
+                    }
                     }
                 else
                     MessageBox.Show("File is associated with Project Planning tool, please load a Fixed Scale Review File.", "Review File");
