@@ -161,7 +161,7 @@ namespace LorviTec.Forms
         private string GetStartingFolder(string sdefault)
         {
             if (sdefault.isnotempty() && System.IO.Directory.Exists(sdefault)) return sdefault;
-            var s = System.IO.Path.GetDirectoryName(txtBoxStrIndexShape.Text);
+            var s = string.IsNullOrWhiteSpace(txtBoxStrIndexShape.Text) ? null : System.IO.Path.GetDirectoryName(txtBoxStrIndexShape.Text);
             if (s.isnotempty() && System.IO.Directory.Exists(s)) return s; 
             return System.IO.Directory.GetCurrentDirectory();
         }
@@ -321,6 +321,7 @@ namespace LorviTec.Forms
                     batrNames[i] = strAttname;
 
                 }
+                sf.Close();
             }
             return batrNames;
         }
@@ -401,7 +402,7 @@ namespace LorviTec.Forms
                 }
             }
             if (_strImgType.isnotempty())
-                comboBox2.SelectedItem = _strImgType.ToUpper();
+                comboBox2.SelectedItem = _strImgType.TrimStart('.').ToUpper();
 
             // Once an index is loaded, its path can neither be typed over nor browsed for; only
             // the field, the folders and the type can change.
