@@ -204,7 +204,8 @@ namespace LorviTec.Forms
                 if (File.Exists(imageFullPath) && (index >= 0))
                 {
                     String imageFileName = Path.GetFileName(imageFullPath);
-                    Image imageObject = Image.FromFile(imageFullPath).GetThumbnailImage(140, 120, null, IntPtr.Zero);
+                    Image imageObject;
+                    using (Image fullImage = Image.FromFile(imageFullPath)) imageObject = fullImage.GetThumbnailImage(140, 120, null, IntPtr.Zero);
                     m_imagelist.Images.Add(imageObject);
                     ListViewItem imageitem = new ListViewItem(imageFileName);
                     // SubItems[1] holds the full path used to load previews and SubItems[2] the
@@ -271,7 +272,9 @@ namespace LorviTec.Forms
                 String selectedimagepath = ImagesAddListView.SelectedItems[0].SubItems[1].Text;
                 Image image = Image.FromFile(selectedimagepath);
                 picturePreview.SizeMode = PictureBoxSizeMode.Zoom;
+                Image previousimage = picturePreview.Image;
                 picturePreview.Image = image;
+                previousimage?.Dispose();
                 DataRow dr = StaticReportOptions.dtPaths.Rows[m_rowselected];
                 String sindexdefaultphoto = ImagesAddListView.SelectedItems[0].SubItems[2].Text;
                 // Bottom-left is tested first, so an item that matches both default columns is
@@ -489,7 +492,8 @@ namespace LorviTec.Forms
                         {
                             // Sets m_imagepathextension for this exact slot just before the path
                             // below reads it.
-                            setCurrentPointExtension(s, irow, i);
+                            if (!Path.HasExtension(o.ToString())) setCurrentPointExtension(s, irow, i);
+                            else m_imagepathextension = String.Empty;
                             sgood = Path.Combine(s.startslike("PHOTO_") ? m_photopath[i] : m_sketchpath[i], $"{o.ToString()}{m_imagepathextension}");
                             if (File.Exists(sgood)) return sgood;
                         }
@@ -543,7 +547,8 @@ namespace LorviTec.Forms
                 o = staticCompleteDataTableWithPaths.CompleteDataTable.Rows[irow][sc];
                 if (o != null && o.ToString().isnotempty())
                 {
-                    setCurrentPointExtension(sprefix, irow, i);
+                    if (!Path.HasExtension(o.ToString())) setCurrentPointExtension(sprefix, irow, i);
+                    else m_imagepathextension = String.Empty;
                     so = Path.Combine(sprefix.startslike("PHOTO_") ? m_photopath[i] : m_sketchpath[i], $"{o.ToString()}{m_imagepathextension}");
                     // For example with iadd 6 and SKETCH_1 the first existing file, the result is
                     // 7.
