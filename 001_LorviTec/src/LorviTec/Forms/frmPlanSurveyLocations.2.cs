@@ -55,6 +55,7 @@ namespace LorviTec.Forms
 			img = (MapWinGIS.Image)axMap1.SnapShot(axMap1.Extents);
 
 			blnReturn = img.Save(strU);
+			img.Close();
 			ucount++;
 			drawCircles(dataGridView1.CurrentCellAddress.Y);
 			return blnReturn;
@@ -98,6 +99,7 @@ namespace LorviTec.Forms
 			img = (MapWinGIS.Image)axMap1.SnapShot(axMap1.Extents);
 
 			blnReturn = img.Save(strNU);
+			img.Close();
 			ncount++;
 			drawCircles(dataGridView1.CurrentCellAddress.Y);
 			return blnReturn;
@@ -292,6 +294,7 @@ namespace LorviTec.Forms
 								{
 									newStreamWriter.WriteLine(line);
 								}
+								newStreamWriter.Close();
 
 								string lastEntryinCSVPlan = "";
 
@@ -449,6 +452,7 @@ namespace LorviTec.Forms
 			img = (MapWinGIS.Image)axMap1.SnapShot(axMap1.Extents);
 
 			blnReturn = img.Save(_axMapScreenShot);
+			img.Close();
 		}
 
 		private void dataGridView1_SelectionChanged(object sender, EventArgs e)
@@ -532,6 +536,7 @@ namespace LorviTec.Forms
 					dataGridView1.Font = new System.Drawing.Font(dataGridView1.DefaultCellStyle.Font.FontFamily, 7, System.Drawing.FontStyle.Regular);
 					dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 					dataGridView1.MultiSelect = false;
+					this.dataGridView1.CellValueChanged += new DataGridViewCellEventHandler(dataGridView1_CellValueChanged);
 				}
 				else
 				{
@@ -552,6 +557,7 @@ namespace LorviTec.Forms
 							dataGridView1.Columns[n].HeaderText = "POINT TYPE";
 						}
 					}
+					this.dataGridView1.CellValueChanged -= new DataGridViewCellEventHandler(dataGridView1_CellValueChanged);
 					this.dataGridView1.CellValueChanged += new DataGridViewCellEventHandler(dataGridView1_CellValueChanged);
 					dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
 					dataGridView1.Font = new System.Drawing.Font(dataGridView1.DefaultCellStyle.Font.FontFamily, 7, System.Drawing.FontStyle.Regular);
