@@ -81,6 +81,7 @@ namespace LorviTec.Forms
                         for (int i = 0; i <= shpResult.Length - 1; i++)
                         {
                             intShp = Convert.ToInt32(shpResult[i]);
+                            strImage = null;
                             strFileName = Path.GetFileNameWithoutExtension((String)_SHPfile.get_CellValue(intLookupFieldIndex, intShp));
                             for (int intOutterLoop = 0; intOutterLoop <= _strImageFolders.Length - 1; intOutterLoop++)
                             {
@@ -399,7 +400,7 @@ namespace LorviTec.Forms
                     }
                 }
 
-                loadImage(strImage, intLookUpShape);
+                blnSuccess = loadImage(strImage, intLookUpShape);
             }
         }
 
@@ -516,7 +517,7 @@ namespace LorviTec.Forms
 
                         if (blnSuccess2)
                         {
-                            intLookupFieldIndex = LoadNeighbourPart2(strField, intLookupFieldIndex, intSHPSelectTF, intLookUpShape);
+                            intLookupFieldIndex = LoadNeighbourPart2(strField, intLookupFieldIndex, blnSuccess2, intLookUpShape);
                         }
                     }
                 }
@@ -618,10 +619,10 @@ namespace LorviTec.Forms
             dataGridView1.CellValueChanged -= dataGridView1_CellValueChanged;
             if (_globalDataTable.Rows.Count != 0)
             {
-                Form frmClearDataGrid = new Form
+                using (Form frmClearDataGrid = new Form
                 {
                     TopMost = true
-                };
+                })
                 switch (MessageBox.Show(frmClearDataGrid, "Are you sure you want to clear all point in the Datagrid? ", "Clear Datagrid", MessageBoxButtons.YesNo))
                 {
                     case DialogResult.Yes:
