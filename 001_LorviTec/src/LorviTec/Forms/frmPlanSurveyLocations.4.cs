@@ -294,7 +294,7 @@ namespace LorviTec.Forms
                         DialogResult dialogResult = MessageBox.Show(new Form { TopMost = true },
                             "Would you like to save this Planning File along with\n" +
                             "the rest of your project?",
-                            "Save Planning File?", MessageBoxButtons.YesNo);
+                            "Save Planning File?", MessageBoxButtons.YesNoCancel);
 
                         if (dialogResult == DialogResult.Yes)
                         {
@@ -331,8 +331,10 @@ namespace LorviTec.Forms
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception exp)
             {
+                MessageBox.Show(new Form { TopMost = true }, exp.Message);
+
                 if (_globalDataTable != null)
                 {
                     staticCompleteDataTableWithPaths.SurveyDataTable = _globalDataTable.Copy();
