@@ -153,12 +153,16 @@ namespace LorviTec.Forms
                                 dataGridView1.Refresh();
                             }
                             blnDoneLoadCSV = false;
+                            dataGridView1.SelectionChanged -= dataGridView1_SelectionChanged;
+                            dataGridView1.SelectionChanged += dataGridView1_SelectionChanged;
                         }
                     }
                 }
                 catch
                 {
                     System.Windows.Forms.MessageBox.Show("Possibly corrupt CSV File. Please check the file and retry.", "Corrupt CSV");
+                    dataGridView1.SelectionChanged -= dataGridView1_SelectionChanged;
+                    dataGridView1.SelectionChanged += dataGridView1_SelectionChanged;
                 }
             }
             else
@@ -303,7 +307,6 @@ namespace LorviTec.Forms
 
             frmFSRPlanner.checkRadioBtnSteps();
 
-            StreamWriter sw = File.AppendText(_strDefaultPlanningFilePath);
             _blnReviewStarted = true;
 
             Extents axMapExt = (Extents)axMap1.Extents;
@@ -342,7 +345,7 @@ namespace LorviTec.Forms
                 bool blnIsSelected = _SHPfile.SelectShapes(selExtents, 0, SelectMode.INTERSECTION, ref searchResult);
                 int[] selections = searchResult as int[];
 
-                if (selections.Length != 0)
+                if (selections != null && selections.Length != 0)
                 {
                     int intShape = Convert.ToInt32(selections[0]);
 
@@ -373,7 +376,7 @@ namespace LorviTec.Forms
                 bool blnIsSelected = _SHPfile.SelectShapes(selExtents, 0, SelectMode.INTERSECTION, ref searchResult);
                 int[] selections = searchResult as int[];
 
-                if (selections.Length != 0)
+                if (selections != null && selections.Length != 0)
                 {
                     int intShape = Convert.ToInt32(selections[0]);
 
@@ -418,11 +421,11 @@ namespace LorviTec.Forms
                 axIsSelected = _SHPfile.SelectShapes(axMap1Ext, 0, SelectMode.INCLUSION, ref axSearchResult);
                 int[] selections = axSearchResult as int[];
 
-                if (selections.Length != 0)
+                if (selections != null && selections.Length != 0)
                 {
                     int intCenterShp = -999;
 
-                    if (selections2.Length != 0)
+                    if (selections2 != null && selections2.Length != 0)
                     {
                         intCenterShp = Convert.ToInt32(selections2[0]);
                     }
@@ -476,6 +479,7 @@ namespace LorviTec.Forms
 
             frmFSRPlanner.drawStatusTrackPlot();
 
+            StreamWriter sw = File.AppendText(_strDefaultPlanningFilePath);
             sw.WriteLine(_strShapeIDComparison + "_" + _intSequentialIDCounter.ToString() + ", " + _dblCenterX.ToString() + ", " + _dblCenterY.ToString() + ", " + dblLowerLeftX.ToString() + ", " + dblLowerLeftY.ToString() + ", " + txtCurrentScale2.Text + ", " + dblProportion.ToString() + ", " + date.ToString("M/d/y") + "  " + date.ToString("H:m:s"));
             sw.Close();
 
@@ -620,8 +624,8 @@ namespace LorviTec.Forms
 
         public void savePlanningFile(string strFileName)
         {
-            StreamWriter sw = File.CreateText(strFileName);
             string[] lines = File.ReadAllLines(_strDefaultPlanningFilePath);
+            StreamWriter sw = File.CreateText(strFileName);
 
             foreach (string line in lines)
             {
@@ -671,6 +675,8 @@ namespace LorviTec.Forms
                     double dblLLY = 0.0;
 
 
+                    try
+                    {
                     foreach (string line in lines)
                     {
                         string[] values = line.Split(',');
@@ -682,20 +688,20 @@ namespace LorviTec.Forms
                             if (i == 1)
                             {
                                 dblPtX = Convert.ToDouble(values[1]);
-                                dblLLX = Convert.ToDouble(values[1]);
+                                dblCenX = Convert.ToDouble(values[1]);
                             }
                             else if (i == 2)
                             {
                                 dblPtY = Convert.ToDouble(values[2]);
-                                dblLLY = Convert.ToDouble(values[2]);
+                                dblCenY = Convert.ToDouble(values[2]);
                             }
                             else if (i == 3)
                             {
-                                dblCenX = Convert.ToDouble(values[3]);
+                                dblLLX = Convert.ToDouble(values[3]);
                             }
                             else if (i == 4)
                             {
-                                dblCenY = Convert.ToDouble(values[4]);
+                                dblLLY = Convert.ToDouble(values[4]);
                             }
                         }
 
@@ -729,9 +735,13 @@ namespace LorviTec.Forms
                         _blnReviewingStarted = true;
 
                     }
-                    sw.Close();
+                    }
+                    finally
+                    {
+                        sw.Close();
+                    }
 
-                    moveAxmap(dblCenX, dblCenY, _dblLastLLX, _dblLastLLY);
+                    moveAxmap(_dblLastLLX, _dblLastLLY, dblCenX, dblCenY);
 
                     mapUtils.getCurrentScaleRatio(ref this.axMap1, ref this.txtCurrentScale2);
                     this.txtCurrentScale2.Text = txtCurrentScale2.Text;
@@ -989,6 +999,11 @@ namespace LorviTec.Forms
             }
             clsFileHandler fileHandler = new clsFileHandler();
 
+            if (img == null)
+            {
+                makeFSRTopMost();
+                return;
+            }
             Bitmap bmp = new Bitmap(img);
             bmp.SetResolution(300, 300);
             string saveImgPath = fileHandler.saveShapefileFormFileDialog();
@@ -996,11 +1011,13 @@ namespace LorviTec.Forms
             if (saveImgPath != null)
             {
                 bmp.Save(saveImgPath, System.Drawing.Imaging.ImageFormat.Bmp);
+                img.Dispose();
             }
             else
             {
                 img.Dispose();
             }
+            bmp.Dispose();
             makeFSRTopMost();
         }
 
