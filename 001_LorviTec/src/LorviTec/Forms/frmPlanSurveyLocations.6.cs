@@ -120,32 +120,32 @@ namespace LorviTec.Forms
                 {
                     StreamWriter writer = File.AppendText(_strDefaultPlanningFilePath);
 
+                    string _strRedoLine = _backupLineofPlannerTrailFile[_backupLineofPlannerTrailFile.Count - 1];
+                    _backupLineofPlannerTrailFile.RemoveAt(_backupLineofPlannerTrailFile.Count - 1);
+                    writer.WriteLine(_strRedoLine);
+
                     try
                     {
-                        writer.WriteLine(_backupLineofPlannerTrailFile[_backupLineofPlannerTrailFile.Count - 1]);
-
-                        string[] _lineOfFile = (_backupLineofPlannerTrailFile[_backupLineofPlannerTrailFile.Count - 1].Split(','));
+                        string[] _lineOfFile = (_strRedoLine.Split(','));
                         _dblLastCX = Convert.ToDouble(_lineOfFile[1]);
                         _dblLastCY = Convert.ToDouble(_lineOfFile[2]);
                         _dblLastLLX = Convert.ToDouble(_lineOfFile[3]);
                         _dblLastLLY = Convert.ToDouble(_lineOfFile[4]);
-
-                        // Only CX and CY are stored as the planning point, which matches the pairs
-                        // that undo removes.
-                        List<double> _newListElement = new List<double>();
-                        _newListElement.Add(_dblLastCX);
-                        _newListElement.Add(_dblLastCY);
-                        _listPlanningPoints.Add(_newListElement);
-
-                        _backupLineofPlannerTrailFile.Remove(_backupLineofPlannerTrailFile[_backupLineofPlannerTrailFile.Count - 1]);
-
-                        // Redo is disabled once the backup stack is empty.
-                        if (_backupLineofPlannerTrailFile.Count == 0)
-                        {
-                            btnRedo.Enabled = false;
-                        }      
                     }
                     catch { }
+
+                    // Only CX and CY are stored as the planning point, which matches the pairs
+                    // that undo removes.
+                    List<double> _newListElement = new List<double>();
+                    _newListElement.Add(_dblLastCX);
+                    _newListElement.Add(_dblLastCY);
+                    _listPlanningPoints.Add(_newListElement);
+
+                    // Redo is disabled once the backup stack is empty.
+                    if (_backupLineofPlannerTrailFile.Count == 0)
+                    {
+                        btnRedo.Enabled = false;
+                    }
 
                     writer.Close();
 
