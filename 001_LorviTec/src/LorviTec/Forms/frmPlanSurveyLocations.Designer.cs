@@ -39,6 +39,7 @@ namespace LorviTec.Forms
 
             dataGridView1.SelectionChanged += new System.EventHandler(this.dataGridView1_SelectionChanged);
             dataGridView1.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellContentClick);
+            dataGridView1.CellValueChanged -= new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellValueChanged);
             dataGridView1.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellValueChanged);
           
         }
@@ -553,6 +554,7 @@ namespace LorviTec.Forms
                         else MessageBox.Show("Invalid Selection. You must select a point within the displayed extents of the Map Component.");
 
                         changeToModeSelectPoint();
+                        dataGridView1.SelectionChanged -= new System.EventHandler(this.dataGridView1_SelectionChanged);
                         dataGridView1.SelectionChanged += new System.EventHandler(this.dataGridView1_SelectionChanged);
                     }
                 }
@@ -719,6 +721,8 @@ namespace LorviTec.Forms
                     for (int i = 0; i < selectedShapes.Count; i++)
                     {
                         intShape = Convert.ToInt32(selectedShapes[i]);
+                        intAID = intShape;
+                        strImgResult = null;
                         // Need to retrieve the respective image because its path is unknown.
                         string strImgFileName = System.IO.Path.GetFileNameWithoutExtension((string)_SHPfile.get_CellValue(intIDIndex, intShape));
 
@@ -731,7 +735,8 @@ namespace LorviTec.Forms
                                 break;
                             }
                         }
-                        Load3x3SingleImage(strImgResult, intShape);
+                        if (strImgResult != null)
+                            Load3x3SingleImage(strImgResult, intShape);
                     }
                 }
                 axMap1.MapCursor = MapWinGIS.tkCursor.crsrArrow;
@@ -779,8 +784,9 @@ namespace LorviTec.Forms
 
                 string imgSearch = "";
 
+                using (Form ownerForm = new Form() { TopMost = true })
                 MessageBox.Show(
-                    new Form() { TopMost = true }, // Trick to open the Msg box above the screen
+                    ownerForm, // Trick to open the Msg box above the screen
                     "Image name:\t" + System.IO.Path.GetFileName(strAbsImgPath) +
                     "\nPath:\t\t" + System.IO.Path.GetDirectoryName(strAbsImgPath) +
                     imgSearch,
@@ -876,7 +882,8 @@ namespace LorviTec.Forms
             Y = Math.Round(Y, 2);
 
             frmExclusiveReasonsPlanner myReasons = new frmExclusiveReasonsPlanner();
-            DialogResult dr = MessageBox.Show(new Form() { TopMost = true },
+            Form ownerForm = new Form() { TopMost = true };
+            DialogResult dr = MessageBox.Show(ownerForm,
                  "The point selected is\n\n" +
                  "\t(X, Y) : (" + X.ToString() + ", " + Y.ToString() + ")" +
                  "\n\nWould you like to " +
@@ -884,6 +891,7 @@ namespace LorviTec.Forms
                  "\n\n\t2. Modify the existing point  - No",
                  "Survey Point Selection",
                  MessageBoxButtons.YesNoCancel);
+            ownerForm.Dispose();
 
             if (dr == DialogResult.Yes) // Creates a new Data Row
             {
@@ -927,9 +935,21 @@ namespace LorviTec.Forms
                 }
             }
             setXYCurrent();
+            myReasons.Dispose();
 
             // Necessary to Check for Corrupt Image where shape Fillcolor == black
-            rowUnselectableCorruptImage(intCheckBoxColumnIndex);
+            if (dr != DialogResult.Cancel)
+            {
+                int intShapeIndex = -1;
+                Extents ptExtents = new ExtentsClass();
+                ptExtents.SetBounds(projX, projY, 0, projX, projY, 0);
+                object objShapeIndex = new object();
+                if (_SHPfile.SelectShapes(ptExtents, 0, SelectMode.INTERSECTION, ref objShapeIndex))
+                    intShapeIndex = ((int[])objShapeIndex)[0];
+                else if (!new clsExtentsCheck().ReCheckExtentsOfShape(_SHPfile, projX, projY, out intShapeIndex))
+                    intShapeIndex = -1;
+                rowUnselectableCorruptImage(intShapeIndex);
+            }
 
             // update bmp if necessary
             drawCircles(dataGridView1.CurrentCellAddress.Y);
