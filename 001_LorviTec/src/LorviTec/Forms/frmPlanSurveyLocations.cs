@@ -368,12 +368,13 @@ namespace LorviTec.Forms
             {
                 for (int j = 0; j < intNumLayers; j++)
                 {
-                    if (axMap1.get_GetObject(j) != null)
+                    int intHandle = axMap1.get_LayerHandle(j);
+                    if (axMap1.get_GetObject(intHandle) != null)
                     {
-                        string strLayerKey = axMap1.get_LayerKey(j);
+                        string strLayerKey = axMap1.get_LayerKey(intHandle);
                         if (strLayerKey.ToUpper() != "BASELAYER" && strLayerKey.ToUpper() != "ANCILLARY" && strLayerKey.ToUpper() != "BOUNDARYLAYER" && strLayerKey.ToUpper() != "TRANSPARENTLAYER")
                         {
-                            axMap1.RemoveLayer(j);
+                            axMap1.RemoveLayer(intHandle);
                         }
                     }
                 }
@@ -390,12 +391,13 @@ namespace LorviTec.Forms
             {
                 for (int j = 0; j < intNumLayers; j++)
                 {
-                    if (axMap1.get_GetObject(j) != null)
+                    int intHandle = axMap1.get_LayerHandle(j);
+                    if (axMap1.get_GetObject(intHandle) != null)
                     {
-                        string strLayerKey = axMap1.get_LayerKey(j);
+                        string strLayerKey = axMap1.get_LayerKey(intHandle);
                         if (strLayerKey.ToUpper() != "BASELAYER" && strLayerKey.ToUpper() != "ANCILLARY" && strLayerKey.ToUpper() != "BOUNDARYLAYER" && strLayerKey.ToUpper() != "TRANSPARENTLAYER")
                         {
-                            axMap1.RemoveLayer(j);
+                            axMap1.RemoveLayer(intHandle);
                         }
                     }
                 }
@@ -762,12 +764,12 @@ namespace LorviTec.Forms
             //		y-coordinate of the center of the upper left pixel
             double tfwTopLeft_X = imgExtents.xMin + (0.5f * pixelSize);
             double tfwTopLeft_Y = imgExtents.yMax + (0.5f * tfwPixelSizeY);
-            sw.WriteLine(pixelSize.ToString());
+            sw.WriteLine(pixelSize.ToString(System.Globalization.CultureInfo.InvariantCulture));
             sw.WriteLine("0.000");
             sw.WriteLine("0.000");
-            sw.WriteLine(tfwPixelSizeY.ToString());
-            sw.WriteLine(tfwTopLeft_X.ToString());
-            sw.WriteLine(tfwTopLeft_Y.ToString());
+            sw.WriteLine(tfwPixelSizeY.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            sw.WriteLine(tfwTopLeft_X.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            sw.WriteLine(tfwTopLeft_Y.ToString(System.Globalization.CultureInfo.InvariantCulture));
             sw.Close();
             bmp.Dispose();
 
