@@ -88,6 +88,8 @@ namespace LorviTec.Forms
                     StaticReportOptions.blnUnanalyzedImages = cbUnanalyzedImages.Checked;
                     StaticReportOptions.blnUnanalyzedPoints = cbUnanalyzedPoints.Checked;
                     StaticReportOptions.blnIncludeCustomLogo = cbLogoInclude.Checked;
+                    if (cbLogoInclude.Checked)
+                        StaticReportOptions.customLogoPath = txtBoxCustomLogo.Text;
                     StaticReportOptions.blnIncludeOBPoints = cbOBPoints.Checked;
                     StaticReportOptions.blnAssociatedImages = cbAssociateImages.Checked;
                     StaticReportOptions.blnIncludeImagePath = cbIncludeImagePath.Checked;
@@ -95,15 +97,15 @@ namespace LorviTec.Forms
 
                     clsFileHandler fc = new clsFileHandler();
 
-                    // The path and blnEnd are set before the logo check, so when the form stays
-                    // open for the logo message they already hold this attempt's values.
+                    // The path and blnEnd are set before the logo check; blnEnd is cleared again
+                    // when the form stays open for the logo message.
                     StaticReportOptions.saveReportPath = fc.saveReportFileDialog();
 
-                    if (StaticReportOptions.saveReportPath != null)
-                        blnEnd = true;
+                    blnEnd = StaticReportOptions.saveReportPath != null;
 
                     if (cbLogoInclude.Checked && txtBoxCustomLogo.Text == string.Empty)
                     {
+                        blnEnd = false;
                         MessageBox.Show("Please choose an image for the custom logo.", "Custom Logo");
                     }
                     else { this.Close(); }
@@ -169,13 +171,17 @@ namespace LorviTec.Forms
         }
 
         /// <summary>
-        /// Cancelling the picker returns null, which clears both the stored logo path and the text
-        /// box, dropping any logo chosen earlier.
+        /// Cancelling the picker returns null, which leaves the stored logo path and the text box
+        /// unchanged.
         /// </summary>
         private void btnBrowseCustomLogo_Click_1(object sender, EventArgs e)
         {
-            StaticReportOptions.customLogoPath = imgFileDialog();
-            txtBoxCustomLogo.Text = StaticReportOptions.customLogoPath;
+            string strLogoPath = imgFileDialog();
+            if (strLogoPath != null)
+            {
+                StaticReportOptions.customLogoPath = strLogoPath;
+                txtBoxCustomLogo.Text = StaticReportOptions.customLogoPath;
+            }
 
         }
 
@@ -230,7 +236,7 @@ namespace LorviTec.Forms
         }
 
         /// <summary>
-        /// Only enables the format boxes; unticking leaves them enabled.
+        /// Enables the format boxes while chips are ticked and disables them when unticked.
         /// </summary>
         private void cbChunkImages_CheckedChanged(object sender, EventArgs e)
         {
@@ -238,6 +244,11 @@ namespace LorviTec.Forms
             {
                 cbichipsDefaultFormat.Enabled = true;
                 cbichipsALTFormat.Enabled = true;
+            }
+            else
+            {
+                cbichipsDefaultFormat.Enabled = false;
+                cbichipsALTFormat.Enabled = false;
             }
         }
 
