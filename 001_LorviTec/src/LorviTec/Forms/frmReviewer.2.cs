@@ -19,7 +19,7 @@ namespace LorviTec.Forms
         {
             bool blnResult=false;
             intShape = -1;
-            if (Math.Abs(_dblXcurrent) > -1 && Math.Abs(_dblYcurrent) > -1)
+            if (Math.Abs(_dblXcurrent) > -1 && Math.Abs(_dblYcurrent) > -1 && dataGridView1.CurrentCellAddress.Y != -1)
             {
                 if (Convert.ToString(_globalDataTable.Rows[dataGridView1.CurrentCellAddress.Y]["Reason"]) != "OB")
                 {
@@ -77,7 +77,7 @@ namespace LorviTec.Forms
         private bool viewZoomTile()
         {
             bool blnResult=false;
-            if (Math.Abs(_dblXcurrent) > -1 && Math.Abs(_dblYcurrent) > -1)
+            if (Math.Abs(_dblXcurrent) > -1 && Math.Abs(_dblYcurrent) > -1 && dataGridView1.CurrentCellAddress.Y != -1)
             {
                 if (Convert.ToString(_globalDataTable.Rows[dataGridView1.CurrentCellAddress.Y]["Reason"]) != "OB")
                 {
@@ -116,7 +116,7 @@ namespace LorviTec.Forms
         private bool zoomToPointSavedTrackBar()
         {
             bool blnResult=false;
-            if (Math.Abs(_dblXcurrent) > -1 && Math.Abs(_dblYcurrent) > -1)
+            if (Math.Abs(_dblXcurrent) > -1 && Math.Abs(_dblYcurrent) > -1 && dataGridView1.CurrentCellAddress.Y != -1)
             {
                 if (Convert.ToString(_globalDataTable.Rows[dataGridView1.CurrentCellAddress.Y]["Reason"]) != "OB")
                 {
@@ -142,7 +142,7 @@ namespace LorviTec.Forms
         private bool zoomToPointTrackBar()
         {
             bool blnResult=false;
-            if (Math.Abs(_dblXcurrent) > -1 && Math.Abs(_dblYcurrent) > -1)
+            if (Math.Abs(_dblXcurrent) > -1 && Math.Abs(_dblYcurrent) > -1 && dataGridView1.CurrentCellAddress.Y != -1)
             {
                 if (Convert.ToString(_globalDataTable.Rows[dataGridView1.CurrentCellAddress.Y]["Reason"]) != "OB")
                 {
@@ -357,7 +357,7 @@ namespace LorviTec.Forms
 
                     if (blnShapefileEdited)
                     {
-                        MessageBoxButtons messageButtons = MessageBoxButtons.YesNo;
+                        MessageBoxButtons messageButtons = MessageBoxButtons.YesNoCancel;
                         DialogResult result = MessageBox.Show(new Form { TopMost = true }, "Do you want to save the current ReView Shapefile?", "", messageButtons);
 
                         if (result == DialogResult.Yes)
@@ -371,7 +371,9 @@ namespace LorviTec.Forms
                         }
                         else if (result == DialogResult.Cancel)
                         {
+                            _SHPfile.Open(_strSavedShpFileCopyPath, null);
                             e.Cancel = true;
+                            return;
                         }
                     }
 
@@ -428,8 +430,10 @@ namespace LorviTec.Forms
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("An error occurred while closing:\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+
                 if (_globalDataTable != null)
                 {
                     staticCompleteDataTableWithPaths.ReviewDataTable = _globalDataTable.Copy();
@@ -437,10 +441,12 @@ namespace LorviTec.Forms
                     staticCompleteDataTableWithPaths.intReviewZoomExtent = _intSavedSlideBarValue;
                 }
 
-                _SHPfile.StopEditingTable(true, null);
-                _SHPfile.StopEditingShapes(true, true, null);
-
-                clearCupboard();
+                if (_SHPfile != null)
+                {
+                    _SHPfile.StopEditingTable(true, null);
+                    _SHPfile.StopEditingShapes(true, true, null);
+                    clearCupboard();
+                }
             }
 
         }
@@ -522,6 +528,14 @@ namespace LorviTec.Forms
                     {
                         MessageBox.Show("Cannot save file because it is already open", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
+                    else
+                    {
+                        MessageBox.Show(strMessage, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    }
+                }
+                catch (UnauthorizedAccessException ex)
+                {
+                    MessageBox.Show(ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
         }
@@ -845,6 +859,7 @@ namespace LorviTec.Forms
                             else
                                 MessageBox.Show("Invalid Selection. You must select a point within the displayed extents of the Map Component.");
                             changeToModeSelectPoint();
+                            dataGridView1.SelectionChanged -= new EventHandler(dataGridView1_SelectionChanged);
                             dataGridView1.SelectionChanged += new EventHandler(dataGridView1_SelectionChanged);
                             drawStatusTrackPlot();
                         }
