@@ -75,6 +75,8 @@ namespace LorviTec.Forms
                     for (int i = 0; i < selectedShapes.Count; i++)
                     {
                         intLookUpShape = Convert.ToInt32(selectedShapes[i]);
+                        a = intLookUpShape;
+                        strImage = null;
                         string strShape = Path.GetFileNameWithoutExtension((string)this._SHPfile.get_CellValue(lookupFieldIndex, intLookUpShape));
 
                         for (int j = 0; j < _strImageFolders.Length; j++)
@@ -108,7 +110,7 @@ namespace LorviTec.Forms
 
                 axMap1.Refresh();
                 axMap1.MapCursor = MapWinGIS.tkCursor.crsrArrow;
-                string strMessage = "Size / Orienation Differences Between Shape And Image Detected.";
+                string strMessage = "Size / Orienation Differences Between Shape And Image Detected." + "\n\n" + ex.Message;
                 MessageBox.Show(strMessage, "Error");
                 //Highlight Corrupt Image in the shapefile
                 HighlightCorruptImages(a);
@@ -183,7 +185,11 @@ namespace LorviTec.Forms
             dblProjY = Math.Round(dblProjY, 2);
             frmReviewExclusiveReasons reasonForm = new frmReviewExclusiveReasons();
             
-            DialogResult dialogresult = MessageBox.Show(new Form { TopMost = true }, "The point selected is\n\n\t(X, Y) : (" + dblProjX.ToString() + ", " + dblProjY.ToString() + ")\n\nWould you like to \n\t1. Add this as a new point    - Yes\n\n\t2. Modify the existing point  - No", "Review Point Selection", MessageBoxButtons.YesNoCancel);
+            DialogResult dialogresult;
+            using (Form topForm = new Form { TopMost = true })
+            {
+                dialogresult = MessageBox.Show(topForm, "The point selected is\n\n\t(X, Y) : (" + dblProjX.ToString() + ", " + dblProjY.ToString() + ")\n\nWould you like to \n\t1. Add this as a new point    - Yes\n\n\t2. Modify the existing point  - No", "Review Point Selection", MessageBoxButtons.YesNoCancel);
+            }
             if (dialogresult == DialogResult.Yes)
             {
                 _blnDataGridRow = true;
@@ -263,9 +269,9 @@ namespace LorviTec.Forms
             for (int i = 0; i < _globalDataTable.Rows.Count; i++)
             {
                 string strKeyValue = _globalDataTable.Rows[i]["ID"].ToString();
-                string[] strValue = new string[2];
-                strValue = strKeyValue.Split('_');
-                if (strID == strValue[0])
+                int intSep = strKeyValue.LastIndexOf('_');
+                string strPrefix = intSep > -1 ? strKeyValue.Substring(0, intSep) : strKeyValue;
+                if (strID == strPrefix)
                 {
                     blnDuplicateFound = true;
                     break;
@@ -279,15 +285,19 @@ namespace LorviTec.Forms
                 for (int i = 0; i < _globalDataTable.Rows.Count; i++)
                 {
                     string strKeyValue = _globalDataTable.Rows[i]["ID"].ToString();
-                    string[] strValue = new string[2];
-                    strValue = strKeyValue.Split('_');
+                    int intSep = strKeyValue.LastIndexOf('_');
+                    short shtValue;
+                    if (intSep < 0 || !short.TryParse(strKeyValue.Substring(intSep + 1), out shtValue))
+                    {
+                        continue;
+                    }
                     if (i == 0)
                     {
-                        intCounter = Convert.ToInt16(strValue[1]);
+                        intCounter = shtValue;
                     }
                     else
                     {
-                        intTempValue  = Convert.ToInt16(strValue[1]);
+                        intTempValue  = shtValue;
                         if (intTempValue > intCounter)
                         {
                             intCounter = intTempValue;
