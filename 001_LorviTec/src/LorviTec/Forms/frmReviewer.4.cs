@@ -142,7 +142,7 @@ namespace LorviTec.Forms
 						// -----------------------------------------------------
 						// Update Statistic - Accept
 
-						shapInEdit = _SHPfile.EditCellValue(statusFieldIndex, Shapes[i], nsAccuracyAnalyst.staticAccuracyAnalystProperties.StatFieldDefinition.Accept);
+						shapInEdit |= _SHPfile.EditCellValue(statusFieldIndex, Shapes[i], nsAccuracyAnalyst.staticAccuracyAnalystProperties.StatFieldDefinition.Accept);
 						_SHPfile.EditCellValue(detailFieldIndex, Shapes[i], "");
 						_SHPfile.EditCellValue(passFailIndex, Shapes[i], "PASS");
 						// -----------------------------------------------------
@@ -251,7 +251,11 @@ namespace LorviTec.Forms
 		private DialogResult AcceptRejectDialogBoxMethod()
 		{
 			MessageBoxButtons buttons = MessageBoxButtons.YesNoCancel;
-			DialogResult result = MessageBox.Show(new Form() { TopMost = true },"Do you want to accept this image?", "Accept/Reject Image ", buttons);
+			DialogResult result;
+			using (Form owner = new Form() { TopMost = true })
+			{
+				result = MessageBox.Show(owner,"Do you want to accept this image?", "Accept/Reject Image ", buttons);
+			}
 
 			return result;
 		}
@@ -259,7 +263,11 @@ namespace LorviTec.Forms
 		private DialogResult ClearSelectionDialogBoxMethod()
 		{
 			MessageBoxButtons buttons = MessageBoxButtons.YesNo;
-			DialogResult result = MessageBox.Show(new Form() { TopMost = true },"Do you want the selected images to be unreviewed?", "Image Unreview ", buttons);
+			DialogResult result;
+			using (Form owner = new Form() { TopMost = true })
+			{
+				result = MessageBox.Show(owner,"Do you want the selected images to be unreviewed?", "Image Unreview ", buttons);
+			}
 
 			return result;
 		}
@@ -267,7 +275,11 @@ namespace LorviTec.Forms
 		private DialogResult ClearAllSelectionDialogMethod()
 		{
 			MessageBoxButtons buttons = MessageBoxButtons.YesNo;
-			DialogResult result = MessageBox.Show(new Form() { TopMost = true },"Do you want to mark all the images as unreviewed?", "Image Unreview", buttons);
+			DialogResult result;
+			using (Form owner = new Form() { TopMost = true })
+			{
+				result = MessageBox.Show(owner,"Do you want to mark all the images as unreviewed?", "Image Unreview", buttons);
+			}
 
 			return result;
 		}
@@ -356,6 +368,7 @@ namespace LorviTec.Forms
 							hit = Convert.ToInt32(results[i]);
 
 							lookupValue = System.IO.Path.GetFileNameWithoutExtension((string)_SHPfile.get_CellValue(intLookupFieldIndex, hit));
+							imgPath = null;
 							// Check each ImageFolder unit for that ImageName
 							for (int k = 0; k < _strImageFolders.Length; k++)
 							{
@@ -383,7 +396,7 @@ namespace LorviTec.Forms
 
 				_imgXLlCenter = 0;
 				_imgYLlCenter = 0;
-				_IMG.Close();
+				if (_IMG != null) _IMG.Close();
 				if (intLayer > -1) axMap1.RemoveLayer(intLayer);
 				axMap1.Refresh();
 				axMap1.MapCursor = MapWinGIS.tkCursor.crsrArrow;
@@ -480,7 +493,7 @@ namespace LorviTec.Forms
 
 				_imgXLlCenter = 0;
 				_imgYLlCenter = 0;
-				_IMG.Close();
+				if (_IMG != null) _IMG.Close();
 
 				if (layer > -1) axMap1.RemoveLayer(layer);
 				axMap1.Refresh();
@@ -529,7 +542,7 @@ namespace LorviTec.Forms
 				if (dfs)
 				{
 					int detailFieldIndex = mapUtilities.getFieldIndex(_strDetailField, _SHPfile.Filename);
-					if (detailFieldIndex > 0)
+					if (detailFieldIndex >= 0)
 					{
 						
 						_SHPfile.EditCellValue(detailFieldIndex, intShapeCorruptImage, nsAccuracyAnalyst.staticAccuracyAnalystProperties._strCorruptField);
