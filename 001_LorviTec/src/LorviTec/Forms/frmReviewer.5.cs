@@ -108,7 +108,7 @@ namespace LorviTec.Forms
                         bool blnRecheckFound = extentsCheck.ReCheckExtentsOfShape(_SHPfile, projX, projY, out intLookUpShape);
                         if (blnRecheckFound)
                         {
-                            intLookupFieldIndex = LoadNeighbourPart2(strLookupField, intLookupFieldIndex, blnFound, intLookUpShape);
+                            intLookupFieldIndex = LoadNeighbourPart2(strLookupField, intLookupFieldIndex, blnRecheckFound, intLookUpShape);
                         }
                     }
                 }
@@ -282,9 +282,12 @@ namespace LorviTec.Forms
                 {
                     strStatusText = string.Concat("\nStatus:\t\t", strStatus);
                 }
-                MessageBox.Show(new Form() { TopMost = true },
-                    string.Concat("Image name:\t", Path.GetFileName(strImagePath), "\nPath:\t\t", Path.GetDirectoryName(strImagePath), strStatusText),
-                    "Image Identifier", MessageBoxButtons.OK);
+                using (Form frmOwner = new Form() { TopMost = true })
+                {
+                    MessageBox.Show(frmOwner,
+                        string.Concat("Image name:\t", Path.GetFileName(strImagePath), "\nPath:\t\t", Path.GetDirectoryName(strImagePath), strStatusText),
+                        "Image Identifier", MessageBoxButtons.OK);
+                }
             }
             return intLookupFieldIndex;
         }
@@ -610,7 +613,7 @@ namespace LorviTec.Forms
                     if (blnEdited)
                     {
                         int intDetailFieldIndex = mapUtilities.getFieldIndex(_strDetailField, _SHPfile.Filename);
-                        if (intDetailFieldIndex > 0)
+                        if (intDetailFieldIndex >= 0)
                         {
                             _SHPfile.EditCellValue(intDetailFieldIndex, SHPfileList[i], staticAccuracyAnalystProperties._strAbsentField);
                         }
