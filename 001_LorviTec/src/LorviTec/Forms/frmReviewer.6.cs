@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Data;
+using System.Globalization;
 using MapWinGIS;
 using AxMapWinGIS;
 using LorviTec.Classes;
@@ -204,6 +205,7 @@ namespace LorviTec.Forms
                         axMap1.ZoomToLayer(_intShpLayerHandle);
                         MapWinGIS.Image img = (MapWinGIS.Image)axMap1.SnapShot(axMap1.Extents);
                         img.Save(strdtPath, false, MapWinGIS.ImageType.USE_FILE_EXTENSION, null);
+                        img.Close();
 
                         //load my data into the report and add new folders and paths to  the project file
                         myNewReport.createReport(_strField, _strApplicationTempPath, strTempFilePath);
@@ -248,6 +250,7 @@ namespace LorviTec.Forms
 
             img = (MapWinGIS.Image)axMap1.SnapShot(axMap1.Extents);
             blnSaved = img.Save(strFile, false, MapWinGIS.ImageType.USE_FILE_EXTENSION, null);
+            img.Close();
             ucount++;
             drawCircles(dataGridView1.CurrentCellAddress.Y);
             return blnSaved;
@@ -281,6 +284,7 @@ namespace LorviTec.Forms
 
             img = (MapWinGIS.Image)axMap1.SnapShot(axMap1.Extents);
             blnSaved = img.Save(strFile, false, MapWinGIS.ImageType.USE_FILE_EXTENSION, null);
+            img.Close();
             ncount++;
             drawCircles(dataGridView1.CurrentCellAddress.Y);
             return blnSaved;
@@ -396,12 +400,12 @@ namespace LorviTec.Forms
             double fUpperLeftYCenter = imgExtents.yMax + (0.5 * nsRes);
 
             //Once the values have been determined, write them into the world file.
-            TFWSW.WriteLine(ewRes.ToString());
+            TFWSW.WriteLine(ewRes.ToString(CultureInfo.InvariantCulture));
             TFWSW.WriteLine("0.000");
             TFWSW.WriteLine("0.000");
-            TFWSW.WriteLine(nsRes.ToString());
-            TFWSW.WriteLine(fUpperLeftXCenter.ToString());
-            TFWSW.WriteLine(fUpperLeftYCenter.ToString());
+            TFWSW.WriteLine(nsRes.ToString(CultureInfo.InvariantCulture));
+            TFWSW.WriteLine(fUpperLeftXCenter.ToString(CultureInfo.InvariantCulture));
+            TFWSW.WriteLine(fUpperLeftYCenter.ToString(CultureInfo.InvariantCulture));
 
             TFWSW.Close();
             b.Dispose();
@@ -690,6 +694,7 @@ namespace LorviTec.Forms
             {
                 Form frmForm = new Form() { TopMost = true };
                 DialogResult result = MessageBox.Show(frmForm, "Are you sure you want to clear all point in the Datagrid? ", "Clear Datagrid", MessageBoxButtons.YesNo);
+                frmForm.Dispose();
 
                 switch (result)
                 {
