@@ -214,6 +214,10 @@ namespace LorviTec.Forms
                                 }
                                 rowUnselectable();
                             }
+                            else
+                            {
+                                dataGridView1.SelectionChanged += new EventHandler(dataGridView1_SelectionChanged);
+                            }
                             blnDoneLoadCSV = false;
                         }
                     }
@@ -529,12 +533,13 @@ namespace LorviTec.Forms
                         System.IO.File.Delete(_strDefaultReviewFilePath);
                     }
 
+                    double dblLLX = 0, dblLLY = 0, dblCX = 0, dblCY = 0;
                     StreamWriter w = File.AppendText(_strDefaultReviewFilePath);
+                    try
+                    {
 
                     txtCurrentScale2.Text = strOutput[6];
                     mapUtilities.setCurrentScaleRatio(ref axMap1, Convert.ToDouble(txtCurrentScale2.Text));
-
-                    double dblLLX = 0, dblLLY = 0, dblCX = 0, dblCY = 0;
 
                     foreach (string line in lines)
                     {
@@ -589,7 +594,11 @@ namespace LorviTec.Forms
                         }
                         _blnReviewingStarted = true;
                     }
-                    w.Close();
+                    }
+                    finally
+                    {
+                        w.Close();
+                    }
 
                     _dblLastLLX = dblLLX;
                     _dblLastLLY = dblLLY;
@@ -636,8 +645,8 @@ namespace LorviTec.Forms
 
         public void saveReviewFile(string strFileName)
         {
-            System.IO.StreamWriter w = System.IO.File.CreateText(strFileName);
             string[] lines = System.IO.File.ReadAllLines(_strDefaultReviewFilePath);
+            System.IO.StreamWriter w = System.IO.File.CreateText(strFileName);
             foreach (string line in lines)
             {
                 w.WriteLine(line);
@@ -705,8 +714,6 @@ namespace LorviTec.Forms
             }
 
             fixedScaleReview.checkRadioBtnSteps();
-
-            System.IO.StreamWriter w = File.AppendText(_strDefaultReviewFilePath);
 
             _blnReviewStarted = true;
 
@@ -855,6 +862,7 @@ namespace LorviTec.Forms
             fixedScaleReview._listReviewPoints.Add(doubles);
             _listReviewPoints.Add(doubles);
             fixedScaleReview.drawStatusTrackPlot();
+            System.IO.StreamWriter w = File.AppendText(_strDefaultReviewFilePath);
             w.WriteLine(_strTempShapeID + "_" + _intSequentialIDCounter.ToString() + ", " + dblCenterX.ToString() + ", " + dblCenterY.ToString() + ", " + dblLLX.ToString() + ", " + dblLLY.ToString() + ", " + strAnalystInitials + ", " + fixedScaleReview.txtCurrentScale.Text + ", " + dblStep.ToString() + ", " + localDate.ToString("M/d/y") + "  " + localDate.ToString("H:m:s"));
             w.Close();
             _intSequentialIDCounter++;
