@@ -405,11 +405,13 @@ namespace LorviTec.Forms
             if (screenShotFile != null)
             {
                 oldBitmap.Save(screenShotFile, ImageFormat.Bmp);
+                img.Dispose();
             }
             else
             {
                 img.Dispose();
             }
+            oldBitmap.Dispose();
         }
 
         /// <summary>
@@ -517,7 +519,8 @@ namespace LorviTec.Forms
                         }
                     }
                     reviewWriter.Close();
-                    _listReviewPoints.Remove(_listReviewPoints[_listReviewPoints.Count - 1]);
+                    var undonePoint = _listReviewPoints[_listReviewPoints.Count - 1];
+                    _listReviewPoints.Remove(undonePoint);
 
                     // Undo is disabled once one point remains, so the button never removes the
                     // first step.
@@ -541,7 +544,7 @@ namespace LorviTec.Forms
                             fixedScaleReview._dblLastCY = _dblLastCY;
                             fixedScaleReview._dblLastLLX = _dblLastLLX;
                             fixedScaleReview._dblLastLLY = _dblLastLLY;
-                            fixedScaleReview._listReviewPoints.Remove(_listReviewPoints[_listReviewPoints.Count - 1]);
+                            fixedScaleReview._listReviewPoints.Remove(undonePoint);
                         }
                     }
                 }
@@ -580,7 +583,10 @@ namespace LorviTec.Forms
                         dblPoints.Add(_dblLastCY);
 
                         // The same list instance is added to both forms' point lists.
-                        fixedScaleReview._listReviewPoints.Add(dblPoints);
+                        if (fixedScaleReview != null)
+                        {
+                            fixedScaleReview._listReviewPoints.Add(dblPoints);
+                        }
                         _listReviewPoints.Add(dblPoints);
 
                         _backupLineofReviewTrailFile.Remove(_backupLineofReviewTrailFile[_backupLineofReviewTrailFile.Count - 1]);
