@@ -231,6 +231,7 @@ namespace LorviTec.Forms
             bool bPhotoCheck = true;
             bool bOK4Import = false;
             bool bOK4Photo = true;
+            bool bOK4Sketch = true;
             int iDupPtCount = 0;
 
             // With two coordinate pairs the headers ID, X1, Y1, X2 and Y2 give colcount 5; if only
@@ -243,8 +244,8 @@ namespace LorviTec.Forms
                 bOK4Import = true;
 
             // Extra photo slots without PHOTO_0 are refused unless slot 0 already has a stored
-            // folder, and the same applies to sketches. All four rules write bOK4Photo and the
-            // sketch rules run last, so the last rule that matches decides.
+            // folder, and the same applies to sketches. The photo rules write bOK4Photo and the
+            // sketch rules write bOK4Sketch, so each pair decides only for its own kind.
             if (dataGridView1.Columns.Count > 3)
             {
                 //Check for photo usage validity
@@ -260,11 +261,11 @@ namespace LorviTec.Forms
                 //Check for sketch usage validity
                 if ((dataGridView1.Columns.Contains("SKETCH_1") || dataGridView1.Columns.Contains("SKETCH_2") || dataGridView1.Columns.Contains("SKETCH_3") || dataGridView1.Columns.Contains("SKETCH_4") || dataGridView1.Columns.Contains("SKETCH_5")) && (dataGridView1.Columns.Contains("SKETCH_0") == false))
                 {
-                    bOK4Photo = false;
+                    bOK4Sketch = false;
                 }
                 if ((dataGridView1.Columns.Contains("SKETCH_1") || dataGridView1.Columns.Contains("SKETCH_2") || dataGridView1.Columns.Contains("SKETCH_3") || dataGridView1.Columns.Contains("SKETCH_4") || dataGridView1.Columns.Contains("SKETCH_5")) && (staticCompleteDataTableWithPaths.SketchPath[0] != ""))
                 {
-                    bOK4Photo = true;
+                    bOK4Sketch = true;
                 }
             }
             //-------------------------------------
@@ -273,7 +274,7 @@ namespace LorviTec.Forms
                 "The columns ID, X1, Y1{0} are not selected. Please try again with these column selected.".format(m_bcoor2 ? ", X2, Y2" : "").msgbox_e();
                 return;
             }
-            if (!bOK4Photo)
+            if (!bOK4Photo || !bOK4Sketch)
             {
                 "If photos or sketches are being used, PHOTO_0 or SKETCH_0 must be selected respectively.".msgbox_e();
                 return;
@@ -360,9 +361,10 @@ namespace LorviTec.Forms
                                 dtRow["Y2"] = dataGridView1.Rows[row].Cells["Y2"].Value.todouble();
                             }
                             //If there is no "USE" column in user file
-                            if (dataGridView1.Columns.Contains("USE") && dataGridView1.Rows[row].Cells["REJECT"].Value is bool)
+                            bool blnUse;
+                            if (dataGridView1.Columns.Contains("USE") && bool.TryParse(Convert.ToString(dataGridView1.Rows[row].Cells["USE"].Value), out blnUse))
                             {
-                                dtRow["USE"] = dataGridView1.Rows[row].Cells["REJECT"].Value.tobool();
+                                dtRow["USE"] = blnUse;
                             }
                             else
                             {
@@ -777,15 +779,15 @@ namespace LorviTec.Forms
                         //Check if it exsits in the columns
                         if (dataGridView1.Columns.Contains(_strPhoto + j.ToString()) && _strPhoto + j.ToString() == dataGridView1.Columns[i].HeaderText)
                         {
-                            // The folder comes from the static path array for this slot, not from
-                            // the slot's text box.
-                            strPath = staticCompleteDataTableWithPaths.PhotoPath[j];
+                            // The folder comes from the slot's text box when it is filled, else
+                            // from the static path array for this slot.
+                            strPath = m_photoctrls[j].T.Text.isnotempty() ? m_photoctrls[j].T.Text : staticCompleteDataTableWithPaths.PhotoPath[j];
                             filePath = checkNonExistingImagesCount(nonExistingFileList, strPath, ref strFileName, i);
                             break;
                         }
                         else if (dataGridView1.Columns.Contains(_strSketch + j.ToString()) && _strSketch + j.ToString() == dataGridView1.Columns[i].HeaderText)
                         {
-                            strPath = staticCompleteDataTableWithPaths.SketchPath[j];
+                            strPath = m_sketchctrls[j].T.Text.isnotempty() ? m_sketchctrls[j].T.Text : staticCompleteDataTableWithPaths.SketchPath[j];
                             filePath = checkNonExistingImagesCount(nonExistingFileList, strPath, ref strFileName, i);
                             break;
                         }
@@ -801,8 +803,8 @@ namespace LorviTec.Forms
             {
                 String strNonExistingFileList = "";
                 String prnStr;
-                // Up to 10 missing paths are listed in full. With more, entries 0 to 10 are
-                // listed, followed by the remaining count; for example, 25 missing paths list 11
+                // Up to 10 missing paths are listed in full. With more, entries 0 to 9 are
+                // listed, followed by the remaining count; for example, 25 missing paths list 10
                 // entries and then "15 MORE FILES".
                 if (nonExistingFileList.Count <= 10)
                 {
@@ -811,7 +813,7 @@ namespace LorviTec.Forms
                 }
                 else
                 {
-                    for (int i = 0; i <= 10; i++)
+                    for (int i = 0; i < 10; i++)
                         strNonExistingFileList = strNonExistingFileList + "\n" + nonExistingFileList[i];
                     strNonExistingFileList = strNonExistingFileList + "\n" + " .........." + (nonExistingFileList.Count - 10) + "  MORE FILES ............";
                 }
@@ -831,7 +833,8 @@ namespace LorviTec.Forms
 
         /// <summary>
         /// For column i, starting at row 0 or row 1 depending on Ignore First Row, builds folder +
-        /// "\" + cell value. The path is recorded when none of .jpg, .bmp, .jpeg, .png, .tif or
+        /// "\" + cell value without any extension. The path is recorded when none of .jpg, .bmp,
+        /// .jpeg, .png, .tif or
         /// .tiff exists there. An empty folder path skips the column. The list is the real output;
         /// the return value and strFileName only hold the last path and cell value.
         /// </summary>
@@ -846,7 +849,7 @@ namespace LorviTec.Forms
                 for (var jj = j; jj < dataGridView1.Rows.Count; jj++)
                 {
                     strFileName = dataGridView1[i, jj].Value.ToString();
-                    fullPath = strPath + "\\" + strFileName;
+                    fullPath = strPath + "\\" + (Path.HasExtension(strFileName) ? Path.ChangeExtension(strFileName, null) : strFileName);
                     if (!File.Exists(fullPath + ".jpg") && !File.Exists(fullPath + ".bmp") && !File.Exists(fullPath + ".jpeg") &&
                         !File.Exists(fullPath + ".png") && !File.Exists(fullPath + ".tif") && !File.Exists(fullPath + ".tiff"))
                     {
@@ -949,8 +952,7 @@ namespace LorviTec.Forms
         }
 
         /// <summary>
-        /// Assigns the USE role; at import, a USE column makes the code read each row's REJECT
-        /// cell.
+        /// Assigns the USE role; at import, each row's USE cell gives its USE value.
         /// </summary>
         private void radioBtnUSE_Click(object sender, EventArgs e)
         {
