@@ -242,7 +242,7 @@ namespace LorviTec.Forms
                     {
                         bColumnHeaderReturn = false;
                     }
-                    else
+
                     {
                         if (!bColumnHeaderReturn)
                         {
@@ -320,9 +320,10 @@ namespace LorviTec.Forms
 
                                     if (dataGridView1.Columns.Contains("USE"))
                                     {
-                                        if (dataGridView1.Rows[i].Cells["REJECT"].Value == typeof(bool))
+                                        bool blnUse;
+                                        if (bool.TryParse(Convert.ToString(dataGridView1.Rows[i].Cells["USE"].Value), out blnUse))
                                         {
-                                            row["USE"] = Convert.ToBoolean(dataGridView1.Rows[i].Cells["REJECT"].Value);
+                                            row["USE"] = blnUse;
                                         }
                                         else
                                         {
@@ -955,7 +956,7 @@ namespace LorviTec.Forms
                     // .jpeg, .png, .tif and .tiff. The path is listed without an extension if none
                     // is found.
                     strFileName = dataGridView1[i, j].Value.ToString();
-                    imgFolderPath = strPath + "\\" + strFileName;
+                    imgFolderPath = strPath + "\\" + (Path.HasExtension(strFileName) ? Path.ChangeExtension(strFileName, null) : strFileName);
 
                     if (!File.Exists(imgFolderPath + ".jpg") && !File.Exists(imgFolderPath + ".bmp") && !File.Exists(imgFolderPath + ".jpeg") &&
                         !File.Exists(imgFolderPath + ".png") && !File.Exists(imgFolderPath + ".tif") && !File.Exists(imgFolderPath + ".tiff"))
