@@ -33,7 +33,7 @@ namespace LorviTec.Forms
                 int dataGridViewindex2 = -1;
                 if (dataGridViewIndex1 > -1)
                 {
-                    if (_dblXcurrent > -1 & _dblYcurrent > -1)
+                    if (!double.IsNaN(_dblXcurrent) & !double.IsNaN(_dblYcurrent))
                     {
                         ZoomFocus();
                         if (dataGridView1.DataSource != null)
@@ -44,6 +44,10 @@ namespace LorviTec.Forms
                         if (_globalDataTable.Rows[dataGridView1.CurrentCellAddress.Y]["Comment"].ToString() != "")
                         {
                             textBoxComment.Text = _globalDataTable.Rows[dataGridView1.CurrentCellAddress.Y]["Comment"].ToString();
+                        }
+                        else
+                        {
+                            textBoxComment.Text = "";
                         }
                     }
                 }
@@ -115,7 +119,7 @@ namespace LorviTec.Forms
 
         private void ZoomFocus()
         {
-            if (!_blnDataGridRow)
+            if (!_blnDataGridRow && !double.IsNaN(_dblXcurrent) && !double.IsNaN(_dblYcurrent))
             {
                 if (_blnScrollLayer == true)
                 {
@@ -138,7 +142,7 @@ namespace LorviTec.Forms
         private bool zoomToPointSavedTrackBar()
         {
             bool blnScrolled = false;
-            if (_dblXcurrent > -1 & _dblYcurrent > -1)
+            if (!double.IsNaN(_dblXcurrent) & !double.IsNaN(_dblYcurrent))
             {
                 if (Convert.ToString(_globalDataTable.Rows[dataGridView1.CurrentCellAddress.Y]["Reason"]) != "OB")
                 {
@@ -165,7 +169,7 @@ namespace LorviTec.Forms
         private bool zoomToPointTrackBar()
         {
             bool blnScrolled = false;
-            if (_dblXcurrent > -1 & _dblYcurrent > -1)
+            if (!double.IsNaN(_dblXcurrent) & !double.IsNaN(_dblYcurrent))
             {
                 if (Convert.ToString(_globalDataTable.Rows[dataGridView1.CurrentCellAddress.Y]["Reason"]) != "OB")
                 {
@@ -214,15 +218,15 @@ namespace LorviTec.Forms
                 }
                 else
                 {
-                    _dblXcurrent = -1;
-                    _dblYcurrent = -1;
+                    _dblXcurrent = double.NaN;
+                    _dblYcurrent = double.NaN;
                     return -1;
                 }
             }
             else
             {
-                _dblXcurrent = -1;
-                _dblYcurrent = -1;
+                _dblXcurrent = double.NaN;
+                _dblYcurrent = double.NaN;
                 return -1;
             }
         }
@@ -260,7 +264,8 @@ namespace LorviTec.Forms
         {
             if ((_globalDataTable.Rows.Count != 0))
             {
-                switch (MessageBox.Show(new Form { TopMost = true }, "Are you sure you want to clear all point in the Datagrid? ", "Clear Datagrid", MessageBoxButtons.YesNo))
+                using (Form ownerForm = new Form { TopMost = true })
+                switch (MessageBox.Show(ownerForm, "Are you sure you want to clear all point in the Datagrid? ", "Clear Datagrid", MessageBoxButtons.YesNo))
                 {
                     case System.Windows.Forms.DialogResult.Yes:
                         clearData();
@@ -337,6 +342,7 @@ namespace LorviTec.Forms
             axMap1.Focus();
             dataGridView1.SelectionChanged += dataGridView1_SelectionChanged;
             dataGridView1.CellContentClick += dataGridView1_CellContentClick;
+            dataGridView1.CellValueChanged -= this.dataGridView1_CellValueChanged;
             dataGridView1.CellValueChanged += this.dataGridView1_CellValueChanged;
         }
 
@@ -412,7 +418,7 @@ namespace LorviTec.Forms
 
         private void SingleImageZoomToPointUsingTrackBar()
         {
-            if (_dblXcurrent > -1 & _dblYcurrent > -1)
+            if (!double.IsNaN(_dblXcurrent) & !double.IsNaN(_dblYcurrent))
             {
                 if (Convert.ToString(_globalDataTable.Rows[dataGridView1.CurrentCellAddress.Y]["Reason"]) != "OB")
                 {
@@ -598,7 +604,8 @@ namespace LorviTec.Forms
                 {
                     string strFile = _IMG.Filename;
                     string strCheckpoint = "";
-                    System.Windows.Forms.MessageBox.Show(new Form { TopMost = true }, "Image name:" + "\t" + Path.GetFileName(strFile) + "\n" + "Path:" + "\t\t" + Path.GetDirectoryName(strFile) + strCheckpoint, "Image Identifier", MessageBoxButtons.OK);
+                    using (Form ownerForm = new Form { TopMost = true })
+                        System.Windows.Forms.MessageBox.Show(ownerForm, "Image name:" + "\t" + Path.GetFileName(strFile) + "\n" + "Path:" + "\t\t" + Path.GetDirectoryName(strFile) + strCheckpoint, "Image Identifier", MessageBoxButtons.OK);
                     return;
                 }
             }
@@ -727,7 +734,9 @@ namespace LorviTec.Forms
             tPrjX = Math.Round(tPrjX, 2);
             tPrjY = Math.Round(tPrjY, 2);
             frmExclusiveReasonsPlanner frmAddNote = new frmExclusiveReasonsPlanner();
-            DialogResult diaResult = System.Windows.Forms.MessageBox.Show(new Form { TopMost = true }, "The point selected is" + "\n\n" + "\t" + "(X, Y) : " + "(" + tPrjX.ToString() + ", " + tPrjY.ToString() + ")" + "\n\n" + "Would you like to " + "\n\t" + "1. Add this as a new point" + "    - Yes" + "\n\n\t" + "2. Modify the existing point" + "  - No", "Survey Point Selection", MessageBoxButtons.YesNoCancel);
+            DialogResult diaResult;
+            using (Form ownerForm = new Form { TopMost = true })
+                diaResult = System.Windows.Forms.MessageBox.Show(ownerForm, "The point selected is" + "\n\n" + "\t" + "(X, Y) : " + "(" + tPrjX.ToString() + ", " + tPrjY.ToString() + ")" + "\n\n" + "Would you like to " + "\n\t" + "1. Add this as a new point" + "    - Yes" + "\n\n\t" + "2. Modify the existing point" + "  - No", "Survey Point Selection", MessageBoxButtons.YesNoCancel);
             if (diaResult == System.Windows.Forms.DialogResult.Yes)
             {
                 //Add this as a new point
@@ -771,6 +780,7 @@ namespace LorviTec.Forms
             {
                 //Do Nothing
             }
+            frmAddNote.Dispose();
             clearImage();
             setXYCurrent();
             ZoomFocus();
