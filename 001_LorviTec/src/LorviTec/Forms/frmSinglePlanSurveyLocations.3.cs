@@ -291,12 +291,12 @@ namespace LorviTec.Forms
 
             //calculate the F term
             double dblF = imgExtents.yMax + 0.5 * dblE;
-            vWriter.WriteLine(dblA.ToString());
+            vWriter.WriteLine(dblA.ToString(System.Globalization.CultureInfo.InvariantCulture));
             vWriter.WriteLine("0.000");
             vWriter.WriteLine("0.000");
-            vWriter.WriteLine(dblE.ToString());
-            vWriter.WriteLine(dblC.ToString());
-            vWriter.WriteLine(dblF.ToString());
+            vWriter.WriteLine(dblE.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            vWriter.WriteLine(dblC.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            vWriter.WriteLine(dblF.ToString(System.Globalization.CultureInfo.InvariantCulture));
             vWriter.Close();
             bm.Dispose();
         }
@@ -320,6 +320,7 @@ namespace LorviTec.Forms
             IMG = (Image)axMap1.SnapShot(axMap1.Extents);
             var blnPrompt = false;
             blnResult = IMG.Save(strFileLocation, blnPrompt, ImageType.USE_FILE_EXTENSION, null);
+            IMG.Close();
             axMap1.Refresh();
             ucount++;
             drawCircles(dataGridView1.CurrentCellAddress.Y);
@@ -379,6 +380,7 @@ namespace LorviTec.Forms
             IMG = (Image)axMap1.SnapShot(axMap1.Extents);
             var blnPrompt = false;
             blnResult = IMG.Save(strFileLocation, blnPrompt, ImageType.USE_FILE_EXTENSION, null);
+            IMG.Close();
             ncount++;
             drawCircles(dataGridView1.CurrentCellAddress.Y);
             return blnResult;
@@ -491,6 +493,8 @@ namespace LorviTec.Forms
             {
                 MessageBox.Show("Please load an image.");
             }
+            dataGridView1.SelectionChanged -= new System.EventHandler(dataGridView1_SelectionChanged);
+            dataGridView1.SelectionChanged += new System.EventHandler(dataGridView1_SelectionChanged);
             makeFSRTopMost();
         }
 
@@ -566,8 +570,6 @@ namespace LorviTec.Forms
             _dblLastLLX = 0;
             _dblLastLLY = 0;
 
-            StreamWriter W;
-            W = File.AppendText(_strDefaultPlanningFilePath);
             _blnReviewStarted = true;
             Extents objExtents = (Extents)axMap1.Extents;
 
@@ -607,6 +609,7 @@ namespace LorviTec.Forms
                 strID = "OB";
             }
 
+            StreamWriter W = File.AppendText(_strDefaultPlanningFilePath);
             W.WriteLine(strID + "_" + _intSequentialIDCounter.ToString() + ", " + dblCentX.ToString() + ", " + dblCentY.ToString() + ", " + dblLowerLeftX.ToString() + ", " + dblLowerLeftY.ToString() + ", " + txtCurrentScale2.Text + ", " + dblScaleRatio.ToString() + ", " + m_time.ToString("M/d/y") + "  " + m_time.ToString("H:m:s"));
             W.Close();
             _intSequentialIDCounter++;
@@ -687,6 +690,8 @@ namespace LorviTec.Forms
                 }
 
                 StreamWriter W = File.AppendText(_strDefaultPlanningFilePath);
+                try
+                {
                 string str = strMainLines[0];
                 strMainData = str.Split(',');
                 if (strMainData.Length == 8)
@@ -735,10 +740,10 @@ namespace LorviTec.Forms
 
                             axMap1.DrawCircle(dblX, dblY, 2, clrYellow, true);
                         }
-                        _dblLastLLX = dblLLX;
-                        _dblLastLLY = dblLLY;
-                        _dblLastCX = dblCenterX;
-                        _dblLastCY = dblCenterY;
+                        _dblLastLLX = dblCenterX;
+                        _dblLastLLY = dblCenterY;
+                        _dblLastCX = dblLLX;
+                        _dblLastCY = dblLLY;
 
                         var drawCoordinates = new List<double>();
                         drawCoordinates.Add(dblX);
@@ -762,6 +767,11 @@ namespace LorviTec.Forms
                 {
                     W.Close();
                     System.Windows.Forms.MessageBox.Show("File is associated with Fixed Scale Review, please load a Project Planner File.", "Project Planner File");
+                }
+                }
+                finally
+                {
+                    W.Close();
                 }
             }
             else
