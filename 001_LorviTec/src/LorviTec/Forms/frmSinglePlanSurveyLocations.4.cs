@@ -73,6 +73,7 @@ namespace LorviTec.Forms
                     if (strShpPolygonFilePath != null)
                     {
                         bool blnConfirmType = CheckPolygonShapefileType(strShpPolygonFilePath);
+                        if (!blnConfirmType) { makeFSRTopMost(); return; }
                         _ShpPolygonFile = new MapWinGIS.Shapefile();
 
                         // The file must exist and MapWinGIS must open it; if either fails the user
@@ -158,6 +159,7 @@ namespace LorviTec.Forms
                     if (strShpPolylineFilePath != null)
                     {
                         bool blnConfirmType = CheckPolylineShapefileType(strShpPolylineFilePath);
+                        if (!blnConfirmType) { makeFSRTopMost(); return; }
                         _ShpPolylineFile = new MapWinGIS.Shapefile();
 
                         if (File.Exists(strShpPolylineFilePath) && _ShpPolylineFile.Open(strShpPolylineFilePath, null))
@@ -169,7 +171,7 @@ namespace LorviTec.Forms
                             axMap1.set_ShapeLayerDrawLine(_intShpPolylineLayerHandle, true);
                             axMap1.set_ShapeLayerDrawFill(_intShpPolylineLayerHandle, true);
                             axMap1.set_ShapeLayerLineColor(_intShpPolylineLayerHandle, clsStaticOptionsForShapes.revPLLineColor);
-                            axMap1.set_ShapeLayerFillTransparency(_intShpPolylineLayerHandle, (float)clsStaticOptionsForShapes.revPLLineWidth);
+                            axMap1.set_ShapeLayerLineWidth(_intShpPolylineLayerHandle, (float)clsStaticOptionsForShapes.revPLLineWidth);
                             openPolylineToolStripMenuItem.Enabled = false;
                             removePolylineToolStripMenuItem.Enabled = true;
 
@@ -232,6 +234,7 @@ namespace LorviTec.Forms
                     if (strShpPointFilePath != null)
                     {
                         bool blnConfirmType = CheckPointShapefileType(strShpPointFilePath);
+                        if (!blnConfirmType) { makeFSRTopMost(); return; }
                         _ShpPointFile = new MapWinGIS.Shapefile();
 
                         if (File.Exists(strShpPointFilePath) && _ShpPointFile.Open(strShpPointFilePath, null))
@@ -652,6 +655,8 @@ namespace LorviTec.Forms
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(ex.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+                makeFSRTopMost();
+                return;
             }
             clsFileHandler myFHandler = new clsFileHandler();
             System.Drawing.Bitmap b = new System.Drawing.Bitmap(image);
@@ -662,12 +667,14 @@ namespace LorviTec.Forms
             {
                 // Always written in BMP format, whatever extension the chosen file name has.
                 b.Save(strFileName, System.Drawing.Imaging.ImageFormat.Bmp);
+                image.Dispose();
             }
             else
             {
                 // The captured image is disposed when the user cancels the save dialog.
                 image.Dispose();
             }
+            b.Dispose();
             makeFSRTopMost();
         }
         #endregion
