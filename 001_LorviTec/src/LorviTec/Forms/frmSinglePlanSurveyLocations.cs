@@ -568,6 +568,7 @@ namespace LorviTec.Forms
                             {
                                 W.WriteLine(A);
                             }
+                            W.Close();
                             string strArrayPLC_Last = "";
                             strArrayPLC_Last = strArrayPLC.Last();
                             string[] strCoordinates = strArrayPLC_Last.Split(',');
@@ -672,28 +673,28 @@ namespace LorviTec.Forms
                 if (_backupLineofPlannerTrailFile.Count > 0)
                 {
                     StreamWriter W = File.AppendText(_strDefaultPlanningFilePath);
+                    string _strRedoLine = _backupLineofPlannerTrailFile[_backupLineofPlannerTrailFile.Count - 1];
+                    _backupLineofPlannerTrailFile.RemoveAt(_backupLineofPlannerTrailFile.Count - 1);
+                    W.WriteLine(_strRedoLine);
                     try
                     {
-                        W.WriteLine(_backupLineofPlannerTrailFile[_backupLineofPlannerTrailFile.Count-1]);
-                        String[] _lineCentre = _backupLineofPlannerTrailFile[_backupLineofPlannerTrailFile.Count - 1].Split(',');
+                        String[] _lineCentre = _strRedoLine.Split(',');
                         _dblLastCX = Convert.ToDouble(_lineCentre[1]);
                         _dblLastCY = Convert.ToDouble(_lineCentre[2]);
                         _dblLastLLX = Convert.ToDouble(_lineCentre[3]);
                         _dblLastLLY = Convert.ToDouble(_lineCentre[4]);
-
-                        List<double> coordinateslist = new List<double>();
-                        coordinateslist.Add(_dblLastCX);
-                        coordinateslist.Add(_dblLastCY);
-                        _listPlanningPoints.Add(coordinateslist);
-                        _backupLineofPlannerTrailFile.Remove(_backupLineofPlannerTrailFile[_backupLineofPlannerTrailFile.Count - 1]);
-
-                        if (_backupLineofPlannerTrailFile.Count == 0) { btnRedo.Enabled = false; }
-                        
                     }
                     catch
                     {
                         
                     }
+
+                    List<double> coordinateslist = new List<double>();
+                    coordinateslist.Add(_dblLastCX);
+                    coordinateslist.Add(_dblLastCY);
+                    _listPlanningPoints.Add(coordinateslist);
+
+                    if (_backupLineofPlannerTrailFile.Count == 0) { btnRedo.Enabled = false; }
                     W.Close();
                     moveAxmap(_dblLastLLX, _dblLastLLY, _dblLastCX, _dblLastCY);
                     drawStatusTrackPlot();
