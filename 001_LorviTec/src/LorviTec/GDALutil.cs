@@ -17,14 +17,16 @@ namespace LorviTec
                 environmentVariables["SDK_ROOT"] = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"gdal\bin");
                 environmentVariables["GDAL_DATA"] = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"gdal\data");
                 environmentVariables["GDAL_DRIVER_PATH"] = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"gdal\plugins");
-                Process p = Process.Start(psi);
-                if (p == null)
+                using (Process p = Process.Start(psi))
                 {
-                    stringext.msgbox_e("Could not run process '" + sexefilename + "' !");
-                    return -1; // error code
+                    if (p == null)
+                    {
+                        stringext.msgbox_e("Could not run process '" + sexefilename + "' !");
+                        return -1; // error code
+                    }
+                    p.WaitForExit();
+                    return p.ExitCode; // 0 - ok, else error code
                 }
-                p.WaitForExit();
-                return p.ExitCode; // 0 - ok, else error code
             }
             catch (System.Exception e)
             {
