@@ -33,7 +33,7 @@ namespace LorviTec
             {
                 if (bdispose) i.Dispose();
             }
-            return true;
+            return false;
         }
 
         public static bool ResizeDimensions(int intMaxWidth, 
