@@ -12,7 +12,7 @@ namespace LorviTec
         private List<string> images = new List<string>();
         private DataAbstraction da;
         private List<string> imagesExist = new List<string>();
-        private List<string> imagesNE;
+        private List<string> imagesNE = new List<string>();
         private List<string> imgSame = new List<string>();
         private List<string> imgNS = new List<string>();
         private List<string> imgNO = new List<string>();
