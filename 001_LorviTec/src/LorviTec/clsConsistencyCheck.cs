@@ -60,8 +60,8 @@ namespace LorviTec
                         lstCorruptImages.Add(i);
                     }
                 }
-                ShpToBeTested.Close();
             }
+            ShpToBeTested.Close();
             return lstCorruptImages;
         }
         /// <summary>
@@ -100,8 +100,11 @@ namespace LorviTec
             {
                 DataAbstraction imgDataAbstracttion = new DataAbstraction(strExistImg[i], OSGeo.GDAL.Access.GA_ReadOnly);
                 //Check MetaData, ImgStruct and GeoLocation
-                if (imgDataAbstracttion.MetaData!=null && imgDataAbstracttion.Img_Structure!=null && imgDataAbstracttion.GeoLocation!=null)
-                    blnIntegrity = true;
+                bool blnComplete = imgDataAbstracttion.MetaData!=null && imgDataAbstracttion.Img_Structure!=null && imgDataAbstracttion.GeoLocation!=null;
+                imgDataAbstracttion.Dispose();
+                if (!blnComplete)
+                    return false;
+                blnIntegrity = true;
             }
             return blnIntegrity;
         }
@@ -137,7 +140,7 @@ namespace LorviTec
                 }
                 else
                 {
-                    for (int j = 0; j <= 10; j++)
+                    for (int j = 0; j < 10; j++)
                         strFiles = strFiles + "\n" + imgNoOVR[j];
                     strFiles = strFiles + "\n .........." + (imgNoOVR.Count - 10) + "  MORE FILES ............";
                 }
@@ -200,11 +203,11 @@ namespace LorviTec
                 }
                 else
                 {
-                    for (int j = 0; j <= 10; j++)
+                    for (int j = 0; j < 10; j++)
                         strFiles = strFiles + "\n" + strProjNS[j];
                     strFiles = strFiles + "\n .........." + (strProjNS.Count - 10) + "  MORE FILES ............";
                 }
-                if (blnProjExist == false)
+                if (ErrorCheck)
                 {
                     string str = "ImageFolder: " + _strImgFolder + "\nField Name: " + _strFieldName + "\nThe following files do not have the same projection \n" + strFiles;
                     System.Windows.Forms.MessageBox.Show(str,"PROJECTION");
@@ -229,6 +232,7 @@ namespace LorviTec
                     lstFilePath.Add(tmpStr1);
                 }
             }
+            ShpToBeTested.Close();
             return lstFilePath;
         }
         public List<string> getFileNameListInIndexShp(string strFieldName)
@@ -248,6 +252,7 @@ namespace LorviTec
                     lstFilePath.Add(tmpStr1);
                 }
             }
+            ShpToBeTested.Close();
             return lstFilePath;
         }
 
@@ -315,7 +320,7 @@ namespace LorviTec
             _strFieldName = strFieldName;
             bool blnExist = false ;
             strExistImg = new List<string>();
-            string[] fileList = getFileListInIndexShp(_strFieldName).ToArray();
+            fileList = getFileListInIndexShp(_strFieldName).ToArray();
             
             List<string> nonExistingImg = new List<string>();
             int count = 0;
@@ -344,7 +349,7 @@ namespace LorviTec
                 }
                 else
                 {
-                    for (int j = 0; j <= 10; j++)
+                    for (int j = 0; j < 10; j++)
                         strFiles = strFiles + "\n" + nonExistingImg[j];
                     strFiles = strFiles + "\n .........." + (nonExistingImg.Count-10) + "  MORE FILES ............";
                 }
@@ -384,7 +389,7 @@ namespace LorviTec
                 {
                     if (File.Exists(strArrayImageFolders[folderCount] + "\\" + fileList[i]))
                     {
-                        strExistImg.Add(fileList[i]);
+                        strExistImg.Add(strArrayImageFolders[folderCount] + "\\" + fileList[i]);
                         existing = true;
                         break;
                     }   
@@ -407,7 +412,7 @@ namespace LorviTec
                 }
                 else
                 {
-                    for (int j = 0; j <= 10; j++)
+                    for (int j = 0; j < 10; j++)
                         strFiles = strFiles + "\n" + nonExistingImg[j];
                     strFiles = strFiles + "\n .........." + (nonExistingImg.Count - 10) + "  MORE FILES ............";
                 }
@@ -460,7 +465,7 @@ namespace LorviTec
                 }
                 else
                 {
-                    for (int j = 0; j <= 10; j++)
+                    for (int j = 0; j < 10; j++)
                         strFiles = strFiles + "\n" + nonExistingImg[j];
                     strFiles = strFiles + "\n .........." + (nonExistingImg.Count - 10) + "  MORE FILES ............";
                 }
