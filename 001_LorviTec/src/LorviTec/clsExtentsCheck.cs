@@ -55,16 +55,17 @@ namespace LorviTec
 
                 if (System.IO.File.Exists(tfwFile))
                 {
-                    System.IO.StreamReader objTFWReader = new System.IO.StreamReader(tfwFile);
+                    using (System.IO.StreamReader objTFWReader = new System.IO.StreamReader(tfwFile))
+                    {
                     while ((strLine = objTFWReader.ReadLine()) != null)
                     {
                         if (j == 4)
                         {
-                            X1 = Convert.ToDouble(strLine);
+                            X1 = Convert.ToDouble(strLine, System.Globalization.CultureInfo.InvariantCulture);
                         }
                         else if (j == 5)
                         {
-                            Y1 = Convert.ToDouble(strLine);
+                            Y1 = Convert.ToDouble(strLine, System.Globalization.CultureInfo.InvariantCulture);
                         }
                         j++;
                     }
@@ -78,6 +79,7 @@ namespace LorviTec
                     }
 
                     objTFWReader.Close();
+                    }
                 }
                 
 
@@ -255,16 +257,17 @@ namespace LorviTec
 
                 if (System.IO.File.Exists(tfwFile))
                 {
-                    System.IO.StreamReader objTFWReader = new System.IO.StreamReader(tfwFile);
+                    using (System.IO.StreamReader objTFWReader = new System.IO.StreamReader(tfwFile))
+                    {
                     while ((strLine = objTFWReader.ReadLine()) != null)
                     {
                         if (j == 4)
                         {
-                            X1 = Convert.ToDouble(strLine);
+                            X1 = Convert.ToDouble(strLine, System.Globalization.CultureInfo.InvariantCulture);
                         }
                         else if (j == 5)
                         {
-                            Y1 = Convert.ToDouble(strLine);
+                            Y1 = Convert.ToDouble(strLine, System.Globalization.CultureInfo.InvariantCulture);
                         }
                         j++;
                     }
@@ -281,6 +284,7 @@ namespace LorviTec
                     }
 
                     objTFWReader.Close();
+                    }
                 }
                 
 
