@@ -116,13 +116,18 @@ namespace LorviTec
             {
                 try
                 {
-                    FileStream streamTest = new FileStream(openFileDialog.FileName, FileMode.Open);
+                    FileStream streamTest = new FileStream(openFileDialog.FileName, FileMode.Open, FileAccess.Read, FileShare.Read);
                     streamTest.Close();
                     return openFileDialog.FileName;
                 }
-                catch
+                catch (IOException)
                 {
                     MessageBox.Show("The file is in use by another program. Please close the application and try again.");
+                    return null;
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
                     return null;
                 }
             }
@@ -202,6 +207,9 @@ namespace LorviTec
             string[] AllCSVLines = File.ReadAllLines(strFileName);
             validate NumCheck = new validate();
 
+            if (AllCSVLines.Length == 0)
+                return CSVReadSuccessful;
+
             string strFirstRow = AllCSVLines[0];
             subCSVLines = strFirstRow.Split(',');
             int glintColumns = subCSVLines.Length;
@@ -219,7 +227,7 @@ namespace LorviTec
 
                 row = dblDataTable.NewRow();
 
-                for (int i = 0; i < subCSVLines.Length; i++)
+                for (int i = 0; i < subCSVLines.Length && i < glintColumns; i++)
                 {
                     row["Path_" + i.ToString()] = Convert.ToString(subCSVLines[i].Trim());
                 }
@@ -238,6 +246,9 @@ namespace LorviTec
 
             string[] AllCSVLines = File.ReadAllLines(strFileName);
             validate NumCheck = new validate();
+
+            if (AllCSVLines.Length == 0)
+                return CSVReadSuccessful;
 
             string strFirstRow = AllCSVLines[0];
             subCSVLines = strFirstRow.Split(',');
@@ -262,7 +273,7 @@ namespace LorviTec
                 row = dblDataTable.NewRow();
                 row["NUM_ID"] = Convert.ToString(intID);
                 intID++;
-                for (int i = 0; i < subCSVLines.Length; i++)
+                for (int i = 0; i < subCSVLines.Length && i < glintColumns; i++)
                 {
                     row["Path_" + i.ToString()] = Convert.ToString(subCSVLines[i].Trim());
                 }
@@ -287,9 +298,9 @@ namespace LorviTec
                 string strValueY = dblValueY.ToString("F3");
                 Double dblValueYcvt = Convert.ToDouble(strValueY);
 
-                if (dblCsvValueX == dblValueXcvt)
+                if (Convert.ToDouble(dblCsvValueX.ToString("F3")) == dblValueXcvt)
                 {
-                    if (dblCsvValueY == dblValueYcvt)
+                    if (Convert.ToDouble(dblCsvValueY.ToString("F3")) == dblValueYcvt)
                     {
                         bRepeated = true;
                         break;
