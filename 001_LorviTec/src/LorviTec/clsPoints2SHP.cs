@@ -38,6 +38,8 @@ namespace LorviTec
                 string exStr = ex.Message.ToString();
                 if (exStr.Contains("it is being used by another process"))
                     MessageBox.Show("Cannot save file because it is already open", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                else
+                    MessageBox.Show(exStr, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -67,6 +69,8 @@ namespace LorviTec
                 string exStr = ex.Message.ToString();
                 if (exStr.Contains("it is being used by another process"))
                     MessageBox.Show("Cannot save file because it is already open", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                else
+                    MessageBox.Show(exStr, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -75,6 +79,7 @@ namespace LorviTec
         //--------------------------------------------------
         private void ConvertPoint(string filename, DataTable globalDataTable, string strX, string strY)
         {
+            MapWinGIS.Shapefile sf0 = null;
             try
             {
                 FieldIndices = new System.Collections.Hashtable();
@@ -82,7 +87,7 @@ namespace LorviTec
 
                 MapWinGIS.ShpfileType shpType = ShpfileType.SHP_NULLSHAPE;
                 shpType = (MapWinGIS.ShpfileType)ShpfileType.SHP_POINT;
-                MapWinGIS.Shapefile sf0 = new MapWinGIS.Shapefile();
+                sf0 = new MapWinGIS.Shapefile();
                 sf0.CreateNew(filename, shpType);
                 sf0.StartEditingShapes(true, null);
                 MapWinGIS.Field fld0 = new MapWinGIS.Field();
@@ -130,6 +135,11 @@ namespace LorviTec
             }
             catch (Exception)
             {
+                if (sf0 != null)
+                {
+                    sf0.StopEditingShapes(false, true, null);
+                    sf0.Close();
+                }
                 MessageBox.Show("An error occurred while trying to read the file", "Error Occured", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
@@ -139,6 +149,7 @@ namespace LorviTec
         //--------------------------------------------------
         private void ConvertPoint(string filename, DataTable globalDataTable, string strX, string strY, string strReason, string strFullReason)
         {
+            MapWinGIS.Shapefile sf0 = null;
             try
             {
                 FieldIndices = new System.Collections.Hashtable();
@@ -146,7 +157,7 @@ namespace LorviTec
 
                 MapWinGIS.ShpfileType shpType = ShpfileType.SHP_NULLSHAPE;
                 shpType = (MapWinGIS.ShpfileType)ShpfileType.SHP_POINT;
-                MapWinGIS.Shapefile sf0 = new MapWinGIS.Shapefile();
+                sf0 = new MapWinGIS.Shapefile();
                 sf0.CreateNew(filename, shpType);
                 sf0.StartEditingShapes(true, null);
 
@@ -250,6 +261,11 @@ namespace LorviTec
             }
             catch (Exception)
             {
+                if (sf0 != null)
+                {
+                    sf0.StopEditingShapes(false, true, null);
+                    sf0.Close();
+                }
                 MessageBox.Show("An error occurred while trying to read the file", "Error Occured", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
