@@ -224,7 +224,7 @@ namespace LorviTec
                     if (blnPointIsInMap)
                     {
                         bool blnClickedInsideDisplayedExtent = clsExtnChk.displayExtents((MapWinGIS.Extents)axMap1.Extents, projX, projY);
-                        if (blnClickedInsideDisplayedExtent)
+                        if (blnClickedInsideDisplayedExtent && dataGridView1.CurrentCellAddress.Y >= 0)
                         {
                             aShapeFile = Convert.ToInt32(dataGridView1.CurrentCellAddress.Y);
                             // this is where datagridview points gets the new values.
@@ -236,7 +236,7 @@ namespace LorviTec
                                 plotCharts(dataGridView1.CurrentCellAddress.Y);
                             }
                         } // blnClickedInsideDisplayedExtent
-                        else
+                        else if (!blnClickedInsideDisplayedExtent)
                             MessageBox.Show("Invalid Selection. You must select a point within the displayed extents of the Map Component.");
 
                         changeToModeSelectPoint();
@@ -636,8 +636,6 @@ namespace LorviTec
                     // keeps the form from being opened with each selection change
                     dataGridView1.SelectionChanged -= new System.EventHandler(this.dataGridView1_SelectionChanged);
 
-                    rowUnselectable();
-
                     if (staticCompleteDataTableWithPaths.CompleteDataTable != null)
                     {
                         _globalDataTable = staticCompleteDataTableWithPaths.CompleteDataTable;
@@ -647,6 +645,8 @@ namespace LorviTec
                     {
                         updateDataGridView();
                     }
+
+                    rowUnselectable();
 
                     dataGridView1.SelectionChanged += new System.EventHandler(this.dataGridView1_SelectionChanged);
 
@@ -818,11 +818,16 @@ namespace LorviTec
             Process p = Process.Start(psi);
             StreamReader sReader = p.StandardOutput;
             p.WaitForExit(2000);
-            if (p.HasExited)
+            System.Threading.ThreadPool.QueueUserWorkItem(delegate
             {
-                string buffer = sReader.ReadToEnd();
-                Console.WriteLine(buffer);
-            }
+                using (p)
+                using (sReader)
+                {
+                    string buffer = sReader.ReadToEnd();
+                    p.WaitForExit();
+                    Console.WriteLine(buffer);
+                }
+            });
         }
         private void button1_Click(object sender, EventArgs e)
         {
@@ -856,14 +861,16 @@ namespace LorviTec
                 axMap1.SendMouseUp = false;
 
                 reviewSelectionPoints();
-
-                axMap1.SendMouseDown = true;
-                axMap1.SendMouseMove = true;
-                axMap1.SendMouseUp = true;
             }
             catch (AccessViolationException)
             {
                 // do nothing
+            }
+            finally
+            {
+                axMap1.SendMouseDown = true;
+                axMap1.SendMouseMove = true;
+                axMap1.SendMouseUp = true;
             }
         }
 
