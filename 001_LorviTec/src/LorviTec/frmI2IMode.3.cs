@@ -333,6 +333,8 @@ namespace LorviTec
             //ID9
             for (int i = 0; i < _globalDataTable.Rows.Count; i++)
             {
+                if (_globalDataTable.Rows[i]["X1"] is System.DBNull || _globalDataTable.Rows[i]["Y1"] is System.DBNull)
+                    continue;
                 projX = Convert.ToDouble(_globalDataTable.Rows[i]["X1"]);
                 projY = Convert.ToDouble(_globalDataTable.Rows[i]["Y1"]);
                 strID = Convert.ToString(_globalDataTable.Rows[i]["ID"]);
@@ -603,7 +605,8 @@ namespace LorviTec
                             this.Hide();
                             frmMain objfrmMultipleMain = new frmMain(true);
                             bool blnSingleShpProOpened = objfrmMultipleMain.OpenSingleProject(strFileLocation);
-                            objfrmMultipleMain.ShowDialog();
+                            if (blnSingleShpProOpened)
+                                objfrmMultipleMain.ShowDialog();
                             this.Close();
                         }
                         else if (strType == 3)
