@@ -452,8 +452,8 @@ namespace LorviTec
                 newSavedDoc = new XDocument(
                     // create an xml element named AccuracyAnalystProjectFile
                     new XElement("AccuracyAnalystProjectFile",
-                        new XAttribute("TYPE", "MULTIPLE"),
-                        new XAttribute("TYPEID", 1),
+                        new XAttribute("TYPE", "MULTIPLE_I2I"),
+                        new XAttribute("TYPEID", 3),
                         // setup the tags for the index shapefile and the Image Path
                         new XElement("IndexShapeFile",
                             new XElement("IndexShapeFileName", _strSHPFileName),
