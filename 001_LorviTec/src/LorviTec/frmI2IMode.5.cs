@@ -22,7 +22,7 @@ namespace LorviTec
 
 			if (dataOK)
 			{
-				int intCurrentRow = -1;
+				int intCurrentRow = setXYCurrent();
 				if (intCurrentRow != -1)
 				{
 					if (_SlideBarValue == 0)
@@ -68,7 +68,7 @@ namespace LorviTec
 
 			if (dataOK)
 			{
-				int intCurrentRow = -1;
+				int intCurrentRow = setXYCurrent();
 				if (intCurrentRow != -1)
 				{
 					if (_SlideBarValue == 0)
@@ -113,7 +113,7 @@ namespace LorviTec
 
 			if (dataOK)
 			{
-				int intCurrentRow = -1;
+				int intCurrentRow = setXYCurrent();
 				if (intCurrentRow != -1)
 				{
 					if (_SlideBarValue == 0)
@@ -158,7 +158,7 @@ namespace LorviTec
 
 			if (dataOK)
 			{
-				intCurrentRow = -1;
+				intCurrentRow = setXYCurrent();
 				if (intCurrentRow != -1)
 				{
 					_SlideBarValue = 1;
@@ -181,7 +181,7 @@ namespace LorviTec
 		{
 			//set x and y
 			int _shapeNo = -1;
-			int intCurrentRow = -1;
+			int intCurrentRow = setXYCurrent();
 
 			if (intCurrentRow != -1)
 			{
@@ -235,6 +235,7 @@ namespace LorviTec
 
 					int intImgHeight = b.Height;
 					int intImgWidth = b.Width;
+					b.Dispose();
 
 					// Extents
 					Extents ext = (Extents)axMap1.Extents;
@@ -244,19 +245,19 @@ namespace LorviTec
 					{
 						if (counter == 0)
 						{
-							dX = System.Convert.ToDouble(line);
+							dX = System.Convert.ToDouble(line, System.Globalization.CultureInfo.InvariantCulture);
 						}
 						else if (counter == 3)
 						{
-							dY = System.Convert.ToDouble(line);
+							dY = System.Convert.ToDouble(line, System.Globalization.CultureInfo.InvariantCulture);
 						}
 						else if (counter == 4)
 						{
-							xMin = System.Convert.ToDouble(line);
+							xMin = System.Convert.ToDouble(line, System.Globalization.CultureInfo.InvariantCulture);
 						}
 						else if (counter == 5)
 						{
-							yMin = System.Convert.ToDouble(line);
+							yMin = System.Convert.ToDouble(line, System.Globalization.CultureInfo.InvariantCulture);
 						}
 						counter++;
 					}
@@ -304,6 +305,7 @@ namespace LorviTec
 
 				int intImgHeight = b.Height;
 				int intImgWidth = b.Width;
+				b.Dispose();
 
 				// Extents
 				Extents ext = (Extents)axMap1.Extents;
@@ -313,19 +315,19 @@ namespace LorviTec
 				{
 					if (counter == 0)
 					{
-						dX = System.Convert.ToDouble(line);
+						dX = System.Convert.ToDouble(line, System.Globalization.CultureInfo.InvariantCulture);
 					}
 					else if (counter == 3)
 					{
-						dY = System.Convert.ToDouble(line);
+						dY = System.Convert.ToDouble(line, System.Globalization.CultureInfo.InvariantCulture);
 					}
 					else if (counter == 4)
 					{
-						xMin = System.Convert.ToDouble(line);
+						xMin = System.Convert.ToDouble(line, System.Globalization.CultureInfo.InvariantCulture);
 					}
 					else if (counter == 5)
 					{
-						yMin = System.Convert.ToDouble(line);
+						yMin = System.Convert.ToDouble(line, System.Globalization.CultureInfo.InvariantCulture);
 					}
 					counter++;
 				}
@@ -588,7 +590,7 @@ namespace LorviTec
 
 			if (dataOK)
 			{
-				intCurrentRow = -1;
+				intCurrentRow = setXYCurrent();
 				if (intCurrentRow != -1)
 				{
 					//set bar value
@@ -804,6 +806,7 @@ namespace LorviTec
 				{
 					_ImgNeigbour.Close();
 					if (_intImgNeighbourLayer > -1) axMap1.RemoveLayer(_intImgNeighbourLayer);
+					_intImgNeighbourLayer = -1;
 					_blnImgNeighbourLayer = false;
 					axMap1.Refresh();
 					axMap1.MapCursor = tkCursor.crsrArrow;
@@ -834,6 +837,7 @@ namespace LorviTec
 			if (_blnImgNeighbourLayer)
 			{
 				axMap1.RemoveLayer(_intImgNeighbourLayer);
+				_intImgNeighbourLayer = -1;
 				axMap1.Refresh();
 				_blnImgNeighbourLayer = false;
 			}
@@ -857,6 +861,8 @@ namespace LorviTec
 			if (_intImgNeighbourLayer > -1)
 			{
 				axMap1.RemoveLayer(_intImgNeighbourLayer);
+				_intImgNeighbourLayer = -1;
+				_blnImgNeighbourLayer = false;
 			}
 		} // ep - m - RemoveNeighbourLayer
 
@@ -955,7 +961,7 @@ namespace LorviTec
 		void MapWinGIS.ICallback.Progress(string KeyOfSender, int Percent, string Message)
 		{
 			Application.DoEvents();
-			MessageBox.Show(System.Convert.ToString(Percent));
+			System.Diagnostics.Debug.WriteLine(System.Convert.ToString(Percent));
 		}
 
 		void btnUpNavigateDGV_Click(object sender, EventArgs e)
