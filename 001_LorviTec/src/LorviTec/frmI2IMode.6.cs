@@ -396,7 +396,7 @@ namespace LorviTec
                                     if (!string.IsNullOrEmpty(point.Attribute("USE").Value))
                                     {
                                         oRow["USE"] = Convert.ToBoolean(point.Attribute("USE").Value);
-                                        if (Convert.ToBoolean(point.Attribute("USE").Value))
+                                        if (point.Attribute("STATUS") != null)
                                         {
                                             if (!string.IsNullOrEmpty(point.Attribute("STATUS").Value))
                                             {
@@ -567,6 +567,7 @@ namespace LorviTec
                     }
                     LoadThresholdAndUnits();
                     _blnProjectLoaded = true;
+                    blnOpenSingleProject = true;
                 }
                 return blnOpenSingleProject;
             }
