@@ -252,9 +252,9 @@ private void saveOptions(string DefaultPath)
                 tempshp.Close();
                 return true;
             }
-            tempshp.Close();
             MessageBox.Show("Shapefile is of type " + tempshp.ShapefileType.ToString() +
                             ". \n Select a Shapefile of Polygon / PolygonZ / PolygonM format.");
+            tempshp.Close();
             return false;
         }
 
@@ -270,6 +270,7 @@ private void saveOptions(string DefaultPath)
                     if (strFilePathPolygonFileInput != null)
                     {
                         bool polygonCheck = CheckPolygonShapefileType(strFilePathPolygonFileInput);
+                        if (!polygonCheck) return;
                         _ShpPolygonFile = new MapWinGIS.Shapefile();
                         if (System.IO.File.Exists(strFilePathPolygonFileInput) &&
                             (_ShpPolygonFile.Open(strFilePathPolygonFileInput, null)))
@@ -330,9 +331,9 @@ private void saveOptions(string DefaultPath)
                 tempshp.Close();
                 return true;
             }
-            tempshp.Close();
             MessageBox.Show("Shapefile is of type " + tempshp.ShapefileType.ToString() +
                             ". \n Select a Shapefile of Polyline / PolylineZ / PolylineM format.");
+            tempshp.Close();
             return false;
         }
 
@@ -348,6 +349,7 @@ private void saveOptions(string DefaultPath)
                     if (strFilePathPolylineInput != null)
                     {
                         bool polylineCheck = CheckPolylineShapefileType(strFilePathPolylineInput);
+                        if (!polylineCheck) return;
                         _ShpPolylineFile = new MapWinGIS.Shapefile();
                         if (System.IO.File.Exists(strFilePathPolylineInput) &&
                             (_ShpPolylineFile.Open(strFilePathPolylineInput, null)))
@@ -409,9 +411,9 @@ private void saveOptions(string DefaultPath)
                 tempshp.Close();
                 return true;
             }
-            tempshp.Close();
             MessageBox.Show("Shapefile is of type " + tempshp.ShapefileType.ToString() +
                             ". \n Select a Shapefile of Point / PointZ / PointM format.");
+            tempshp.Close();
             return false;
         }
 
@@ -427,6 +429,7 @@ private void saveOptions(string DefaultPath)
                     if (strFilePathPointFileInput != null)
                     {
                         bool polylineCheck = CheckPointShapefileType(strFilePathPointFileInput);
+                        if (!polylineCheck) return;
                         _ShpPointFile = new MapWinGIS.Shapefile();
                         if (System.IO.File.Exists(strFilePathPointFileInput) &&
                             (_ShpPointFile.Open(strFilePathPointFileInput, null)))
