@@ -646,12 +646,12 @@ namespace LorviTec
                 double originX = imgExtents.xMin + 0.5 * lineX;
                 double originY = imgExtents.yMax + 0.5 * lineY;
 
-                sw.WriteLine(lineX.ToString());
+                sw.WriteLine(lineX.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 sw.WriteLine("0.000");
                 sw.WriteLine("0.000");
-                sw.WriteLine(lineY.ToString());
-                sw.WriteLine(originX.ToString());
-                sw.WriteLine(originY.ToString());
+                sw.WriteLine(lineY.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                sw.WriteLine(originX.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                sw.WriteLine(originY.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 sw.Close();
 
             }
@@ -699,9 +699,11 @@ namespace LorviTec
 
         private byte[] GetImageData(string fileName)
         {
-            FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
-            BinaryReader binaryReader = new BinaryReader(fileStream);
-            return binaryReader.ReadBytes(Convert.ToInt32(binaryReader.BaseStream.Length));
+            using (FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+            using (BinaryReader binaryReader = new BinaryReader(fileStream))
+            {
+                return binaryReader.ReadBytes(Convert.ToInt32(binaryReader.BaseStream.Length));
+            }
         }
 
         public void getColumnLocation()
@@ -779,6 +781,7 @@ namespace LorviTec
             mapImageforPoint = (MapWinGIS.Image)axMap1.SnapShot(axMap1.Extents);
 
             blnMapImageSaved = mapImageforPoint.Save(paintingPath);
+            mapImageforPoint.Close();
 
             if (!blnSingle)
             {
@@ -830,6 +833,7 @@ namespace LorviTec
             mapImageforPoint = (MapWinGIS.Image)axMap1.SnapShot(axMap1.Extents);
 
             blnMapImageSaved = mapImageforPoint.Save(paintingPath);
+            mapImageforPoint.Close();
 
             if (!blnSingle)
                 clearImage3x3();
@@ -977,7 +981,7 @@ namespace LorviTec
 
             if (blnValidResult)
             {
-                intCurrResult = -1;
+                intCurrResult = setXYCurrent();
 
                 if (intCurrResult != -1) //-1 = Error 0 = fail; 1 = success
                 {
