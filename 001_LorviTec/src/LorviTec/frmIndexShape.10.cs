@@ -25,6 +25,7 @@ namespace LorviTec
                     if (strShpFileName != null)
                     {
                         bool blnFileTypeAccepted = CheckPolygonShapefileType(strShpFileName);
+                        if (!blnFileTypeAccepted) return;
                         _ShpPolygonFile = new MapWinGIS.Shapefile();
                         if (System.IO.File.Exists(strShpFileName) && _ShpPolygonFile.Open(strShpFileName, null) == true)
                         {
@@ -163,6 +164,7 @@ namespace LorviTec
                     for (int i = 0; i < selectedShapes.Count; i++)
                     {
                         intLocationID = Convert.ToInt32(selectedShapes[i]);
+                        intShape = intLocationID;
 
                         string imgFileName1 = System.IO.Path.GetFileNameWithoutExtension((string)_SHPfile.get_CellValue(intIndexLocationFieldToPopulate, intLocationID));
 
@@ -229,11 +231,11 @@ namespace LorviTec
 
             for (int i = 0; i < m_axmap.NumLayers; i++)
             {
-                string strLayerKey = m_axmap.get_LayerKey(i);
+                string strLayerKey = m_axmap.get_LayerKey(m_axmap.get_LayerHandle(i));
                 if (strLayerKey.ToUpper() == "BASELAYER")
                 {
                     int new_position;
-                    new_position = m_axmap.get_LayerPosition(i) + 1;
+                    new_position = i + 1;
                     m_axmap.MoveLayer(intInputLayerPos, new_position);
 
                     break;
@@ -289,6 +291,7 @@ namespace LorviTec
                     if (strShpFileName != null)
                     {
                         bool blnFileTypeAccepted = CheckPolylineShapefileType(strShpFileName);
+                        if (!blnFileTypeAccepted) return;
                         _ShpPolylineFile = new MapWinGIS.Shapefile();
                         if (System.IO.File.Exists(strShpFileName) && _ShpPolylineFile.Open(strShpFileName, null) == true)
                         {
@@ -374,6 +377,7 @@ namespace LorviTec
                     if (strShpFileName != null)
                     {
                         bool blnFileTypeAccepted = CheckPointShapefileType(strShpFileName);
+                        if (!blnFileTypeAccepted) return;
                         _ShpPointFile = new MapWinGIS.Shapefile();
                         if (System.IO.File.Exists(strShpFileName) && _ShpPointFile.Open(strShpFileName, null) == true)
                         {
@@ -499,7 +503,7 @@ namespace LorviTec
                                 {
                                     layer_index = m_axmap.AddLayer(_IMG, true);
                                     m_axmap.set_LayerKey(layer_index, "IMAGE");
-                                    moveImageAboveShapefile(layer_index);
+                                    moveImageAboveShapefile(m_axmap.get_LayerPosition(layer_index));
                                     m_axmap.SendMouseUp = true;
                                     m_axmap.SendMouseMove = true;
                                     m_axmap.Refresh();
@@ -586,7 +590,7 @@ namespace LorviTec
                         {
                             layer_index = m_axmap.AddLayer(aaImage, true);
                             m_axmap.set_LayerKey(layer_index, "IMAGE");
-                            moveImageAboveShapefile(layer_index);
+                            moveImageAboveShapefile(m_axmap.get_LayerPosition(layer_index));
                             m_axmap.Refresh();
                         }
                         else // Images too large produces arithmetic errors in Mapwindow, hence throwing an access violation error
