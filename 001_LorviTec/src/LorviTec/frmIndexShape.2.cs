@@ -204,7 +204,7 @@ namespace LorviTec
                     {
                         //***************Check if off Extents
                         bool extentsDrop = Chk.displayExtents(m_axmap.Extents, workingProjX, workingProjY);
-                        if (extentsDrop)
+                        if (extentsDrop && dataGridView1.CurrentCellAddress.Y >= 0)
                         {
                             intRowIndex = (Convert.ToInt32(dataGridView1.CurrentCellAddress.Y));
                             updateDataTable(intRowIndex, workingProjX, workingProjY);
@@ -216,7 +216,7 @@ namespace LorviTec
                                 plotCharts(dataGridView1.CurrentCellAddress.Y);
                             }
                         }
-                        else
+                        else if (!extentsDrop)
                             MessageBox.Show("Invalid Selection. You must select a point within the displayed extents of the Map Component.");
                         changeToModeSelectPoint();//SelectPointEnd
                     }//end if blnExtents Checked
@@ -627,7 +627,6 @@ namespace LorviTec
                             this.Refresh();
 
                             dataGridView1.SelectionChanged -= new EventHandler(dataGridView1_SelectionChanged);
-                            rowUnselectable();
 
                             if (staticCompleteDataTableWithPaths.CompleteDataTable != null)
                             {
@@ -637,6 +636,7 @@ namespace LorviTec
                             {
                                 updateDataGridView();
                             }
+                            rowUnselectable();
                             dataGridView1.SelectionChanged += new EventHandler(dataGridView1_SelectionChanged);
 
                             checkRepeatIDS();
@@ -811,13 +811,16 @@ namespace LorviTec
 
             gdal.WaitForExit(2000);
 
-            //if gdal executed ok
-            if (gdal.HasExited)
+            System.Threading.ThreadPool.QueueUserWorkItem(delegate
             {
-                string output = reader.ReadToEnd();
-                Console.WriteLine(output);
-
-            }
+                using (gdal)
+                using (reader)
+                {
+                    string output = reader.ReadToEnd();
+                    gdal.WaitForExit();
+                    Console.WriteLine(output);
+                }
+            });
             
         }
 
@@ -854,13 +857,16 @@ namespace LorviTec
                 m_axmap.SendMouseMove = false;
                 m_axmap.SendMouseUp = false;
                 reviewSelectionPoints();
-                m_axmap.SendMouseDown = true;
-                m_axmap.SendMouseMove = true;
-                m_axmap.SendMouseUp = true;
 
             }
             catch (AccessViolationException)
             { }
+            finally
+            {
+                m_axmap.SendMouseDown = true;
+                m_axmap.SendMouseMove = true;
+                m_axmap.SendMouseUp = true;
+            }
         } //end function btnReview
 
         //method for updating GPS features:
@@ -960,16 +966,18 @@ namespace LorviTec
         {
             for (int i = 0; i < m_axmap.NumLayers; i++)
             {
-                string strLayerKey = m_axmap.get_LayerKey(i);
+                int intLayerHandle = m_axmap.get_LayerHandle(i);
+                string strLayerKey = m_axmap.get_LayerKey(intLayerHandle);
                 if (strLayerKey.ToUpper() == "IMAGE")
                 {
-                    int intCurrenImagePos = m_axmap.get_LayerPosition(i);
+                    int intCurrenImagePos = m_axmap.get_LayerPosition(intLayerHandle);
                     for (int j = 0; j < m_axmap.NumLayers; j++)
                     {
-                        string strBaseLayerKey = m_axmap.get_LayerKey(j);
+                        int intBaseLayerHandle = m_axmap.get_LayerHandle(j);
+                        string strBaseLayerKey = m_axmap.get_LayerKey(intBaseLayerHandle);
                         if (strBaseLayerKey.ToUpper() == "BASELAYER")
                         {
-                            int intBaseLayerPosition = m_axmap.get_LayerPosition(j) + 1;
+                            int intBaseLayerPosition = m_axmap.get_LayerPosition(intBaseLayerHandle) + 1;
                             m_axmap.MoveLayer(intCurrenImagePos, intBaseLayerPosition);
                             break;
                         }
