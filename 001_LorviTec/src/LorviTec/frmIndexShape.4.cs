@@ -61,6 +61,7 @@ namespace LorviTec
                         new XElement("IndexShapeFile",
                             new XElement("IndexShapeFileName", this._strSHPFileName),
                             new XElement("IndexShapeFieldName", this._strFieldID),
+                            new XElement("BoundaryShapeFileName", this._strBoundarySHPFileName),
                             new XElement("ImageType", this._strImgType.Substring(1, this._strImgType.Length - 1))),
                         new XElement("ImagePaths",
                         from strImageFolder in this._strImageFolders
