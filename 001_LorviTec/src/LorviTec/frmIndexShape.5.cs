@@ -109,7 +109,7 @@ namespace LorviTec
             }
             else if (UserInformation.Threshold.ToUpper() == "MAX RMSE")
             {
-                if ((rms_x.Text != "" && double.TryParse(rms_x.Text, out _dblThreshold)) || (rms_y.Text != "" && double.TryParse(rms_y.Text, out _dblThreshold)))
+                if ((rms_x.Text != "" && double.TryParse(rms_x.Text, out _dblThreshold)) && (rms_y.Text != "" && double.TryParse(rms_y.Text, out _dblThreshold)))
                 {
                     if (Convert.ToDouble(rms_x.Text) > Convert.ToDouble(rms_y.Text))
                     {
@@ -385,6 +385,7 @@ namespace LorviTec
                             m_axmap.Refresh();
                             MapWinGIS.Image img1 = m_axmap.SnapShot(m_axmap.Extents);
                             bool tempBool = img1.Save(tempPath3, false, MapWinGIS.ImageType.USE_FILE_EXTENSION, null);
+                            img1.Close();
                             picturebox_circularPlot.Image.Save(tempPath1.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                             pictureBox_vectorPlot.Image.Save(tempPath2.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                             AAreport report = new AAreport();
@@ -585,12 +586,12 @@ namespace LorviTec
             double yPixelSize = -((imgExtents.yMax - imgExtents.yMin) / pixHeight);
             double adfGeoTransform1 = imgExtents.xMin + 0.5 * xPixelSize;
             double adfGeoTransform2 = imgExtents.yMax + 0.5 * yPixelSize;
-            writer.WriteLine(xPixelSize.ToString());
+            writer.WriteLine(xPixelSize.ToString(System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteLine("0.000");
             writer.WriteLine("0.000");
-            writer.WriteLine(yPixelSize.ToString());
-            writer.WriteLine(adfGeoTransform1.ToString());
-            writer.WriteLine(adfGeoTransform2.ToString());
+            writer.WriteLine(yPixelSize.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine(adfGeoTransform1.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine(adfGeoTransform2.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             writer.Close();
             bitmap.Dispose();
@@ -622,9 +623,11 @@ namespace LorviTec
         }
         private byte[] GetImageData(string fileName)
         {
-            FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
-            BinaryReader br = new BinaryReader(fs);
-            return br.ReadBytes(Convert.ToInt32(br.BaseStream.Length));
+            using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+            using (BinaryReader br = new BinaryReader(fs))
+            {
+                return br.ReadBytes(Convert.ToInt32(br.BaseStream.Length));
+            }
         }
         public void getColumnLocation()
         {
@@ -708,6 +711,7 @@ namespace LorviTec
 
             tempMapImage = m_axmap.SnapShot(m_axmap.Extents);
             bnlSaveMapImage = tempMapImage.Save(tmpFile, false, MapWinGIS.ImageType.USE_FILE_EXTENSION, null);
+            tempMapImage.Close();
 
             // 3x3 Open and close done here
             if (blnSingleOR3x3 == false)
@@ -749,6 +753,7 @@ namespace LorviTec
             }
             tempMapImage = m_axmap.SnapShot(m_axmap.Extents);            
             bnlSaveMapImage = tempMapImage.Save(tmpFile, false, MapWinGIS.ImageType.USE_FILE_EXTENSION, null);
+            tempMapImage.Close();
 
             if (blnSingleOR3x3 == false)
                 clearImage3x3();
@@ -800,6 +805,7 @@ namespace LorviTec
             _axMapScreenShot = _strApplicationTempPath + "\\VectorPlot.bmp";
             MapWinGIS.Image img1 = m_axmap.SnapShot(m_axmap.Extents);
             returnVal = img1.Save(_axMapScreenShot, false, MapWinGIS.ImageType.USE_FILE_EXTENSION, null);
+            img1.Close();
         }
 }
 }
