@@ -909,6 +909,7 @@ namespace LorviTec
                     _ImgNeigbour.Close();
                     if (_intImgNeighbourLayer > -1)
                         m_axmap.RemoveLayer(_intImgNeighbourLayer);
+                    _intImgNeighbourLayer = -1;
                     m_axmap.Refresh();
                     m_axmap.MapCursor = MapWinGIS.tkCursor.crsrArrow;
                     _blnImgNeighbourLayer = false;
@@ -939,6 +940,7 @@ namespace LorviTec
             if (_blnImgNeighbourLayer)
             {
                 m_axmap.RemoveLayer(_intImgNeighbourLayer);
+                _intImgNeighbourLayer = -1;
                 m_axmap.Refresh();
                 _blnImgNeighbourLayer = false;
             }
@@ -967,6 +969,8 @@ namespace LorviTec
             if (_intImgNeighbourLayer > -1)
             {
                 m_axmap.RemoveLayer(_intImgNeighbourLayer);
+                _intImgNeighbourLayer = -1;
+                _blnImgNeighbourLayer = false;
             }
         }
 
@@ -1062,7 +1066,7 @@ namespace LorviTec
         void ICallback.Progress(string KeyOfSender, int Percent, string Message)
         {
             Application.DoEvents();
-            MessageBox.Show(Convert.ToString(Percent));
+            System.Diagnostics.Debug.WriteLine(Convert.ToString(Percent));
         }
     }
 }
