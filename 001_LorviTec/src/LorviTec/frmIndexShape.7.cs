@@ -205,7 +205,7 @@ namespace LorviTec
                     _strImgType = "." + strImgType.ToLower();
 
                     // add Image paths
-                    string[] _strImgFolder = new string[10];
+                    string[] _strImgFolder = new string[Math.Max(10, xdFile.Descendants("ImagePaths").Descendants().Count())];
                     if (xdFile.Element("AccuracyAnalystProjectFile").Element("ImagePaths") != null)
                     {
                         int i3 = 0;
@@ -474,7 +474,7 @@ namespace LorviTec
                                     {
                                         _dtRow["USE"] = Convert.ToBoolean(takegcp.Attribute("USE").Value);
 
-                                        if (Convert.ToBoolean(takegcp.Attribute("USE").Value))
+                                        if (takegcp.Attribute("STATUS") != null)
                                         {
                                             if (!string.IsNullOrEmpty(takegcp.Attribute("STATUS").Value))
                                             {
@@ -657,6 +657,7 @@ namespace LorviTec
 
                     LoadThresholdAndUnits();
                     _blnProjectLoaded = true;
+                    _vReturn = true;
                 }
                 return _vReturn;
             }
