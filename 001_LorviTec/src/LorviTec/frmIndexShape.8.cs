@@ -288,10 +288,11 @@ namespace LorviTec
                 {
                     if (_strAAPFilePath != "")
                     {
-                        saveProject();
+                        if (!saveProject())
+                            e.Cancel = true;
                     }
-                    else
-                        saveProjectAs();
+                    else if (!saveProjectAs())
+                        e.Cancel = true;
                 }
                 else if (result == DialogResult.No)
                 {
@@ -362,6 +363,7 @@ namespace LorviTec
             catch (Exception exception)
             {
                 MessageBox.Show(exception.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
 
             clsFileHandler handler = new clsFileHandler();
@@ -372,9 +374,11 @@ namespace LorviTec
             if (FilePath != null)
             {
                 newBitmap.Save(FilePath, ImageFormat.Bmp);
+                img.Dispose();
             }
             else
                 img.Dispose();
+            newBitmap.Dispose();
         }
 
         private void mapToolStripMenuItem_Click(object sender, EventArgs e)
@@ -402,7 +406,7 @@ namespace LorviTec
 
             if ((_blnProjectLoaded && _blnChrtLoaded) || (_blnShpFileLoaded && _blnChrtLoaded))
             {
-                if (_globalDataTable != null)
+                if (_globalDataTable != null && dataGridView1.CurrentCell != null)
                 {
                     DataTable newCompleteDataTable;
 
@@ -445,7 +449,7 @@ namespace LorviTec
 
             if ((_blnProjectLoaded && _blnChrtLoaded) || (_blnShpFileLoaded && _blnChrtLoaded))
             {
-                if (_globalDataTable != null)
+                if (_globalDataTable != null && dataGridView1.CurrentCell != null)
                 {
                     DataTable newCompleteDataTable;
 
@@ -503,7 +507,7 @@ namespace LorviTec
 
             if ((_blnProjectLoaded && _blnChrtLoaded) || (_blnShpFileLoaded && _blnChrtLoaded))
             {
-                if (_globalDataTable != null)
+                if (_globalDataTable != null && dataGridView1.CurrentCell != null)
                 {
                     DataTable newCompleteDataTable;
 
@@ -557,10 +561,10 @@ namespace LorviTec
             {
                 if (staticCompleteDataTableWithPaths.PhotoPath[0] != "" || staticCompleteDataTableWithPaths.SketchPath[0] != "")
                 {
-                    if (staticCompleteDataTableWithPaths.CompleteDataTable.Rows.Count > 0)
+                    if (staticCompleteDataTableWithPaths.CompleteDataTable != null && staticCompleteDataTableWithPaths.CompleteDataTable.Rows.Count > 0)
                     {
                         //Get the values from report photo.
-                        for (int i = 0; i < staticCompleteDataTableWithPaths.CompleteDataTable.Rows.Count; i++)
+                        for (int i = 0; i < staticCompleteDataTableWithPaths.CompleteDataTable.Rows.Count && i < _globalDataTable.Rows.Count; i++)
                         {
                             _globalDataTable.Rows[i]["defaultReportPhoto"] = staticCompleteDataTableWithPaths.CompleteDataTable.Rows[i]["defaultReportPhoto"];
                         }
