@@ -112,7 +112,7 @@ namespace LorviTec
                 clsStaticOptionsForShapes.revPGLineWidth = Convert.ToInt16(revPolygonElement.Element("optPGLineWidth").Value.ToString());
 
                 clsStaticOptionsForShapes.revPGFillColor = Convert.ToUInt32(revPolygonElement.Element("optPGFillColor").Value.ToString());
-                clsStaticOptionsForShapes.revPGFillOpacity = (float)Convert.ToDouble(revPolygonElement.Element("optPGFillOpacity").Value.ToString());
+                clsStaticOptionsForShapes.revPGFillOpacity = (float)Convert.ToDouble(revPolygonElement.Element("optPGFillOpacity").Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
                 XElement spElement;
 
@@ -143,7 +143,7 @@ namespace LorviTec
                 clsStaticOptionsForShapes.spPGLineWidth = Convert.ToInt16(spPolygonElement.Element("optPGLineWidth").Value.ToString());
 
                 clsStaticOptionsForShapes.spPGFillColor = Convert.ToUInt32(spPolygonElement.Element("optPGFillColor").Value.ToString());
-                clsStaticOptionsForShapes.spPGFillOpacity = (float)Convert.ToDouble(spPolygonElement.Element("optPGFillOpacity").Value.ToString());
+                clsStaticOptionsForShapes.spPGFillOpacity = (float)Convert.ToDouble(spPolygonElement.Element("optPGFillOpacity").Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
                 //AAV2 comment options
                                 commentElement = comments.Descendants("AAV2").First();
