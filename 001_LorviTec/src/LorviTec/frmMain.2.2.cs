@@ -67,8 +67,8 @@ namespace LorviTec
             }
             else
             {
-                aShapeFile.Close();
                 System.Windows.Forms.MessageBox.Show("Shapefile is of type " + aShapeFile.ShapefileType.ToString() + ". \n " + "Select a Shapefile of Polygon / PolygonZ / PolygonM format.");
+                aShapeFile.Close();
                 return false;
             }
         }
@@ -93,6 +93,8 @@ namespace LorviTec
                     if (strFileName != null)
                     {
                         bool isValidShapefile = CheckPolygonShapefileType(strFileName);
+                        if (!isValidShapefile)
+                            return;
 
                         //create a new shapefile object
                         _ShpPolygonFile = new MapWinGIS.Shapefile();
@@ -113,10 +115,10 @@ namespace LorviTec
                             System.Windows.Forms.MessageBox.Show("The Shapefile \n " + strFileName + "\n couldn't be loaded");
                         }
                     }
-                    else
-                    {
-                        System.Windows.Forms.MessageBox.Show("ShapeFile already loaded");
-                    }
+                }
+                else if (_blnShpPolygonLoaded)
+                {
+                    System.Windows.Forms.MessageBox.Show("ShapeFile already loaded");
                 }
             }
             catch (Exception ex)
@@ -189,8 +191,8 @@ namespace LorviTec
             }
             else
             {
-                aShapeFile.Close();
                 System.Windows.Forms.MessageBox.Show("Shapefile is of type " + aShapeFile.ShapefileType.ToString() + ". \n " + "Select a Shapefile of Polyline / PolylineZ / PolylineM format.");
+                aShapeFile.Close();
                 return false;
             }
         }
@@ -215,6 +217,8 @@ namespace LorviTec
                     if (strFileName != null)
                     {
                         bool isValidShapefile = CheckPolylineShapefileType(strFileName);
+                        if (!isValidShapefile)
+                            return;
 
                         //create a new shapefile object
                         _ShpPolylineFile = new MapWinGIS.Shapefile();
@@ -235,10 +239,10 @@ namespace LorviTec
                             System.Windows.Forms.MessageBox.Show("The Shapefile \n " + strFileName + "\n couldn't be loaded");
                         }
                     }
-                    else
-                    {
-                        System.Windows.Forms.MessageBox.Show("ShapeFile already loaded");
-                    }
+                }
+                else if (_blnShpPolylineLoaded)
+                {
+                    System.Windows.Forms.MessageBox.Show("ShapeFile already loaded");
                 }
             }
             catch (Exception ex)
@@ -311,8 +315,8 @@ namespace LorviTec
             }
             else
             {
-                aShapeFile.Close();
                 System.Windows.Forms.MessageBox.Show("Shapefile is of type " + aShapeFile.ShapefileType.ToString() + ". \n " + "Select a Shapefile of Point / PointZ / PointM format.");
+                aShapeFile.Close();
                 return false;
             }
         }
@@ -337,6 +341,8 @@ namespace LorviTec
                     if (strFileName != null)
                     {
                         bool isValidShapefile = CheckPointShapefileType(strFileName);
+                        if (!isValidShapefile)
+                            return;
 
                         //create a new shapefile object
                         _ShpPointFile = new MapWinGIS.Shapefile();
@@ -371,10 +377,10 @@ namespace LorviTec
                             System.Windows.Forms.MessageBox.Show("The Shapefile \n " + strFileName + "\n couldn't be loaded");
                         }
                     }
-                    else
-                    {
-                        System.Windows.Forms.MessageBox.Show("ShapeFile already loaded");
-                    }
+                }
+                else if (_blnShpPointLoaded)
+                {
+                    System.Windows.Forms.MessageBox.Show("ShapeFile already loaded");
                 }
             }
             catch (Exception ex)
@@ -432,6 +438,7 @@ namespace LorviTec
         {
             frmOptions f = new frmOptions(_strOptionsConfig, 1, _strApplicationTempPath);
             f.ShowDialog();
+            f.Dispose();
             //get options
             LoadOptions();
 
@@ -490,6 +497,8 @@ namespace LorviTec
         //create the (dynamic) contextMenu with all the options for theComments Menu
         private void LoadContextMenu()
         {
+            if (contextMenuOptionDynamic != null)
+                contextMenuOptionDynamic.Dispose();
             contextMenuOptionDynamic = new System.Windows.Forms.ContextMenuStrip();
             contextMenuOptionDynamic.Closing += new ToolStripDropDownClosingEventHandler(contextMenuOptionDynamic_Closing);
             System.Windows.Forms.ToolStripMenuItem mnuItem;
@@ -611,7 +620,7 @@ namespace LorviTec
 				clsStaticOptionsForShapes.revPGLineColor = Convert.ToUInt32(revPolygon.Element("optPGLineColor").Value.ToString());
 				clsStaticOptionsForShapes.revPGLineWidth = Convert.ToInt16(revPolygon.Element("optPGLineWidth").Value.ToString());
 				clsStaticOptionsForShapes.revPGFillColor = Convert.ToUInt32(revPolygon.Element("optPGFillColor").Value.ToString());
-				clsStaticOptionsForShapes.revPGFillOpacity = (float)Convert.ToDouble(revPolygon.Element("optPGFillOpacity").Value.ToString());
+				clsStaticOptionsForShapes.revPGFillOpacity = (float)Convert.ToDouble(revPolygon.Element("optPGFillOpacity").Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
 				System.Xml.Linq.XElement spPoint = shapes.Element("SurveyPlanner").Element("Point");
 				System.Xml.Linq.XElement spPolyLine = shapes.Element("SurveyPlanner").Element("PolyLine");
@@ -629,7 +638,7 @@ namespace LorviTec
 				clsStaticOptionsForShapes.spPGLineColor = Convert.ToUInt32(spPolygon.Element("optPGLineColor").Value.ToString());
 				clsStaticOptionsForShapes.spPGLineWidth = Convert.ToInt16(spPolygon.Element("optPGLineWidth").Value.ToString());
 				clsStaticOptionsForShapes.spPGFillColor = Convert.ToUInt32(spPolygon.Element("optPGFillColor").Value.ToString());
-				clsStaticOptionsForShapes.spPGFillOpacity = (float)Convert.ToDouble(spPolygon.Element("optPGFillOpacity").Value.ToString());
+				clsStaticOptionsForShapes.spPGFillOpacity = (float)Convert.ToDouble(spPolygon.Element("optPGFillOpacity").Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
 
 
