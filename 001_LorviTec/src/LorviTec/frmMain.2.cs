@@ -118,7 +118,7 @@ namespace LorviTec
 
                 bool v = ImageExtentsCheck(projX, projY);
 
-                if (v == true)
+                if (v == true && currentRow >= 0)
                 {
                     updateDataTable(currentRow, projX, projY);
                     drawCircles(dataGridView1.CurrentCellAddress.Y);
@@ -129,7 +129,7 @@ namespace LorviTec
                         plotCharts(dataGridView1.CurrentCellAddress.Y);
                     }
                 }
-                else MessageBox.Show("Invalid Selection. You must select a point within the displayed extents of the Map Component.");
+                else if (v == false) MessageBox.Show("Invalid Selection. You must select a point within the displayed extents of the Map Component.");
             }
             mapUtils.getCurrentScaleRatio(ref axMap1, ref txtCurrentScale);
             BtnSlideBar.ValueChanged -= BtnSlideBar_ValueChanged;
@@ -442,10 +442,10 @@ namespace LorviTec
         {
             Extents ext = new Extents();
 
-            double Xllcorner = _imgXLlCenter;
-            double Yllcorner = _imgYLlCenter;
-            double xurcorner = _imgXLlCenter + _imgdx * _imgWidth;
-            double yurcorner = _imgYLlCenter + _imgdy * _imgHeight;
+            double Xllcorner = _imgXLlCenter - _imgdx / 2;
+            double Yllcorner = _imgYLlCenter - _imgdy / 2;
+            double xurcorner = Xllcorner + _imgdx * _imgWidth;
+            double yurcorner = Yllcorner + _imgdy * _imgHeight;
 
             ext.SetBounds(Xllcorner, Yllcorner, 0, xurcorner, yurcorner, 0);
 
@@ -522,7 +522,6 @@ namespace LorviTec
                             this.Refresh();
 
                             dataGridView1.SelectionChanged -= dataGridView1_SelectionChanged;
-                            rowUnselectable();
 
                             if (staticCompleteDataTableWithPaths.CompleteDataTable != null)
                             {
@@ -533,6 +532,7 @@ namespace LorviTec
                             {
                                 csvfileLoad_CheckImagePointStatus();
                                 updateDataGridView();
+                                rowUnselectable();
                             }
 
                             dataGridView1.SelectionChanged += dataGridView1_SelectionChanged;
@@ -1051,7 +1051,8 @@ namespace LorviTec
                             this.Hide();
                             frmMain frmMain = new frmMain(false);
                             bool aa = frmMain.OpenSingleProject(strFilePath);
-                            frmMain.ShowDialog();
+                            if (aa)
+                                frmMain.ShowDialog();
                             Close();
                         }
                     }
