@@ -73,13 +73,15 @@ namespace LorviTec
                     }
 
                     _blnProjectLoaded = true;
+                    blnFileIsLoaded = true;
                 }
 
                 return blnFileIsLoaded;
             }
             catch (Exception genEx)
             {
-                MessageBox.Show("Project File (AAP) is not in correct format");
+                MessageBox.Show("Project File (AAP) is not in correct format\n" + genEx.Message);
+                clearCupboard();
                 return blnFileIsLoaded;
             }
         }
@@ -287,8 +289,10 @@ namespace LorviTec
                                 }
                                 if (notMatch)
                                 {
-                                    LorviTec.Forms.frmPhotoSketchPathSelection frm = new LorviTec.Forms.frmPhotoSketchPathSelection(_globalDataTable);
-                                    frm.ShowDialog();
+                                    using (LorviTec.Forms.frmPhotoSketchPathSelection frm = new LorviTec.Forms.frmPhotoSketchPathSelection(_globalDataTable))
+                                    {
+                                        frm.ShowDialog();
+                                    }
                                 }
                             }
 
@@ -389,7 +393,7 @@ namespace LorviTec
                                     if (!String.IsNullOrEmpty(el.Attribute("USE").Value))
                                     {
                                         dr["USE"] = Convert.ToBoolean(el.Attribute("USE").Value);
-                                        if (Convert.ToBoolean(el.Attribute("USE").Value))
+                                        if (el.Attribute("STATUS") != null)
                                         {
                                             if (!String.IsNullOrEmpty(el.Attribute("STATUS").Value))
                                             {
@@ -451,6 +455,12 @@ namespace LorviTec
                             clearCupboard();
                         }
                     }
+                    else
+                    {
+                        MessageBox.Show("Project File (AAP) is not in correct format");
+                        _blnProjectLoaded = false;
+                        clearCupboard();
+                    }
 
                     if (_strAAPFilePath != "")
                     {
@@ -473,7 +483,9 @@ namespace LorviTec
             }
             catch (Exception genEx)
             {
-                MessageBox.Show("Project File (AAP) is not in correct format");
+                MessageBox.Show("Project File (AAP) is not in correct format\n" + genEx.Message);
+                _blnProjectLoaded = false;
+                clearCupboard();
                 return _blnProjectLoaded;
             }
         }
