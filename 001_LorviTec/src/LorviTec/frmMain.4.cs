@@ -418,11 +418,16 @@ namespace LorviTec
             System.Diagnostics.Process proc = System.Diagnostics.Process.Start(start);
             System.IO.StreamReader sOut = proc.StandardOutput;
             proc.WaitForExit(2000);
-            if (proc.HasExited)
+            System.Threading.ThreadPool.QueueUserWorkItem(delegate
             {
-                string output = sOut.ReadToEnd();
-                System.Console.WriteLine(output);
-            }
+                using (proc)
+                using (sOut)
+                {
+                    string output = sOut.ReadToEnd();
+                    proc.WaitForExit();
+                    System.Console.WriteLine(output);
+                }
+            });
         }
         private void projectToolStripMenuItem_Click(object sender, EventArgs e)
         {
