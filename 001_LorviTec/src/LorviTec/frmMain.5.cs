@@ -7,6 +7,7 @@ using System.Data.Odbc;
 using MapWinGIS;
 using System.Security.AccessControl;
 using System.Linq;
+using System.Globalization;
 
 namespace LorviTec
 {
@@ -203,14 +204,21 @@ namespace LorviTec
                             axMap1.ZoomToMaxExtents();
 
                             //Used to not show the image, false, hides it
+                            bool blnImageLayerHidden = false;
                             if (!StaticReportOptions.TiledAreaShowImages)
                             {
-                                if (_intIMGLayerHandle > -1) axMap1.RemoveLayer(_intIMGLayerHandle);
+                                if (_intIMGLayerHandle > -1 && axMap1.get_LayerVisible(_intIMGLayerHandle)) { axMap1.set_LayerVisible(_intIMGLayerHandle, false); blnImageLayerHidden = true; }
                             }
 
                             axMap1.Refresh();
                             Image img = (Image)axMap1.SnapShot(axMap1.Extents);
                             bool blnSuccess = img.Save(strAxMap2, false, ImageType.USE_FILE_EXTENSION, null);
+                            img.Close();
+                            if (blnImageLayerHidden)
+                            {
+                                axMap1.set_LayerVisible(_intIMGLayerHandle, true);
+                                axMap1.Refresh();
+                            }
 
                             picturebox_circularPlot.Image.Save(strPicBoxCircularPlot);
 
@@ -466,12 +474,12 @@ namespace LorviTec
             double upLeftY = imgExtents.yMax + (0.5 * pixelY);
 
             //Write out new World File
-            sw.WriteLine(pixelX.ToString());
+            sw.WriteLine(pixelX.ToString(CultureInfo.InvariantCulture));
             sw.WriteLine("0.000");
             sw.WriteLine("0.000");
-            sw.WriteLine(pixelY.ToString());
-            sw.WriteLine(upLeftX.ToString());
-            sw.WriteLine(upLeftY.ToString());
+            sw.WriteLine(pixelY.ToString(CultureInfo.InvariantCulture));
+            sw.WriteLine(upLeftX.ToString(CultureInfo.InvariantCulture));
+            sw.WriteLine(upLeftY.ToString(CultureInfo.InvariantCulture));
 
             sw.Close();
             image.Dispose();
@@ -504,6 +512,7 @@ namespace LorviTec
                 {
                     blnCreateIt = true;
                 }
+                Informtaion.Dispose();
 
             }
 
@@ -540,6 +549,7 @@ namespace LorviTec
             img = (Image)axMap1.SnapShot(axMap1.Extents);
 
             blnSuccess = img.Save(strAxMap2, false, ImageType.USE_FILE_EXTENSION, null);
+            img.Close();
 
             ucount++;
 
@@ -594,6 +604,7 @@ namespace LorviTec
             img = (Image)axMap1.SnapShot(axMap1.Extents);
 
             blnSuccess = img.Save(strAxMap2, false, ImageType.USE_FILE_EXTENSION, null);
+            img.Close();
 
             ncount++;
 
@@ -605,9 +616,11 @@ namespace LorviTec
 
         private byte[] GetImageData(string fileName)
         {
-            FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
-            BinaryReader br = new BinaryReader(fs);
-            return br.ReadBytes(Convert.ToInt32(br.BaseStream.Length));
+            using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+            using (BinaryReader br = new BinaryReader(fs))
+            {
+                return br.ReadBytes(Convert.ToInt32(br.BaseStream.Length));
+            }
         }
 
         public void getColumnLocation()
@@ -742,7 +755,7 @@ namespace LorviTec
 
             if (currentCellAddress != -1)
             {
-                if (_globalDataTable.Rows[currentCellAddress]["X1"] != null && _globalDataTable.Rows[currentCellAddress]["Y1"] != null)
+                if (!Convert.IsDBNull(_globalDataTable.Rows[currentCellAddress]["X1"]) && !Convert.IsDBNull(_globalDataTable.Rows[currentCellAddress]["Y1"]))
                 {
                     _Xcurrent = Convert.ToDouble(_globalDataTable.Rows[currentCellAddress]["X1"]);
                     _Ycurrent = Convert.ToDouble(_globalDataTable.Rows[currentCellAddress]["Y1"]);
