@@ -19,7 +19,7 @@ namespace LorviTec
             if ((_blnProjectLoaded && _blnChrtLoaded) || (_blnImageLoaded && _blnChrtLoaded))
             {
                 //validate if datatable first
-                if (_globalDataTable != null)
+                if (_globalDataTable != null && dataGridView1.CurrentCell != null)
                 {
                     //create copy of _globaldatatable to preserve all columns
                     System.Data.DataTable reducedDataTable;
@@ -35,7 +35,7 @@ namespace LorviTec
                     bool blnFormFound = false;
                     foreach (System.Windows.Forms.Form item in System.Windows.Forms.Application.OpenForms)
                     {
-                        if (item is LorviTec.Forms.frmUserInfo)
+                        if (item is LorviTec.Forms.frmVectorOffsetPlot)
                         {
                             if (item.WindowState != System.Windows.Forms.FormWindowState.Normal)
                             {
@@ -71,6 +71,7 @@ namespace LorviTec
                                                                                                         _dblThreshold,
                                                                                                         _axMapScreenShot);
                         frm.ShowDialog();
+                        frm.Dispose();
                     }
                 }
             }
