@@ -261,6 +261,14 @@ namespace LorviTec
             if ((strBoundarySHPFileName != null)) {
                 if (File.Exists(strBoundarySHPFileName))
                 {
+                    if (_BoundarySHPfile != null)
+                    {
+                        if (axMap1.get_LayerKey(_intBoundaryShpLayerHandle) == "BoundaryLAYER")
+                        {
+                            axMap1.RemoveLayer(_intBoundaryShpLayerHandle);
+                        }
+                        _BoundarySHPfile.Close();
+                    }
                     _BoundarySHPfile = new MapWinGIS.Shapefile();
                     if (_BoundarySHPfile.Open(strBoundarySHPFileName, null))
                     {
