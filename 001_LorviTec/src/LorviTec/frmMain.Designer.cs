@@ -173,7 +173,7 @@ namespace LorviTec
 		        _globalDataTable.Clear();
 		        _globalDataTable.AcceptChanges();
 		        _globalDataTable = cleanTable.Copy();
-		        dataGridView1.DataSource = _globalDataTable.Copy();
+		        dataGridView1.DataSource = _globalDataTable;
 		        dataGridView1.SelectionChanged += dataGridView1_SelectionChanged;
 		        dataGridView1.Refresh();
 		    } else {
@@ -302,7 +302,7 @@ namespace LorviTec
 		            _dblThreshold = Double.MaxValue;
 		        }
 		    } else if (UserInformation.Threshold.ToUpper() == "MAX RMSE") {
-		        if (this.rms_x.Text != "" && Double.TryParse(this.rms_x.Text, out _dblThreshold) || this.rms_y.Text != "" && Double.TryParse(this.rms_y.Text, out _dblThreshold)) {
+		        if (this.rms_x.Text != "" && Double.TryParse(this.rms_x.Text, out _dblThreshold) && this.rms_y.Text != "" && Double.TryParse(this.rms_y.Text, out _dblThreshold)) {
 					if (System.Convert.ToDouble(rms_x.Text) > Convert.ToDouble(this.rms_y.Text)) {
 						_dblThreshold = System.Convert.ToDouble(rms_x.Text);
 						UserInformation.ThresholdValue = _dblThreshold;
@@ -514,7 +514,9 @@ namespace LorviTec
 		        DialogResult result;
 		        result = MessageBox.Show("Do you want to save the current project?", "", buttons);
 		        if (result == DialogResult.Yes) {
-		            saveProjectAs();
+		            if (!saveProjectAs()) {
+		                e.Cancel = true;
+		            }
 		        } else if (result == DialogResult.No) {
 		            clearCupboard();
 		        } else if (result == DialogResult.Cancel) {
@@ -560,9 +562,9 @@ namespace LorviTec
 		    }
 		    if (!isOpen) {
 		        if (staticCompleteDataTableWithPaths.PhotoPath[0] != "" ||staticCompleteDataTableWithPaths.SketchPath[0] != "") {
-					if (staticCompleteDataTableWithPaths.CompleteDataTable.Rows.Count > 0)
+					if (staticCompleteDataTableWithPaths.CompleteDataTable != null && staticCompleteDataTableWithPaths.CompleteDataTable.Rows.Count > 0)
 					{
-						for (var j = 0; j < staticCompleteDataTableWithPaths.CompleteDataTable.Rows.Count; j++)
+						for (var j = 0; j < staticCompleteDataTableWithPaths.CompleteDataTable.Rows.Count && j < this._globalDataTable.Rows.Count; j++)
 						{
 							this._globalDataTable.Rows[j]["defaultReportPhoto"] = (staticCompleteDataTableWithPaths.CompleteDataTable.Rows[j])["defaultReportPhoto"];
 						}
@@ -600,13 +602,15 @@ namespace LorviTec
 			}
 		    catch (System.Exception 	ex) {
 		        MessageBox.Show(ex.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+		        return;
 		    }
 			clsFileHandler fileHandle = new clsFileHandler();
 			System.Drawing.Bitmap i = new System.Drawing.Bitmap(screenShot);
 			i.SetResolution((float)300.0, (float)300.0);
 			string fName = fileHandle.saveShapefileFormFileDialog();
 			if (fName != null) { i.Save(fName, System.Drawing.Imaging.ImageFormat.Bmp); }
-			else { screenShot.Dispose(); }
+			i.Dispose();
+			screenShot.Dispose();
 		}
 		private void mapToolStripMenuItem_Click(System.Object sender, System.EventArgs e) {
 		    if (_blnProjectLoaded || _blnImageLoaded) {
@@ -621,8 +625,8 @@ namespace LorviTec
 		private void circularErrorPlotToolStripMenuItem_Click(System.Object sender, System.EventArgs e) {
 		    bool blnIsValid = false;
 		    LorviTec.validate valid = new LorviTec.validate();
-		    if (_blnProjectLoaded && _blnChrtLoaded && (_blnImageLoaded && _blnChrtLoaded)) {
-		        if (_globalDataTable != null) {
+		    if ((_blnProjectLoaded || _blnImageLoaded) && _blnChrtLoaded) {
+		        if (_globalDataTable != null && dataGridView1.CurrentCell != null) {
 		            DataTable current;
 		            copyDataTableUseFields(out current, dataGridView1.CurrentCell.RowIndex);
 		            blnIsValid = valid.validateDataTable4Cols(ref current);
