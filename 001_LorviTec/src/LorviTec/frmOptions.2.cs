@@ -156,6 +156,11 @@ namespace LorviTec
 
 			result = MessageBox.Show("Do you want to save the current Options Configuration?", "", messageBoxButtons);
 
+			if (result == System.Windows.Forms.DialogResult.Cancel)
+			{
+				return;
+			}
+
 			if (result == System.Windows.Forms.DialogResult.Yes)
 			{
 				populateOptionsClass();
@@ -345,8 +350,12 @@ namespace LorviTec
 
 			if (selectedrow > -1)
 			{
+				System.Data.DataRowView selectedView = dataGridView1.Rows[selectedrow].DataBoundItem as System.Data.DataRowView;
 				dataGridView1.DataSource = null;
-				dblDataTable.Rows[selectedrow].Delete();
+				if (selectedView != null)
+				{
+					selectedView.Row.Delete();
+				}
 				dataGridView1.DataSource = dblDataTable;
 				updateDataGridView();
 				dataGridView1.Refresh();
