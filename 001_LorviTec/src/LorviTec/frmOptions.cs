@@ -82,7 +82,7 @@ namespace LorviTec
                 clsStaticOptionsForShapes.revPGLineColor = Convert.ToUInt32(RevPG.Element("optPGLineColor").Value.ToString());
                 clsStaticOptionsForShapes.revPGLineWidth = Convert.ToInt16(RevPG.Element("optPGLineWidth").Value.ToString());
                 clsStaticOptionsForShapes.revPGFillColor = Convert.ToUInt32(RevPG.Element("optPGFillColor").Value.ToString());
-                clsStaticOptionsForShapes.revPGFillOpacity = (float)Convert.ToDouble(RevPG.Element("optPGFillOpacity").Value.ToString());
+                clsStaticOptionsForShapes.revPGFillOpacity = (float)Convert.ToDouble(RevPG.Element("optPGFillOpacity").Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 
 
                 // SurveyPlanner
@@ -105,7 +105,7 @@ namespace LorviTec
                 clsStaticOptionsForShapes.spPGLineColor = Convert.ToUInt32(SPPG.Element("optPGLineColor").Value.ToString());
                 clsStaticOptionsForShapes.spPGLineWidth = Convert.ToInt16(SPPG.Element("optPGLineWidth").Value.ToString());
                 clsStaticOptionsForShapes.spPGFillColor = Convert.ToUInt32(SPPG.Element("optPGFillColor").Value.ToString());
-                clsStaticOptionsForShapes.spPGFillOpacity = (float)Convert.ToDouble(SPPG.Element("optPGFillOpacity").Value.ToString());
+                clsStaticOptionsForShapes.spPGFillOpacity = (float)Convert.ToDouble(SPPG.Element("optPGFillOpacity").Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
                
 
 
