@@ -93,7 +93,7 @@ namespace LorviTec
         public static bool between(this double i, double s, double e) { return i >= s && i <= e; }
         public static int toint(this string s, int def = 0) { if (s.isempty()) return def; s = s.filter("-0123456789.").trim('.').substr_till('.'); if(s.IndexOf('-') > 0) s=s.filterout("-"); int i; return Int32.TryParse(s, out i) ? i : def; }
         public static long tolong(this string s, long def = 0) { if (s.isempty()) return def; s = s.filter("-0123456789.").trim('.').substr_till('.'); if (s.IndexOf('-') > 0) s = s.filterout("-"); long i; return Int64.TryParse(s, out i) ? i : def; }
-        public static double todouble(this string s, double def = 0) { if (s.isempty()) return def; s = s.filter("-0123456789.").trim('.'); if (s.IndexOf('-') > 0) s = s.filterout("-"); double i; return Double.TryParse(s, out i) ? i : def; }
+        public static double todouble(this string s, double def = 0) { if (s.isempty()) return def; s = s.filter("-0123456789.").trim('.'); if (s.IndexOf('-') > 0) s = s.filterout("-"); double i; return Double.TryParse(s, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out i) ? i : def; }
         public static double todouble(this object o, double def = 0) { try { return Convert.ToDouble(o); } catch { return o.str().todouble(def); } }
 
         public static bool tobool(this object o) { try { return Convert.ToBoolean(o); } catch { return o.str().islike("true") || o.str().toint() != 0; } }
