@@ -17,7 +17,7 @@ namespace LorviTec
           isACsvString = false;
           break;
         }
-        if (!validation(Convert.ToString(row["X1"])) && !validation(Convert.ToString(row["Y1"])))
+        if (!validation(Convert.ToString(row["X1"])) || !validation(Convert.ToString(row["Y1"])))
         {
           isACsvString = false;
           break;
@@ -63,7 +63,7 @@ namespace LorviTec
           isACsvString = false;
           break;
         }
-        if (!validation(Convert.ToString(row["X1"])) && !validation(Convert.ToString(row["Y1"])))
+        if (!validation(Convert.ToString(row["X1"])) || !validation(Convert.ToString(row["Y1"])))
         {
           isACsvString = false;
           break;
