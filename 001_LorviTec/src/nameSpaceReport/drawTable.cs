@@ -201,6 +201,7 @@ namespace nameSpaceReport
                 gfx_table[0].DrawImage(image2, 30, y);
                 image.Dispose();
             }
+            image2.Dispose();
             gfx_table[0].DrawString(dbTable.Rows[i]["x1"].ToString().todouble(0).round(3).ToString("F3"), fnt2, black, new XRect(130, y + 30, (double)tablePage[0].Width - 10, (double)tablePage[0].Height - 70), XStringFormats.TopLeft);
             double y1 = y + 57;
             gfx_table[0].DrawLine(p1, new System.Drawing.PointF(20, (float)y1), new System.Drawing.PointF((int)tablePage[0].Width.Value, (float)y1));
@@ -278,7 +279,7 @@ namespace nameSpaceReport
             XImage image = LorviTec.Properties.Resources._checked.ToXImage();
             XImage image2 = LorviTec.Properties.Resources._unchecked.ToXImage();
             dbTable.AcceptChanges();
-            if (System.Convert.ToBoolean(dbTable.Rows[curcid]["USE"]))
+            if (System.Convert.ToBoolean(dbTable.Rows[i + curcid - 1]["USE"]))
             {
                 gfx_table[page].DrawImage(image, 30, y);
                 image.Dispose();
@@ -288,12 +289,13 @@ namespace nameSpaceReport
                 gfx_table[page].DrawImage(image2, 30, y);
                 image.Dispose();
             }
-            gfx_table[page].DrawString(dbTable.Rows[i + curcid]["x1"].ToString().todouble(0).round(3).ToString("F3"), fnt2, black, new XRect(130, y, (double)tablePage[0].Width - 10, (double)tablePage[0].Height - 70), XStringFormats.TopLeft);
+            image2.Dispose();
+            gfx_table[page].DrawString(dbTable.Rows[i + curcid - 1]["x1"].ToString().todouble(0).round(3).ToString("F3"), fnt2, black, new XRect(130, y, (double)tablePage[0].Width - 10, (double)tablePage[0].Height - 70), XStringFormats.TopLeft);
             gfx_table[page].DrawLine(p1, new Point(20, (int)y1), new Point((int)tablePage[0].Width.Value, (int)y1));
             gfx_table[page].DrawLine(p1, new System.Drawing.PointF(210, (float)y + 20), new System.Drawing.PointF(210, (float)y1));
             gfx_table[page].DrawLine(p1, new System.Drawing.PointF(45, 153), new System.Drawing.PointF(45, (float)y1));
             gfx_table[page].DrawLine(p1, new System.Drawing.PointF(125, (float)y + 20), new System.Drawing.PointF(125, (float)y1));
-            gfx_table[page].DrawString(dbTable.Rows[i + curcid]["y1"].ToString().todouble(0).round(3).ToString("F3"), fnt2, black, new XRect(230, y + 30, (double)tablePage[0].Width - 10, (double)tablePage[0].Height - 70), XStringFormats.TopLeft);
+            gfx_table[page].DrawString(dbTable.Rows[i + curcid - 1]["y1"].ToString().todouble(0).round(3).ToString("F3"), fnt2, black, new XRect(230, y + 30, (double)tablePage[0].Width - 10, (double)tablePage[0].Height - 70), XStringFormats.TopLeft);
             gfx_table[page].DrawLine(p1, new System.Drawing.PointF(300, 153), new System.Drawing.PointF(300, (float)y1));
             string dsc = "";
             if (dbTable.Rows[point]["Reason"].ToString() is var @string && @string == "OB")
@@ -370,6 +372,7 @@ namespace nameSpaceReport
                 gfx_table[page].DrawImage(image2, 30, y);
                 image.Dispose();
             }
+            image2.Dispose();
             gfx_table[page].DrawString(dbTable.Rows[cur_point - 1]["x1"].ToString().todouble(0).round(3).ToString("F3"), fnt2, black, new XRect(130, y + 30, (double)tablePage[0].Width - 10, (double)tablePage[0].Height - 70), XStringFormats.TopLeft);
             gfx_table[page].DrawLine(p1, new Point(20, (int)y1), new Point((int)tablePage[0].Width.Value, (int)y1));
             gfx_table[page].DrawLine(p1, new System.Drawing.PointF(210, (float)y + 20), new System.Drawing.PointF(210, (float)y1));
