@@ -167,6 +167,7 @@ namespace nameSpaceZoom
                     }
                 }
 
+                blnShapeAccess = false;
                 if (File.Exists(strImageName))
                 {
                     blnShapeAccess = true;
@@ -192,7 +193,7 @@ namespace nameSpaceZoom
                         {
                             _intImgLayerHandle = axMap1.AddLayer(IMG, true);
                             axMap1.set_LayerKey(_intImgLayerHandle, "IMAGE");
-                            moveImageAboveShapefile(_intImgLayerHandle, axMap1);
+                            moveImageAboveShapefile(axMap1.get_LayerPosition(_intImgLayerHandle), axMap1);
                             blnSuccess = true;
                         }
                         else
@@ -204,7 +205,7 @@ namespace nameSpaceZoom
 
                 return blnSuccess;
             }
-            catch  //File Access Error
+            catch (Exception ex)  //File Access Error
             {
                 _imageHeight = 0;
                 _imageWidth = 0;
@@ -217,7 +218,11 @@ namespace nameSpaceZoom
                 axMap1.Refresh();
                 axMap1.MapCursor = MapWinGIS.tkCursor.crsrArrow;
 
-                if (strImageName != null)
+                if (!(ex is System.AccessViolationException))
+                {
+                    System.Windows.Forms.MessageBox.Show(ex.Message, "Error");
+                }
+                else if (strImageName != null)
                 {
                     if (axMap1.get_ShapeFillColor(0, LookUpShape) != System.Drawing.Color.Black)
                     {
@@ -236,10 +241,10 @@ namespace nameSpaceZoom
         {
             for (int i = 0; i < axMap1.NumLayers; i++)
             {
-                string strKey = axMap1.get_LayerKey(i);
+                string strKey = axMap1.get_LayerKey(axMap1.get_LayerHandle(i));
                 if (strKey.ToUpper() == "BASELAYER")
                 {
-                    int intNewPosition = axMap1.get_LayerPosition(i) + 1;
+                    int intNewPosition = i + 1;
                     axMap1.MoveLayer(intInputLayerPos, intNewPosition);
                     break;
                 }
@@ -262,6 +267,7 @@ namespace nameSpaceZoom
             {
                 strImageName = imgPath + "\\" + strImageNameNoExt + strImgType;
 
+                blnShapeAccess = false;
                 if (File.Exists(strImageName))
                 {
                     blnShapeAccess = true;
@@ -298,7 +304,7 @@ namespace nameSpaceZoom
 
                 return blnSuccess;
             }
-            catch  //File Access Error
+            catch (Exception ex)  //File Access Error
             {
                 _imageHeight = 0;
                 _imageWidth = 0;
@@ -311,7 +317,11 @@ namespace nameSpaceZoom
                 axMap1.Refresh();
                 axMap1.MapCursor = MapWinGIS.tkCursor.crsrArrow;
 
-                if (strImageName != null)
+                if (!(ex is System.AccessViolationException))
+                {
+                    System.Windows.Forms.MessageBox.Show(ex.Message, "Error");
+                }
+                else if (strImageName != null)
                 {
                     if (axMap1.get_ShapeFillColor(0, LookUpShape) != System.Drawing.Color.Black)
                     {
