@@ -307,6 +307,11 @@ namespace LorviTec.Forms
 
                 // Check ID name, to see if ID numbers will be modified
                 bool blnIDLengthExceedCheck = CheckIDColumn(dataGridView1.CurrentCellAddress.X);
+                if (!blnIDLengthExceedCheck)
+                {
+                    dataGridView1.Refresh();
+                    return;
+                }
 
                 //Change column name.
                 dataGridView1.Columns[(dataGridView1.CurrentCellAddress.X)].HeaderText = strHeader;
