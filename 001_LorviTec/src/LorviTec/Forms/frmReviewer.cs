@@ -584,7 +584,7 @@ namespace LorviTec.Forms
                 int _LengthID = _strID.Length;
 
                 Int16 snum;
-                if (strID.StartsWith(_strID) && Int16.TryParse(strID.Substring(_LengthID + 1, (Length - (_LengthID + 1))), out snum))
+                if (strID.StartsWith(_strID + "_") && Int16.TryParse(strID.Substring(_LengthID + 1, (Length - (_LengthID + 1))), out snum))
                 {
                     intIDs[i] = snum;
                 }
