@@ -76,7 +76,6 @@ namespace LorviTec
                             // The handler is detached while the grid is rebuilt, so the rebuild
                             // does not fire it. It is attached again after the update.
                             dataGridView1.SelectionChanged -= dataGridView1_SelectionChanged;
-                            rowUnselectable();
 
                             // The dialog hands back its result through this static holder. If it
                             // is null, the previous table stays in place.
@@ -88,6 +87,7 @@ namespace LorviTec
                             if (_globalDataTable.Rows.Count != 0)
                             {
                                 updateDataGridView();
+                                rowUnselectable();
                             }
 
                             dataGridView1.SelectionChanged += dataGridView1_SelectionChanged;
