@@ -823,7 +823,8 @@ namespace LorviTec
                             this.Hide();
                             frmMain frmSMX = new frmMain(true);
                             bool blnResult = frmSMX.OpenSingleProject(strDocumentFileLocation);
-                            frmSMX.ShowDialog();
+                            if (blnResult)
+                                frmSMX.ShowDialog();
                             Close();
                         }
                         else if (TypeIDPolicy == 3)
