@@ -440,9 +440,9 @@ namespace nameSpaceReport {
             for (var i = 0 ; i < _pageCount ; i++) {
                 page[i] = document.AddPage() ;
                 page[i].TrimMargins.All = XUnit.FromPoint(30) ;
-                xg[i] = XGraphics.FromPdfPage(page[i]) ;
                 page[i].Size = PageSize.Letter ;
                 page[i].TrimMargins.All = XUnit.FromPoint(30) ;
+                xg[i] = XGraphics.FromPdfPage(page[i]) ;
             }
 
             DrawHeader(page[0] , xg[0]) ;
@@ -953,11 +953,11 @@ namespace nameSpaceReport {
         private void _rptClass_SecondPage(string strPath , PdfDocument document , SolidBrush _defaultBrush , PdfPage firstPage) {
             var page3 = document.AddPage() ;
 
-            // Get an XGraphics object for drawing
-            var xg = XGraphics.FromPdfPage(page3) ;
-
             page3.Size = PageSize.Letter ;
             page3.TrimMargins.All = XUnit.FromPoint(30) ;
+
+            // Get an XGraphics object for drawing
+            var xg = XGraphics.FromPdfPage(page3) ;
 
             // Create the font with encoding hack, somehow works
             var options = new XPdfFontOptions(PdfFontEncoding.Unicode , PdfFontEmbedding.Default) ;
@@ -1274,10 +1274,10 @@ namespace nameSpaceReport {
         private PdfPage _rptClass_FirstPage(string strPath , PdfDocument document , SolidBrush _defaultBrush) {
             var page = document.AddPage() ;
 
-            var xg = XGraphics.FromPdfPage(page) ;
-
             page.Size = PageSize.Letter ;
             page.TrimMargins.All = XUnit.FromPoint(30) ;
+
+            var xg = XGraphics.FromPdfPage(page) ;
 
             // draw header
             DrawHeader(page, xg);
@@ -1426,6 +1426,8 @@ namespace nameSpaceReport {
                     if (sError.Contains("it is being used by another process")) {
                         MessageBox.Show("Cannot save file because it is already open" , "ERROR" , MessageBoxButtons.OK , MessageBoxIcon.Hand) ;
                         saveReport(document , filename) ;
+                    } else {
+                        MessageBox.Show(sError , "ERROR" , MessageBoxButtons.OK , MessageBoxIcon.Hand) ;
                     }
                 }
             } else {
