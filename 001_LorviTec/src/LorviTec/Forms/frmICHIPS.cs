@@ -83,10 +83,10 @@ namespace LorviTec.Forms
             if (File.Exists(strWorldFile) && row["X2"] != DBNull.Value && row["Y2"] != DBNull.Value)
             {
                 string[] lines = File.ReadAllLines(strWorldFile);
-                double dX = Convert.ToDouble(lines[0]);
-                double dY = Convert.ToDouble(lines[3]);
-                double xMin = Convert.ToDouble(lines[4]);
-                double yMax = Convert.ToDouble(lines[5]);
+                double dX = Convert.ToDouble(lines[0], System.Globalization.CultureInfo.InvariantCulture);
+                double dY = Convert.ToDouble(lines[3], System.Globalization.CultureInfo.InvariantCulture);
+                double xMin = Convert.ToDouble(lines[4], System.Globalization.CultureInfo.InvariantCulture);
+                double yMax = Convert.ToDouble(lines[5], System.Globalization.CultureInfo.InvariantCulture);
 
                 float px = (float)((Convert.ToDouble(row["X2"]) - xMin) / dX);
                 float py = (float)((Convert.ToDouble(row["Y2"]) - yMax) / dY);
