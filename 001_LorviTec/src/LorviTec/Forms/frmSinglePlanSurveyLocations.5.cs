@@ -188,8 +188,10 @@ namespace LorviTec.Forms
                     _listPlanningPoints.Clear();
                 }
             }
-            catch (Exception)
+            catch (Exception exp)
             {
+                MessageBox.Show(new Form { TopMost = true }, exp.Message);
+
                 staticCompleteDataTableWithPaths.SurveyDataTable = _globalDataTable.Copy();
                 staticCompleteDataTableWithPaths.strSurveyPointsPrefix = _strID;
                 staticCompleteDataTableWithPaths.intSurveyZoomExtent = _intSavedSlideBarValue;
