@@ -227,6 +227,7 @@ namespace LorviTec
             catch (Exception ex)
             {
                 MessageBox.Show(ex.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
 
             clsFileHandler _fileHanlder = new clsFileHandler();
@@ -238,11 +239,13 @@ namespace LorviTec
             if (s != null)
             {
                 _bmpImg.Save(s, System.Drawing.Imaging.ImageFormat.Bmp);
+                img.Dispose();
             }
             else
             {
                 img.Dispose();
             }            
+            _bmpImg.Dispose();
         }
 
         private void mapToolStripMenuItem_Click(object sender, EventArgs e)
@@ -769,7 +772,7 @@ namespace LorviTec
                 clsStaticOptionsForShapes.revPGLineColor = Convert.ToUInt32(xEleREVPG.Element("optPGLineColor").Value.ToString());
                 clsStaticOptionsForShapes.revPGLineWidth = Convert.ToInt16(xEleREVPG.Element("optPGLineWidth").Value.ToString());
                 clsStaticOptionsForShapes.revPGFillColor = Convert.ToUInt32(xEleREVPG.Element("optPGFillColor").Value.ToString());
-                clsStaticOptionsForShapes.revPGFillOpacity = (float)Convert.ToDouble(xEleREVPG.Element("optPGFillOpacity").Value.ToString());
+                clsStaticOptionsForShapes.revPGFillOpacity = (float)Convert.ToDouble(xEleREVPG.Element("optPGFillOpacity").Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
 
                 // Survey Planner
@@ -790,7 +793,7 @@ namespace LorviTec
                 clsStaticOptionsForShapes.spPGLineColor = Convert.ToUInt32(xEleSPPG.Element("optPGLineColor").Value.ToString());
                 clsStaticOptionsForShapes.spPGLineWidth = Convert.ToInt16(xEleSPPG.Element("optPGLineWidth").Value.ToString());
                 clsStaticOptionsForShapes.spPGFillColor = Convert.ToUInt32(xEleSPPG.Element("optPGFillColor").Value.ToString());
-                clsStaticOptionsForShapes.spPGFillOpacity = (float)Convert.ToDouble(xEleSPPG.Element("optPGFillOpacity").Value.ToString());
+                clsStaticOptionsForShapes.spPGFillOpacity = (float)Convert.ToDouble(xEleSPPG.Element("optPGFillOpacity").Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
                 #endregion
 
