@@ -151,7 +151,6 @@ namespace LorviTec
                             // The handler is detached during the rebuild and reattached once the
                             // grid is refreshed.
                             dataGridView1.SelectionChanged -= new System.EventHandler(this.dataGridView1_SelectionChanged);
-                            rowUnselectable();
 
                             // When CompleteDataTable is null, the existing global table is kept.
                             if(staticCompleteDataTableWithPaths.CompleteDataTable != null)
@@ -161,6 +160,7 @@ namespace LorviTec
                             if (_globalDataTable.Rows.Count != 0)
                             {
                                 updateDataGridView();
+                                rowUnselectable();
                             }
                             dataGridView1.SelectionChanged += new System.EventHandler(this.dataGridView1_SelectionChanged);
 
