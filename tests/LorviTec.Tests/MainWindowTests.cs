@@ -317,7 +317,14 @@ namespace LorviTec.Tests
             string dir, copy = null;
             With(main =>
             {
-                Open(main, Project(out dir));
+                // review points keep their reason, used (a callout) or not (outside the tiles)
+                XDocument project = XDocument.Load(Project(out dir));
+                Func<string, string, string, XElement> review = (id, use, status) => new XElement("Point", new XAttribute("X1", "500500"), new XAttribute("Y1", "4001500"),
+                    new XAttribute("USE", use), new XAttribute("ID", id), new XAttribute("STATUS", status), new XAttribute("Comment", ""));
+                project.Root.Add(new XElement("Review", new XElement("ReviewZoomExtent", "0"), new XElement("ReviewPointsPrefix", "R"),
+                    new XElement("ReviewGCP", review("R_1", "true", "CL"), review("R_2", "false", "OB"))));
+                project.Save(Path.Combine(dir, "demo.aap"));
+                Open(main, Path.Combine(dir, "demo.aap"));
                 copy = Path.Combine(dir, "copy.aap");
                 using (new Dialogs(Answers(copy))) Click(main, "saveAsToolStripMenuItem");
             });
@@ -334,6 +341,8 @@ namespace LorviTec.Tests
                 Assert.Equal(new object[] { "P1", 500500.0, 4001500.0, 500501.5, 4001499.0, true }, columns.Select(c => Grid(main).Rows[0][c]));
                 Assert.Equal(new object[] { "P2", 501500.0, 4000500.0, DBNull.Value, DBNull.Value, true }, columns.Select(c => Grid(main).Rows[1][c]));
                 Assert.Contains("BASELAYER", LayerKeys(main));
+                var reviewed = ((DataTable)Static("staticCompleteDataTableWithPaths", "ReviewDataTable")).Rows.Cast<DataRow>();
+                Assert.Equal(new[] { "CL", "OB" }, new[] { "R_1", "R_2" }.Select(id => reviewed.Last(r => (string)r["ID"] == id)["Reason"]));
             });
         }
 
@@ -389,6 +398,9 @@ namespace LorviTec.Tests
             using (new Dialogs(Answers(reply: DialogResult.Cancel))) Click(main, "exitToolStripMenuItem");
             Assert.True(main.Visible);
             Assert.Equal(": Do you want to save the current project?", Seen.Last());
+            using (new Dialogs(f => f.GetType().GetField("owner", All)?.GetValue(f) is FileDialog ? DialogResult.Cancel : DialogResult.Yes))
+                Click(main, "exitToolStripMenuItem");   // Yes, then the save dialog cancelled: nothing is saved, so the window stays
+            Assert.True(main.Visible);
             using (new Dialogs(f => DialogResult.No)) Click(main, "exitToolStripMenuItem");
             Assert.False(main.Visible);
         });

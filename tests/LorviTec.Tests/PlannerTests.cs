@@ -93,6 +93,7 @@ namespace LorviTec.Tests
             }, "Save Planning File?");
             Assert.True(saved.Length >= 2);
             Assert.Equal(8, saved[0].Split(',').Length);
+            Assert.Equal(" 1", saved[0].Split(',')[6]);   // Start writes the step shown (Full), not the one before
             Assert.Equal(saved.Length, loaded.Count);
             string[] last = saved.Last().Split(',');
             Assert.Equal(Convert.ToDouble(last[1]), loaded.Last()[0]);

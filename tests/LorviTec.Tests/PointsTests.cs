@@ -55,7 +55,8 @@ namespace LorviTec.Tests
                 grid.CurrentCell = grid.Rows[0].Cells[i + 1];   // column 0 is NUM_ID
                 F<RadioButton>(f, new[] { "X2", "Y2", "Z1", "DESC" }.Contains(roles[i]) ? "m_rad" + roles[i] : "radioBtn" + roles[i]).PerformClick();
             }
-            using (Answer(null)) F<Button>(f, "btnOK").PerformClick();   // Mono's timer does not tick inside its own tick
+            using (Answer(null))   // Mono's timer does not tick inside its own tick
+                try { F<Button>(f, "btnOK").PerformClick(); } catch (Exception e) { Seen.Add(e.Message); }   // thrown inside an answer, it would hang the run
             return f.Visible ? DialogResult.Cancel : DialogResult.OK;
         };
 
@@ -123,6 +124,20 @@ namespace LorviTec.Tests
                 Assert.Equal(12.0, t.Rows[1]["Z1"]);
                 Assert.Equal("manhole", t.Rows[1]["DESC"]);
                 Assert.Equal(3, F<DataGridView>(main, "dataGridView1").Rows.Count);
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
+        public void CsvUseColumnGivesEachPointItsUse()
+        {
+            string dir = TestData.NewDir();
+            var main = OpenMain(dir);
+            try
+            {
+                string csv = TestData.Text(dir, "points.csv", "ID,EASTING,NORTHING,USE", "CP1,500500,4001500,True", "CP3,501500,4000500,False");
+                Click(main, "csvFileToolStripMenuItem", csv, Roles(true, "ID", "X1", "Y1", "USE"));
+                Assert.Equal(new object[] { "CP1", true, "CP3", false }, Table(main).Rows.Cast<DataRow>().SelectMany(r => new[] { r["ID"], r["USE"] }));
             }
             finally { Close(main); }
         }

@@ -240,23 +240,23 @@ namespace LorviTec.Tests
         public void CsvPointsLoadedAndExportedToPointShapefile()
         {
             string dir = TestData.NewDir(), shp = Path.Combine(dir, "pts.shp");
-            string csv = TestData.Text(dir, "pts.csv", "ID,X,Y,WHY", "P1,500500,4001500,SH", "P2,501500,4000500,BL");
+            string csv = TestData.Text(dir, "pts.csv", "ID,X,Y,WHY,KEEP", "P1,500500,4001500,SH,True", "P2,501500,4000500,BL,True", "P3,501600,4000600,OT,False");
             string[] ids = null;
             Review(r =>
             {
                 Click(r, "btnLoadCSVFile");
-                ids = ((DataTable)Get(r, "_globalDataTable")).Rows.Cast<DataRow>().Select(d => d["ID"] + "@" + d["X1"] + "," + d["Y1"] + ":" + d["Reason"]).ToArray();
+                ids = ((DataTable)Get(r, "_globalDataTable")).Rows.Cast<DataRow>().Select(d => d["ID"] + "@" + d["X1"] + "," + d["Y1"] + ":" + d["Reason"] + ":" + d["USE"]).ToArray();
                 Click(r, "toPointShapefileToolStripMenuItem");
             }, f =>
             {
                 if (!(f is frmALTSelectionCSV a)) return Answer(f, file: f.Text.Contains("Shapefile") ? shp : csv);
                 var grid = (DataGridView)Get(a, "dataGridView1");
-                string[] tags = { "radioBtnID", "radioBtnX1", "radioBtnY1", "radioBtnReason" };   // column 0 is the reader's NUM_ID
+                string[] tags = { "radioBtnID", "radioBtnX1", "radioBtnY1", "radioBtnReason", "radioBtnREJECT" };   // column 0 is the reader's NUM_ID
                 for (int c = 0; c < tags.Length; c++) { grid.CurrentCell = grid.Rows[0].Cells[c + 1]; ((RadioButton)Get(a, tags[c])).PerformClick(); }
                 Click(a, "btnOK");
                 return DialogResult.None;
             });
-            Assert.Equal(new[] { "P1@500500,4001500:SH", "P2@501500,4000500:BL" }, ids);
+            Assert.Equal(new[] { "P1@500500,4001500:SH:True", "P2@501500,4000500:BL:True", "P3@501600,4000600:OT:False" }, ids);
             string info = Run("ogrinfo", "-q -al \"" + shp + "\"");
             Assert.Contains("POINT (500500 4001500)", info);
             Assert.Contains("POINT (501500 4000500)", info);
