@@ -12,7 +12,7 @@ using Xunit;
 
 namespace LorviTec.Tests
 {
-    // The main window's own jobs (issue 5, item 5), each run from the started frmIndexShape through its menus,
+    // The main window's own jobs, each run from the started frmIndexShape through its menus,
     // buttons and map, on tiles T1..T4 (T1 upper left, T4 lower right, 1000 m each) and their index made on the spot.
     public class MainWindowTests
     {

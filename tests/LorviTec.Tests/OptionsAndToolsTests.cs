@@ -11,7 +11,7 @@ using Xunit;
 
 namespace LorviTec.Tests
 {
-    // Issue 8 (the options dialog and the options file every window loads) and issue 12 (the tools of the main window).
+    // The options dialog and the options file every window loads, and the tools of the main window.
     public class OptionsAndToolsTests
     {
         private static readonly string Conf = Path.GetTempPath() + @"\AA_Options\Options.conf";

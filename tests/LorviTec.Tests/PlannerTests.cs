@@ -11,7 +11,7 @@ using Xunit;
 
 namespace LorviTec.Tests
 {
-    // Survey planning (issue 10, jobs 61-67): frmPlanSurveyLocations opened from the main window's
+    // Survey planning: frmPlanSurveyLocations opened from the main window's
     // Tools > Create Survey Points, with the 2 x 2 tile index loaded.
     public class PlannerTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace LorviTec.Tests
 {
-    // Check points in the main window (issue 6, jobs 5-7 and 10-19): load them from CSV, measure them,
+    // Check points in the main window: load them from CSV, measure them,
     // statistics and plots, exclude and bulk-edit, and the exports; on the 2 x 2 tiles of TestData.
     public class PointsTests
     {
@@ -61,7 +61,7 @@ namespace LorviTec.Tests
         };
 
         // The main window made behind the licence check, with the tile index loaded through Tools > Add Shape
-        // (its handler: the item is enabled by Add Project Information, job 3).
+        // (its handler: the item is enabled by Add Project Information).
         static frmIndexShape OpenMain(string dir)
         {
             string shp = TestData.TileIndex(dir);

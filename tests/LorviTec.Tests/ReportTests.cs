@@ -12,7 +12,7 @@ using Xunit;
 
 namespace LorviTec.Tests
 {
-    // Job 20 (accuracy report, image chips) and job 21 (photo book), from the started main window on an
+    // The accuracy report (with image chips) and the photo book, from the started main window on an
     // opened project of tiles, three measured points, one unused point and photos on disk.
     public class ReportTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace LorviTec.Tests
 {
-    // Issue 9: the image reviewer (jobs 49-60), opened as the main window opens it (Tools > Image ReView)
+    // The image reviewer, opened as the main window opens it (Tools > Image ReView)
     // on an index the test makes; its dialogs are answered through Dialogs.
     public class ReviewerTests
     {
@@ -112,7 +112,7 @@ namespace LorviTec.Tests
             using (var p = Process.Start(info)) { string o = p.StandardOutput.ReadToEnd(); p.WaitForExit(); return o; }
         }
 
-        [Fact] // job 49, error path: initials longer than 5 characters are refused and asked again
+        [Fact] // error path: initials longer than 5 characters are refused and asked again
         public void InitialsLongerThanFiveAreRefused()
         {
             int asked = 0;
@@ -123,7 +123,7 @@ namespace LorviTec.Tests
             Assert.Equal("ABCDE", frmReviewer.strAnalystInitials);
         }
 
-        [Fact] // jobs 50, 54: Select Tiles to Pass/Fail, a click on T1 answered No (fail) is stored in <index>_rev.dbf;
+        [Fact] // Select Tiles to Pass/Fail, a click on T1 answered No (fail) is stored in <index>_rev.dbf;
                 // closing with "save the ReView Shapefile" Yes copies it to the file chosen
         public void TileFailedByClickIsStoredInRevDbfAndSavedOnClose()
         {
@@ -150,7 +150,7 @@ namespace LorviTec.Tests
             return ClickMap(r, (ext.xMin + ext.xMax) / 2, (ext.yMin + ext.yMax) / 2);
         }
 
-        [Fact] // jobs 51, 53: a callout at a pixel gets that pixel's X1/Y1, the reason picked; Export > Callouts > To CSV holds it
+        [Fact] // a callout at a pixel gets that pixel's X1/Y1, the reason picked; Export > Callouts > To CSV holds it
         public void CalloutAtPixelIsExportedToCsv()
         {
             string csv = Path.Combine(TestData.NewDir(), "callouts.csv");
@@ -172,7 +172,7 @@ namespace LorviTec.Tests
             Assert.Contains((string)row["ID"] + "," + ((double)row["X1"]).ToString("F3") + "," + ((double)row["Y1"]).ToString("F3"), text);
         }
 
-        [Fact] // jobs 56, 57: each fixed-scale step writes a trail line; Undo drops it; File > Load > Review Trail reads a saved trail back
+        [Fact] // each fixed-scale step writes a trail line; Undo drops it; File > Load > Review Trail reads a saved trail back
         public void FixedScaleStepsWriteTrailThatUndoAndLoadReadBack()
         {
             string saved = Path.Combine(TestData.NewDir(), "trail.txt");
@@ -201,7 +201,7 @@ namespace LorviTec.Tests
             Assert.Equal(2, afterLoad);
         }
 
-        [Fact] // job 55: the review PDF (through Review Report Customize and its save dialog) lists the callout IDs
+        [Fact] // the review PDF (through Review Report Customize and its save dialog) lists the callout IDs
         public void ReviewPdfListsCalloutIds()
         {
             string pdf = Path.Combine(TestData.NewDir(), "review.pdf");
@@ -215,7 +215,7 @@ namespace LorviTec.Tests
             Assert.Contains(id, Run("pdftotext", "\"" + pdf + "\" -"));
         }
 
-        [Fact] // job 60: closing hands the callouts back; File > Save As in the main window writes them into <Review>
+        [Fact] // closing hands the callouts back; File > Save As in the main window writes them into <Review>
         public void ClosingPutsCalloutsIntoProjectReviewBlock()
         {
             string aap = Path.Combine(TestData.NewDir(), "p.aap");
@@ -235,7 +235,7 @@ namespace LorviTec.Tests
                 .Select(i => i.Filename.Split('\\', '/').Last()).Distinct().OrderBy(n => n).ToArray();
         }
 
-        [Fact] // jobs 52, 53: Load CSV through frmALTSelectionCSV (ID, X1, Y1, CALLOUT ABBREVIATION tagged, header row ignored), then
+        [Fact] // Load CSV through frmALTSelectionCSV (ID, X1, Y1, CALLOUT ABBREVIATION tagged, header row ignored), then
                 // Export > Callouts > To Point Shapefile writes those points with their reason
         public void CsvPointsLoadedAndExportedToPointShapefile()
         {
@@ -263,7 +263,7 @@ namespace LorviTec.Tests
             Assert.Contains("CALLOUT (String) = BL", info);
         }
 
-        [Fact] // job 58: Image Mode 1 loads the clicked tile, Image Mode 3 its neighbours too; Zoom In halves the view, Full Extent restores it
+        [Fact] // Image Mode 1 loads the clicked tile, Image Mode 3 its neighbours too; Zoom In halves the view, Full Extent restores it
         public void ImageModesLoadTilesAndZoomToolsMoveTheView()
         {
             string[] one = null, three = null;
@@ -291,7 +291,7 @@ namespace LorviTec.Tests
             Assert.Equal(full, back, 3);
         }
 
-        [Fact] // job 59: a review-point reason added in the reviewer's Options is offered for the next callout
+        [Fact] // a review-point reason added in the reviewer's Options is offered for the next callout
         public void ReasonAddedInReviewerOptionsIsOfferedForCallouts()
         {
             DataRow row = null;
@@ -310,7 +310,7 @@ namespace LorviTec.Tests
             Assert.Equal("Smudge", row["FullReason"]);
         }
 
-        [Fact] // job 59: Snap Shot > Map and > LorviTec Window write bitmaps of the chosen names; About opens; User Manual says its file is missing
+        [Fact] // Snap Shot > Map and > LorviTec Window write bitmaps of the chosen names; About opens; User Manual says its file is missing
         public void SnapshotsAboutAndManual()
         {
             string dir = TestData.NewDir(), map = Path.Combine(dir, "map.bmp"), win = Path.Combine(dir, "win.bmp");
