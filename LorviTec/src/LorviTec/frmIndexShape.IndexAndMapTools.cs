@@ -836,8 +836,8 @@ namespace LorviTec
 
             if (dataGridView1.CurrentCellAddress.Y > -1)
             {
-                bool bl = fromVal.validateDataTable4Cols(ref works_SystemCalRef);
-                if (bl)
+                bool blnValid = fromVal.validateDataTable4Cols(ref works_SystemCalRef);
+                if (blnValid)
                 {
                     plotCharts(dataGridView1.CurrentCellAddress.Y);
                 }

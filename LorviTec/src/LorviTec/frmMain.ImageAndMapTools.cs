@@ -1050,8 +1050,8 @@ namespace LorviTec
                             //load
                             this.Hide();
                             frmMain frmMain = new frmMain(false);
-                            bool aa = frmMain.OpenSingleProject(strFilePath);
-                            if (aa)
+                            bool blnOpened = frmMain.OpenSingleProject(strFilePath);
+                            if (blnOpened)
                                 frmMain.ShowDialog();
                             Close();
                         }
@@ -1062,15 +1062,15 @@ namespace LorviTec
                         //read the AAP
                         if (intCheckTypeID == 0)
                         {
-                            bool aa = this.OpenSingleProject(strFilePath);
+                            bool blnOpened = this.OpenSingleProject(strFilePath);
                             LoadOptions();
                         }
                         else if (intCheckTypeID == 1)
                         {
                             this.Hide();
                             frmIndexShape frmMain = new frmIndexShape(true);
-                            bool aa = frmMain.OpenMultipleProject(strFilePath);
-                            if (aa)
+                            bool blnOpened = frmMain.OpenMultipleProject(strFilePath);
+                            if (blnOpened)
                             {
                                 frmMain.ShowDialog();
                             }

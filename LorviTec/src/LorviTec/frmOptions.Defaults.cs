@@ -593,14 +593,14 @@ namespace LorviTec
                 // check for the text and if empty then return missing errors
                 string varComment = Convert.ToString(dataGridViewReviewPoint.Rows[i].Cells[0].Value); 
                 string varShort = Convert.ToString(dataGridViewReviewPoint.Rows[i].Cells[1].Value);
-                string test;
+                string strMessage;
                 // Convert.ToString turns a null cell into an empty string, so a blank comment is
                 // caught by the length check rather than throwing. Comments from 1 to 35
                 // characters inclusive pass.
-                if (varComment.Length < 1)  { test = "Comment: '" + varComment + "' should be at least 1 character"; MessageBox.Show(test); validText = false; }
-                if (varComment.Length > 35) { test = "Comment: '" + varComment + "' should be less than 35 characters"; MessageBox.Show(test); validText = false; }
+                if (varComment.Length < 1)  { strMessage = "Comment: '" + varComment + "' should be at least 1 character"; MessageBox.Show(strMessage); validText = false; }
+                if (varComment.Length > 35) { strMessage = "Comment: '" + varComment + "' should be less than 35 characters"; MessageBox.Show(strMessage); validText = false; }
                 // An abbreviation must be exactly two characters. Both "A" and "ABC" fail.
-                if (varShort.Length != 2)   { test = "Abbreviation: '" + varShort + "' should be equal two characters"; MessageBox.Show(test); validText = false; }
+                if (varShort.Length != 2)   { strMessage = "Abbreviation: '" + varShort + "' should be equal two characters"; MessageBox.Show(strMessage); validText = false; }
             }
             //Abbreviation uniqueness check
             for (int i = 0; i < dataGridViewReviewPoint.Rows.Count; i++)
@@ -685,10 +685,10 @@ namespace LorviTec
                 // check for the text and if empty then return missing errors
                 string varComment = Convert.ToString(dataGridViewReviewImage.Rows[i].Cells[0].Value);
                 string varShort = Convert.ToString(dataGridViewReviewImage.Rows[i].Cells[1].Value);
-                string test;
-                if (varComment.Length < 1) { test = "Comment: '" + varComment + "' should be at least 1 character"; MessageBox.Show(test); validText = false; }
-                if (varComment.Length > 35) { test = "Comment: '" + varComment + "' should be less than 35 characters"; MessageBox.Show(test); validText = false; }
-                if (varShort.Length != 2) { test = "Abbreviation: '" + varShort + "' should be equal two characters"; MessageBox.Show(test); validText = false; }
+                string strMessage;
+                if (varComment.Length < 1) { strMessage = "Comment: '" + varComment + "' should be at least 1 character"; MessageBox.Show(strMessage); validText = false; }
+                if (varComment.Length > 35) { strMessage = "Comment: '" + varComment + "' should be less than 35 characters"; MessageBox.Show(strMessage); validText = false; }
+                if (varShort.Length != 2) { strMessage = "Abbreviation: '" + varShort + "' should be equal two characters"; MessageBox.Show(strMessage); validText = false; }
             }
             //Abbreviation uniqueness check
             for (int i = 0; i < dataGridViewReviewImage.Rows.Count; i++)
@@ -757,10 +757,10 @@ namespace LorviTec
                 // check for the text and if empty then return missing errors
                 string varComment = Convert.ToString(dataGridViewAAV2.Rows[i].Cells[0].Value);
                 string varShort = Convert.ToString(dataGridViewAAV2.Rows[i].Cells[1].Value);
-                string test;
-                if (varComment.Length < 1) { test = "Comment: '" + varComment + "' should be at least 1 character"; MessageBox.Show(test); validText = false; }
-                if (varComment.Length > 35) { test = "Comment: '" + varComment + "' should be less than 35 characters"; MessageBox.Show(test); validText = false; }
-                if (varShort.Length != 2) { test = "Abbreviation: '" + varShort + "' should be equal two characters"; MessageBox.Show(test); validText = false; }
+                string strMessage;
+                if (varComment.Length < 1) { strMessage = "Comment: '" + varComment + "' should be at least 1 character"; MessageBox.Show(strMessage); validText = false; }
+                if (varComment.Length > 35) { strMessage = "Comment: '" + varComment + "' should be less than 35 characters"; MessageBox.Show(strMessage); validText = false; }
+                if (varShort.Length != 2) { strMessage = "Abbreviation: '" + varShort + "' should be equal two characters"; MessageBox.Show(strMessage); validText = false; }
             }
             //Abbreviation uniqueness check
             for (int i = 0; i < dataGridViewAAV2.Rows.Count; i++)

@@ -939,30 +939,30 @@ namespace LorviTec.Classes
 
             //Comments
             gfx_table[0].DrawLine(black_Pen1, new PointF(20, (float)halfMark + 28.5f), new PointF((int)tablePage[0].Width.Value, (float)halfMark + 28.5f));
-            string temp;
-            string temp2;
+            string strCommentLine1;
+            string strCommentLine2;
             if (_dataTableGlobal.Rows[i]["Comment"].ToString().Length >= 98)
             {
-                char[] temp3 = _dataTableGlobal.Rows[i]["Comment"].ToString().ToCharArray();
-                temp = null;
-                temp2 = null;
+                char[] chrComment = _dataTableGlobal.Rows[i]["Comment"].ToString().ToCharArray();
+                strCommentLine1 = null;
+                strCommentLine2 = null;
                 for (int j = 0; j < 98; j++)
                 {
-                    temp = (temp + temp3[j].ToString());
+                    strCommentLine1 = (strCommentLine1 + chrComment[j].ToString());
                 }
-                for (int j = 98; j < temp3.Length; j++)
+                for (int j = 98; j < chrComment.Length; j++)
                 {
-                    temp2 = temp2 + temp3[j].ToString();
+                    strCommentLine2 = strCommentLine2 + chrComment[j].ToString();
                 }
             }
             else
             {
-                temp = this._dataTableGlobal.Rows[i]["Comment"].ToString();
-                temp2 = "";
+                strCommentLine1 = this._dataTableGlobal.Rows[i]["Comment"].ToString();
+                strCommentLine2 = "";
             }
 
-            gfx_table[0].DrawString(@"Comment: " + temp, lgnd_1Font_Times12, brush, new XRect(30, halfMark + 35, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
-            gfx_table[0].DrawString(temp2, lgnd_1Font_Times12, brush, new XRect(84, halfMark + 45, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
+            gfx_table[0].DrawString(@"Comment: " + strCommentLine1, lgnd_1Font_Times12, brush, new XRect(30, halfMark + 35, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
+            gfx_table[0].DrawString(strCommentLine2, lgnd_1Font_Times12, brush, new XRect(84, halfMark + 45, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
 
             gfx_table[0].DrawLine(black_Pen1, new PointF(20, (float)bottom), new PointF((int)tablePage[0].Width.Value, (float)bottom));
         }
@@ -1043,30 +1043,30 @@ namespace LorviTec.Classes
 
             //Comments
             gfx_table[page].DrawLine(black_Pen1, new PointF(20, (float)halfMark + 28.5f), new PointF((int)tablePage[0].Width.Value, (float)halfMark + 28.5f));
-            string temp;
-            string temp2;
+            string strCommentLine1;
+            string strCommentLine2;
             if (_dataTableGlobal.Rows[cur_point]["Comment"].ToString().Length >= 98)
             {
-                char[] temp3 = _dataTableGlobal.Rows[cur_point]["Comment"].ToString().ToCharArray();
-                temp = null;
-                temp2 = null;
+                char[] chrComment = _dataTableGlobal.Rows[cur_point]["Comment"].ToString().ToCharArray();
+                strCommentLine1 = null;
+                strCommentLine2 = null;
                 for (int j = 0; j < 98; j++)
                 {
-                    temp = (temp + temp3[j].ToString());
+                    strCommentLine1 = (strCommentLine1 + chrComment[j].ToString());
                 }
-                for (int j = 98; j < temp3.Length; j++)
+                for (int j = 98; j < chrComment.Length; j++)
                 {
-                    temp2 = temp2 + temp3[j].ToString();
+                    strCommentLine2 = strCommentLine2 + chrComment[j].ToString();
                 }
             }
             else
             {
-                temp = this._dataTableGlobal.Rows[cur_point]["Comment"].ToString();
-                temp2 = "";
+                strCommentLine1 = this._dataTableGlobal.Rows[cur_point]["Comment"].ToString();
+                strCommentLine2 = "";
             }
 
-            gfx_table[page].DrawString(@"Comment: " + temp, lgnd_1Font_Times12, brush, new XRect(30, halfMark + 40, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
-            gfx_table[page].DrawString(temp2, lgnd_1Font_Times12, brush, new XRect(84, halfMark + 50, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
+            gfx_table[page].DrawString(@"Comment: " + strCommentLine1, lgnd_1Font_Times12, brush, new XRect(30, halfMark + 40, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
+            gfx_table[page].DrawString(strCommentLine2, lgnd_1Font_Times12, brush, new XRect(84, halfMark + 50, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
 
             gfx_table[page].DrawLine(black_Pen1, new PointF(20, (float)bottom), new PointF((int)tablePage[0].Width.Value, (float)bottom));
         }
@@ -1148,30 +1148,30 @@ namespace LorviTec.Classes
 
             //Comments
             gfx_table[page].DrawLine(black_Pen1, new PointF(20, (float)halfMark + 28.5f), new PointF((int)tablePage[0].Width.Value, (float)halfMark + 28.5f));
-            string temp;
-            string temp2;
+            string strCommentLine1;
+            string strCommentLine2;
             if (_dataTableGlobal.Rows[cur_point - 1]["Comment"].ToString().Length >= 98)
             {
-                char[] temp3 = _dataTableGlobal.Rows[cur_point - 1]["Comment"].ToString().ToCharArray();
-                temp = null;
-                temp2 = null;
+                char[] chrComment = _dataTableGlobal.Rows[cur_point - 1]["Comment"].ToString().ToCharArray();
+                strCommentLine1 = null;
+                strCommentLine2 = null;
                 for (int j = 0; j < 98; j++)
                 {
-                    temp = (temp + temp3[j].ToString());
+                    strCommentLine1 = (strCommentLine1 + chrComment[j].ToString());
                 }
-                for (int j = 98; j < temp3.Length; j++)
+                for (int j = 98; j < chrComment.Length; j++)
                 {
-                    temp2 = temp2 + temp3[j].ToString();
+                    strCommentLine2 = strCommentLine2 + chrComment[j].ToString();
                 }
             }
             else
             {
-                temp = this._dataTableGlobal.Rows[cur_point - 1]["Comment"].ToString();
-                temp2 = "";
+                strCommentLine1 = this._dataTableGlobal.Rows[cur_point - 1]["Comment"].ToString();
+                strCommentLine2 = "";
             }
 
-            gfx_table[page].DrawString(@"Comment: " + temp, lgnd_1Font_Times12, brush, new XRect(30, halfMark + 40, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
-            gfx_table[page].DrawString(temp2, lgnd_1Font_Times12, brush, new XRect(84, halfMark + 50, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
+            gfx_table[page].DrawString(@"Comment: " + strCommentLine1, lgnd_1Font_Times12, brush, new XRect(30, halfMark + 40, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
+            gfx_table[page].DrawString(strCommentLine2, lgnd_1Font_Times12, brush, new XRect(84, halfMark + 50, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
 
             gfx_table[page].DrawLine(black_Pen1, new PointF(20, (float)bottom), new PointF((int)tablePage[0].Width.Value, (float)bottom));
         }
