@@ -95,7 +95,7 @@ namespace LorviTec
             Extents tmpExtents = new ExtentsClass();
             tmpExtents.SetBounds(X2, Y2, 0.0, X2, Y2, 0.0);
             object objSelectedShapes = new object();
-            bool shapesFound = _SHPfile.SelectShapes((MapWinGIS.Extents)tmpExtents, (double)0.0, SelectMode.INCLUSION, ref objSelectedShapes); // don't use Shapefile.SelectShapes(Extent)
+            bool shapesFound = _SHPfile.SelectShapes(tmpExtents, 0.0, SelectMode.INCLUSION, ref objSelectedShapes); // don't use Shapefile.SelectShapes(Extent)
             if (!shapesFound)
             {
                 int it;
@@ -267,7 +267,7 @@ namespace LorviTec
                         tmpExtents.SetBounds(nativeProjX, nativeProjY, 0.0, nativeProjX, nativeProjY, 0.0);
                         // find a shape in the shapefile where the mouse up occured
                         object objSelectedShapes = new object();
-                        blnIndex = _SHPfile.SelectShapes((MapWinGIS.Extents)tmpExtents, (double)0.0, SelectMode.INCLUSION, ref objSelectedShapes); // don't use Shapefile.SelectShapes(Extent)
+                        blnIndex = _SHPfile.SelectShapes(tmpExtents, 0.0, SelectMode.INCLUSION, ref objSelectedShapes); // don't use Shapefile.SelectShapes(Extent)
                         int LookUpShape = -1;
                         if (blnIndex)
                         {

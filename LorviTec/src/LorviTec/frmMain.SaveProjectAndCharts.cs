@@ -21,7 +21,7 @@ namespace LorviTec
             }
             else
             {
-                ScalingFactor.Text = ((int)200).ToString();
+                ScalingFactor.Text = 200.ToString();
             }
 
 
@@ -164,7 +164,7 @@ namespace LorviTec
             }
             else
             {
-                ScalingFactor.Text = ((int)200).ToString();
+                ScalingFactor.Text = 200.ToString();
             }
 
 
@@ -356,7 +356,7 @@ namespace LorviTec
                         {
                             System.Windows.Forms.MessageBox.Show("Invalid Scaling factor. Maximum is 10000. Using default value = 200");
                         }
-                        this.ScalingFactor.Text = ((int)200).ToString();
+                        this.ScalingFactor.Text = 200.ToString();
                         _newPlot.DrawVectorPlot(ref this.pictureBox_vectorPlot, _globalDataTable, intRow, _axMapExtents, 200, _dblThreshold, _axMapScreenShot);
                     }
                     _blnChrtLoaded = true;

@@ -167,20 +167,20 @@ namespace LorviTec.Classes
                 gfx_table[0].DrawString("Points Surveyed", _dftFont_CG14, _defaultBrush, new XRect(0, 95, tablePage[0].Width - 10, tablePage[0].Height - 10), XStringFormats.TopLeft);
 
                 //Adding in the gridlines to table outlinin
-                gfx_table[0].DrawLine(_dftPen_Skinny, new PointF((float)20, (float)128), new PointF((float)560, (float)128));
-                gfx_table[0].DrawLine(_dftPen_Skinny, new PointF((float)20, (float)128), new PointF((float)20, (float)153));
-                gfx_table[0].DrawLine(_dftPen_Skinny, new PointF((float)560, (float)128), new PointF((float)560, (float)153));
+                gfx_table[0].DrawLine(_dftPen_Skinny, new PointF(20, 128), new PointF(560, 128));
+                gfx_table[0].DrawLine(_dftPen_Skinny, new PointF(20, 128), new PointF(20, 153));
+                gfx_table[0].DrawLine(_dftPen_Skinny, new PointF(560, 128), new PointF(560, 153));
                 gfx_table[0].DrawString("ID", _dftFont_Times12, XBrushes.Black, new XRect(60, 133, tablePage[0].Width - 10, tablePage[0].Height - 10), XStringFormats.TopLeft);
 
-                gfx_table[0].DrawLine(_dftPen_Skinny, new PointF((float)45, (float)128), new PointF((float)45, (float)173));
-                gfx_table[0].DrawLine(_dftPen_Skinny, new PointF((float)125, (float)153), new PointF((float)125, (float)173));
+                gfx_table[0].DrawLine(_dftPen_Skinny, new PointF(45, 128), new PointF(45, 173));
+                gfx_table[0].DrawLine(_dftPen_Skinny, new PointF(125, 153), new PointF(125, 173));
                 gfx_table[0].DrawString("X1", _dftFont_Times12, XBrushes.Black, new XRect(145, 158, tablePage[0].Width - 10, tablePage[0].Height - 10), XStringFormats.TopLeft);
 
-                gfx_table[0].DrawLine(_dftPen_Skinny, new PointF((float)240, (float)153), new PointF((float)240, (float)173));
-                gfx_table[0].DrawLine(_dftPen_Skinny, new PointF((float)20, (float)173), new PointF((float)560, (float)173));
+                gfx_table[0].DrawLine(_dftPen_Skinny, new PointF(240, 153), new PointF(240, 173));
+                gfx_table[0].DrawLine(_dftPen_Skinny, new PointF(20, 173), new PointF(560, 173));
                 gfx_table[0].DrawString("Y1", _dftFont_Times12, XBrushes.Black, new XRect(260, 158, tablePage[0].Width - 10, tablePage[0].Height - 10), XStringFormats.TopLeft);
 
-                gfx_table[0].DrawLine(_dftPen_Skinny, new PointF((float)355, (float)128), new PointF((float)355, (float)173));
+                gfx_table[0].DrawLine(_dftPen_Skinny, new PointF(355, 128), new PointF(355, 173));
                 gfx_table[0].DrawString("Point Type", _dftFont_Times12, XBrushes.Black, new XRect(365, 158, tablePage[0].Width - 10, tablePage[0].Height - 10), XStringFormats.TopLeft);
 
                 _dataTableUsed.AcceptChanges();
@@ -244,20 +244,20 @@ namespace LorviTec.Classes
                         gfx_table[i].DrawString("Points Surveyed", _dftFont_CG14, _defaultBrush, new XRect(0, 95, tablePage[0].Width - 10, tablePage[0].Height - 10), XStringFormats.TopLeft);
 
                         //Adding in the gridlines to table outlining
-                        gfx_table[i].DrawLine(_dftPen_Skinny, new PointF((float)20, (float)128), new PointF((float)560, (float)128));
-                        gfx_table[i].DrawLine(_dftPen_Skinny, new PointF((float)20, (float)128), new PointF((float)20, (float)153));
-                        gfx_table[i].DrawLine(_dftPen_Skinny, new PointF((float)560, (float)128), new PointF((float)560, (float)153));
+                        gfx_table[i].DrawLine(_dftPen_Skinny, new PointF(20, 128), new PointF(560, 128));
+                        gfx_table[i].DrawLine(_dftPen_Skinny, new PointF(20, 128), new PointF(20, 153));
+                        gfx_table[i].DrawLine(_dftPen_Skinny, new PointF(560, 128), new PointF(560, 153));
                         gfx_table[i].DrawString("ID", _dftFont_Times12, XBrushes.Black, new XRect(60, 133, tablePage[0].Width - 10, tablePage[0].Height - 10), XStringFormats.TopLeft);
 
-                        gfx_table[i].DrawLine(_dftPen_Skinny, new PointF((float)45, (float)128), new PointF((float)45, (float)173));
-                        gfx_table[i].DrawLine(_dftPen_Skinny, new PointF((float)125, (float)153), new PointF((float)125, (float)173));
+                        gfx_table[i].DrawLine(_dftPen_Skinny, new PointF(45, 128), new PointF(45, 173));
+                        gfx_table[i].DrawLine(_dftPen_Skinny, new PointF(125, 153), new PointF(125, 173));
                         gfx_table[i].DrawString("X1", _dftFont_Times12, XBrushes.Black, new XRect(145, 158, tablePage[0].Width - 10, tablePage[0].Height - 10), XStringFormats.TopLeft);
 
-                        gfx_table[i].DrawLine(_dftPen_Skinny, new PointF((float)240, (float)153), new PointF((float)240, (float)173));
-                        gfx_table[i].DrawLine(_dftPen_Skinny, new PointF((float)20, (float)173), new PointF((float)560, (float)173));
+                        gfx_table[i].DrawLine(_dftPen_Skinny, new PointF(240, 153), new PointF(240, 173));
+                        gfx_table[i].DrawLine(_dftPen_Skinny, new PointF(20, 173), new PointF(560, 173));
                         gfx_table[i].DrawString("Y1", _dftFont_Times12, XBrushes.Black, new XRect(260, 158, tablePage[0].Width - 10, tablePage[0].Height - 10), XStringFormats.TopLeft);
 
-                        gfx_table[i].DrawLine(_dftPen_Skinny, new PointF((float)355, (float)128), new PointF((float)355, (float)173));
+                        gfx_table[i].DrawLine(_dftPen_Skinny, new PointF(355, 128), new PointF(355, 173));
                         gfx_table[i].DrawString("Point Type", _dftFont_Times12, XBrushes.Black, new XRect(365, 158, tablePage[0].Width - 10, tablePage[0].Height - 10), XStringFormats.TopLeft);
 
                         //Place rows in each of the table pages   
@@ -954,8 +954,8 @@ namespace LorviTec.Classes
             double inPageRowTotal1 = y_pos_row + 45;
             double inPageRowTotal_ToComment1 = y_pos_row + 132.5;
             //Adding in the gridlines to table outlining
-            gfx_table[0].DrawLine(rowPen_Black, new PointF((float)20, (float)153), new PointF((float)20, (float)inPageRowTotal_ToComment1)); //left vertical line (commmon)
-            gfx_table[0].DrawLine(rowPen_Black, new PointF((float)355, (float)153), new PointF((float)355, (float)153));
+            gfx_table[0].DrawLine(rowPen_Black, new PointF(20, 153), new PointF(20, (float)inPageRowTotal_ToComment1)); //left vertical line (commmon)
+            gfx_table[0].DrawLine(rowPen_Black, new PointF(355, 153), new PointF(355, 153));
             gfx_table[0].DrawLine(rowPen_Black, new System.Drawing.Point(20, 153), new System.Drawing.Point(560, 153)); //Header Bottom Line
             string _idText = dataTable.Rows[i]["ID"].ToString();
             gfx_table[0].DrawString(_idText, _textFontBold, XBrushes.Blue, new XRect(50, y_pos_row - 10, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
@@ -965,22 +965,22 @@ namespace LorviTec.Classes
             
             if (Convert.ToBoolean(dataTable.Rows[i]["USE"]) == true)
             {
-                gfx_table[0].DrawImage((XImage)image_Checked, 30, y_pos_row);
+                gfx_table[0].DrawImage(image_Checked, 30, y_pos_row);
                 image_Checked.Dispose();
             }
             else
             {
-                gfx_table[0].DrawImage((XImage)image_UnChecked, 30, y_pos_row);
+                gfx_table[0].DrawImage(image_UnChecked, 30, y_pos_row);
                 image_Checked.Dispose();
             }
             image_UnChecked.Dispose();
-            gfx_table[0].DrawLine(rowPen_Black, new PointF((float)20, (float)(inPageRowTotal1 - 30)), new PointF((float)560, (float)(inPageRowTotal1 - 30))); //Bottom Line of Middle portion
-            gfx_table[0].DrawLine(rowPen_Black, new PointF((float)20, (float)inPageRowTotal1), new PointF((float)560, (float)inPageRowTotal1)); //Bottom Line of ID row
-            gfx_table[0].DrawLine(rowPen_Black, new PointF((float)240, (float)inPageRowTotal1), new PointF((float)240, (float)inPageRowTotal1 - 30)); //Top Line of Middle portion
-            gfx_table[0].DrawLine(rowPen_Black, new PointF((float)45, (float)inPageRowTotal1), new PointF((float)45, (float)inPageRowTotal1 - 69)); //First Column Divider
-            gfx_table[0].DrawLine(rowPen_Black, new PointF((float)125, (float)inPageRowTotal1), new PointF((float)125, (float)inPageRowTotal1 - 30)); //2nd Column Divder
-            gfx_table[0].DrawLine(rowPen_Black, new PointF((float)355, (float)inPageRowTotal1), new PointF((float)355, (float)inPageRowTotal1 - 69)); //Tbble RIGHT Middle
-            gfx_table[0].DrawLine(rowPen_Black, new PointF((float)560, (float)153), new PointF((float)560, (float)inPageRowTotal_ToComment1)); //Table RIGHT UPPER
+            gfx_table[0].DrawLine(rowPen_Black, new PointF(20, (float)(inPageRowTotal1 - 30)), new PointF(560, (float)(inPageRowTotal1 - 30))); //Bottom Line of Middle portion
+            gfx_table[0].DrawLine(rowPen_Black, new PointF(20, (float)inPageRowTotal1), new PointF(560, (float)inPageRowTotal1)); //Bottom Line of ID row
+            gfx_table[0].DrawLine(rowPen_Black, new PointF(240, (float)inPageRowTotal1), new PointF(240, (float)inPageRowTotal1 - 30)); //Top Line of Middle portion
+            gfx_table[0].DrawLine(rowPen_Black, new PointF(45, (float)inPageRowTotal1), new PointF(45, (float)inPageRowTotal1 - 69)); //First Column Divider
+            gfx_table[0].DrawLine(rowPen_Black, new PointF(125, (float)inPageRowTotal1), new PointF(125, (float)inPageRowTotal1 - 30)); //2nd Column Divder
+            gfx_table[0].DrawLine(rowPen_Black, new PointF(355, (float)inPageRowTotal1), new PointF(355, (float)inPageRowTotal1 - 69)); //Tbble RIGHT Middle
+            gfx_table[0].DrawLine(rowPen_Black, new PointF(560, 153), new PointF(560, (float)inPageRowTotal_ToComment1)); //Table RIGHT UPPER
 
             //Grid lines for X1
             string x1_new = dataTable.Rows[i]["x1"].ToString();
@@ -1035,7 +1035,7 @@ namespace LorviTec.Classes
             }
             gfx_table[0].DrawString("Comment: " + _strComments, _textFont, _columnTextBrush, new XRect(30, inPageRowTotal1 + 10, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
             gfx_table[0].DrawString(_strComments_extra, _textFont, _columnTextBrush, new XRect(84, inPageRowTotal1 + 20, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
-            gfx_table[0].DrawLine(rowPen_Black, new PointF((float)20, (float)inPageRowTotal_ToComment1), new PointF((float)560, (float)inPageRowTotal_ToComment1)); //Draw the Comment/Use Line
+            gfx_table[0].DrawLine(rowPen_Black, new PointF(20, (float)inPageRowTotal_ToComment1), new PointF(560, (float)inPageRowTotal_ToComment1)); //Draw the Comment/Use Line
             rowPen_Black.Dispose();
 
         }
@@ -1176,9 +1176,9 @@ namespace LorviTec.Classes
             double inPageRowTotal1 = y_pos_row + 45;
             double inPageRowTotal_ToComment1 = y_pos_row + 132.5;
             //Adding in the gridlines to table outlining
-            gfx_table[page].DrawLine(rowPen_Black1, new PointF((float)20, (float)153), new PointF((float)20, (float)inPageRowTotal_ToComment1)); //left vertical line Common
-            gfx_table[page].DrawLine(rowPen_Black1, new PointF((float)355, (float)153), new PointF((float)355, (float)153));
-            gfx_table[page].DrawLine(rowPen_Black1, new PointF((float)20, (float)153), new PointF((float)560, (float)153)); //Header Bottom Line UPPER, specific data point side - section 1
+            gfx_table[page].DrawLine(rowPen_Black1, new PointF(20, 153), new PointF(20, (float)inPageRowTotal_ToComment1)); //left vertical line Common
+            gfx_table[page].DrawLine(rowPen_Black1, new PointF(355, 153), new PointF(355, 153));
+            gfx_table[page].DrawLine(rowPen_Black1, new PointF(20, 153), new PointF(560, 153)); //Header Bottom Line UPPER, specific data point side - section 1
             string _idText = dataTable.Rows[cur_point - 1]["ID"].ToString();
             //start table with pake point data
             gfx_table[page].DrawString(_idText, _textFontBold1, XBrushes.Blue, new XRect(50, y_pos_row - 10, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
@@ -1188,23 +1188,23 @@ namespace LorviTec.Classes
             // checks & unchecks data point leftside
             if (Convert.ToBoolean(dataTable.Rows[cur_point - 1]["USE"]) == true)
             {
-                gfx_table[page].DrawImage((XImage)image_Checked, 30, y_pos_row);
+                gfx_table[page].DrawImage(image_Checked, 30, y_pos_row);
                 image_Checked.Dispose();
             }
             else
             {
-                gfx_table[page].DrawImage((XImage)image_UnChecked, 30, y_pos_row);
+                gfx_table[page].DrawImage(image_UnChecked, 30, y_pos_row);
                 image_Checked.Dispose();
             }
             image_UnChecked.Dispose();
             //starts to close before comment section 
-            gfx_table[page].DrawLine(rowPen_Black1, new PointF((float)20, (float)(inPageRowTotal1 - 30)), new PointF((float)560, (float)(inPageRowTotal1 - 30))); //Bottom Line of Middle portion
-            gfx_table[page].DrawLine(rowPen_Black1, new PointF((float)20, (float)inPageRowTotal1), new PointF((float)560, (float)inPageRowTotal1)); //Bottom Line of ID row
-            gfx_table[page].DrawLine(rowPen_Black1, new PointF((float)240, (float)inPageRowTotal1), new PointF((float)240, (float)inPageRowTotal1 - 30)); //Top Line of Middle portion
-            gfx_table[page].DrawLine(rowPen_Black1, new PointF((float)45, (float)inPageRowTotal1), new PointF((float)45, (float)inPageRowTotal1 - 69)); //First Column Divider
-            gfx_table[page].DrawLine(rowPen_Black1, new PointF((float)125, (float)inPageRowTotal1), new PointF((float)125, (float)inPageRowTotal1 - 30)); //2nd Column Divder
-            gfx_table[page].DrawLine(rowPen_Black1, new PointF((float)355, (float)inPageRowTotal1), new PointF((float)355, (float)inPageRowTotal1 - 69)); //Tbble RIGHT Middle
-            gfx_table[page].DrawLine(rowPen_Black1, new PointF((float)560, (float)153), new PointF((float)560, (float)inPageRowTotal_ToComment1)); //Table RIGHT UPPER
+            gfx_table[page].DrawLine(rowPen_Black1, new PointF(20, (float)(inPageRowTotal1 - 30)), new PointF(560, (float)(inPageRowTotal1 - 30))); //Bottom Line of Middle portion
+            gfx_table[page].DrawLine(rowPen_Black1, new PointF(20, (float)inPageRowTotal1), new PointF(560, (float)inPageRowTotal1)); //Bottom Line of ID row
+            gfx_table[page].DrawLine(rowPen_Black1, new PointF(240, (float)inPageRowTotal1), new PointF(240, (float)inPageRowTotal1 - 30)); //Top Line of Middle portion
+            gfx_table[page].DrawLine(rowPen_Black1, new PointF(45, (float)inPageRowTotal1), new PointF(45, (float)inPageRowTotal1 - 69)); //First Column Divider
+            gfx_table[page].DrawLine(rowPen_Black1, new PointF(125, (float)inPageRowTotal1), new PointF(125, (float)inPageRowTotal1 - 30)); //2nd Column Divder
+            gfx_table[page].DrawLine(rowPen_Black1, new PointF(355, (float)inPageRowTotal1), new PointF(355, (float)inPageRowTotal1 - 69)); //Tbble RIGHT Middle
+            gfx_table[page].DrawLine(rowPen_Black1, new PointF(560, 153), new PointF(560, (float)inPageRowTotal_ToComment1)); //Table RIGHT UPPER
             //Grid lines for X1
             string x1_new = dataTable.Rows[cur_point - 1]["x1"].ToString();
             double x1_double_new = Double.Parse(x1_new);
@@ -1252,7 +1252,7 @@ namespace LorviTec.Classes
             //Draws in the comment and then the rest of the comments if needed
             gfx_table[page].DrawString("Comment: " + _strComments, _textFont1, _columnTextBrush, new XRect(30, inPageRowTotal1 + 10, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
             gfx_table[page].DrawString(_strComments_extra, _textFont1, _columnTextBrush, new XRect(84, inPageRowTotal1 + 20, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
-            gfx_table[page].DrawLine(rowPen_Black1, new PointF((float)20, (float)inPageRowTotal_ToComment1), new PointF((float)560, (float)inPageRowTotal_ToComment1));
+            gfx_table[page].DrawLine(rowPen_Black1, new PointF(20, (float)inPageRowTotal_ToComment1), new PointF(560, (float)inPageRowTotal_ToComment1));
 
         }
 
@@ -1291,12 +1291,12 @@ namespace LorviTec.Classes
             dbTable.AcceptChanges();
             if (Convert.ToBoolean(dbTable.Rows[i]["USE"]) == true)
             {
-                gfx_table[0].DrawImage((XImage)image_Checked, 30, y_pos_row);
+                gfx_table[0].DrawImage(image_Checked, 30, y_pos_row);
                 image_Checked.Dispose();
             }
             else
             {
-                gfx_table[0].DrawImage((XImage)image_UnChecked, 30, y_pos_row);
+                gfx_table[0].DrawImage(image_UnChecked, 30, y_pos_row);
                 image_Checked.Dispose();
             }
             image_UnChecked.Dispose();
@@ -1311,12 +1311,12 @@ namespace LorviTec.Classes
 
             double inPageRowTotal1 = y_pos_row + 28.5;
             double inPageRowTotal_ToComment1 = y_pos_row + 89;
-            gfx_table[0].DrawLine(rowPen_Black, new PointF((float)20, (float)inPageRowTotal1), new PointF((float)(int)tablePage[0].Width.Value, (float)inPageRowTotal1));
-            gfx_table[0].DrawLine(rowPen_Black, new PointF((float)210, (float)153), new PointF((float)210, (float)inPageRowTotal1)); //N.S
-            gfx_table[0].DrawLine(rowPen_Black, new PointF((float)45, (float)153), new PointF((float)45, (float)inPageRowTotal1));
-            gfx_table[0].DrawLine(rowPen_Black, new PointF((float)125, (float)153), new PointF((float)125, (float)inPageRowTotal1));
-            gfx_table[0].DrawLine(rowPen_Black, new PointF((float)20, (float)153), new PointF((float)20, (float)inPageRowTotal1));
-            gfx_table[0].DrawLine(rowPen_Black, new PointF((float)tablePage[0].Width.Value, (float)153), new PointF((float)tablePage[0].Width.Value, (float)inPageRowTotal1)); //Right side of Survey X
+            gfx_table[0].DrawLine(rowPen_Black, new PointF(20, (float)inPageRowTotal1), new PointF((float)(int)tablePage[0].Width.Value, (float)inPageRowTotal1));
+            gfx_table[0].DrawLine(rowPen_Black, new PointF(210, 153), new PointF(210, (float)inPageRowTotal1)); //N.S
+            gfx_table[0].DrawLine(rowPen_Black, new PointF(45, 153), new PointF(45, (float)inPageRowTotal1));
+            gfx_table[0].DrawLine(rowPen_Black, new PointF(125, 153), new PointF(125, (float)inPageRowTotal1));
+            gfx_table[0].DrawLine(rowPen_Black, new PointF(20, 153), new PointF(20, (float)inPageRowTotal1));
+            gfx_table[0].DrawLine(rowPen_Black, new PointF((float)tablePage[0].Width.Value, 153), new PointF((float)tablePage[0].Width.Value, (float)inPageRowTotal1)); //Right side of Survey X
             gfx_table[0].DrawLine(rowPen_Black, new System.Drawing.Point(20, 153), new System.Drawing.Point((int)tablePage[0].Width.Value, 153));
 
             string y1_not = dbTable.Rows[i]["y1"].ToString();
@@ -1324,7 +1324,7 @@ namespace LorviTec.Classes
             double _dblY1_rounded = Math.Round(_dblY1, 2, MidpointRounding.AwayFromZero);
             gfx_table[0].DrawString(_dblY1_rounded.ToString(), _textFont, _columnTextBrush, new XRect(230, y_pos_row, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
 
-            gfx_table[0].DrawLine(rowPen_Black, new PointF((float)300, (float)153), new PointF((float)300, (float)inPageRowTotal1));
+            gfx_table[0].DrawLine(rowPen_Black, new PointF(300, 153), new PointF(300, (float)inPageRowTotal1));
             string _strReason = "";
 
             if (dbTable.Rows[i]["Reason"].ToString() == "OB") { _strReason = "Out of Bounds"; }
@@ -1365,7 +1365,7 @@ namespace LorviTec.Classes
             }
             gfx_table[0].DrawString("Comment: " + _strComments, _textFont, _columnTextBrush, new XRect(30, inPageRowTotal1 + 10, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
             gfx_table[0].DrawString(_strComments_extra, _textFont, _columnTextBrush, new XRect(84, inPageRowTotal1 + 20, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
-            gfx_table[0].DrawLine(rowPen_Black, new PointF((float)20, (float)inPageRowTotal_ToComment1), new PointF((float)560, (float)inPageRowTotal_ToComment1));
+            gfx_table[0].DrawLine(rowPen_Black, new PointF(20, (float)inPageRowTotal_ToComment1), new PointF(560, (float)inPageRowTotal_ToComment1));
         }
 
         //row set up for not used photos
@@ -1396,20 +1396,20 @@ namespace LorviTec.Classes
             dbTable.AcceptChanges();
             if (Convert.ToBoolean(dbTable.Rows[i]["USE"]) == true)
             {
-                gfx_table[page].DrawImage((XImage)image_Checked, 30, y_pos_row);
+                gfx_table[page].DrawImage(image_Checked, 30, y_pos_row);
                 image_Checked.Dispose();
             }
             else
             {
-                gfx_table[page].DrawImage((XImage)image_UnChecked, 30, y_pos_row);
+                gfx_table[page].DrawImage(image_UnChecked, 30, y_pos_row);
                 image_Checked.Dispose();
             }
             image_UnChecked.Dispose();
             //Adding in the gridlines to table outlining (Same for all pages)
             double inPageRowTotal1 = y_pos_row + 28.5;
 
-            gfx_table[page].DrawLine(rowPen_Black, new PointF((float)20, (float)153), new PointF((float)20, (float)inPageRowTotal1));
-            gfx_table[page].DrawLine(rowPen_Black, new PointF((float)tablePage[0].Width.Value, (float)153), new PointF((float)tablePage[0].Width.Value, (float)inPageRowTotal1));
+            gfx_table[page].DrawLine(rowPen_Black, new PointF(20, 153), new PointF(20, (float)inPageRowTotal1));
+            gfx_table[page].DrawLine(rowPen_Black, new PointF((float)tablePage[0].Width.Value, 153), new PointF((float)tablePage[0].Width.Value, (float)inPageRowTotal1));
             gfx_table[page].DrawLine(rowPen_Black, new System.Drawing.Point(20, 153), new System.Drawing.Point((int)tablePage[0].Width.Value, 153));
             gfx_table[page].DrawString(_strOriginalID, _textFontBold, XBrushes.Blue, new XRect(50, y_pos_row, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
 
@@ -1422,16 +1422,16 @@ namespace LorviTec.Classes
             gfx_table[page].DrawString(x1_rounded_not.ToString(), _textFont, _columnTextBrush, new XRect(130, y_pos_row, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
 
             gfx_table[page].DrawLine(rowPen_Black, new System.Drawing.Point(20, (int)inPageRowTotal1), new System.Drawing.Point((int)tablePage[0].Width.Value, (int)inPageRowTotal1));
-            gfx_table[page].DrawLine(rowPen_Black, new PointF((float)210, (float)153), new PointF((float)210, (float)inPageRowTotal1)); //N.S
-            gfx_table[page].DrawLine(rowPen_Black, new PointF((float)45, (float)153), new PointF((float)45, (float)inPageRowTotal1));
-            gfx_table[page].DrawLine(rowPen_Black, new PointF((float)125, (float)153), new PointF((float)125, (float)inPageRowTotal1));
+            gfx_table[page].DrawLine(rowPen_Black, new PointF(210, 153), new PointF(210, (float)inPageRowTotal1)); //N.S
+            gfx_table[page].DrawLine(rowPen_Black, new PointF(45, 153), new PointF(45, (float)inPageRowTotal1));
+            gfx_table[page].DrawLine(rowPen_Black, new PointF(125, 153), new PointF(125, (float)inPageRowTotal1));
 
             string y1_not = dbTable.Rows[_curPoint]["y1"].ToString();
             double _dblY1 = Double.Parse(y1_not);
             double _dblY1_rounded = Math.Round(_dblY1, 2, MidpointRounding.AwayFromZero);
             gfx_table[page].DrawString(_dblY1_rounded.ToString(), _textFont, _columnTextBrush, new XRect(230, y_pos_row, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
 
-            gfx_table[page].DrawLine(rowPen_Black, new PointF((float)300, (float)153), new PointF((float)300, (float)inPageRowTotal1));
+            gfx_table[page].DrawLine(rowPen_Black, new PointF(300, 153), new PointF(300, (float)inPageRowTotal1));
             string _strReason = "";
 
             if (dbTable.Rows[_curPoint]["Reason"].ToString() == "OB") { _strReason = "Out of Bounds"; }
@@ -1471,20 +1471,20 @@ namespace LorviTec.Classes
             dbTable.AcceptChanges();
             if (Convert.ToBoolean(dbTable.Rows[i]["USE"]) == true)
             {
-                gfx_table[page].DrawImage((XImage)image_Checked, 30, y_pos_row);
+                gfx_table[page].DrawImage(image_Checked, 30, y_pos_row);
                 image_Checked.Dispose();
             }
             else
             {
-                gfx_table[page].DrawImage((XImage)image_UnChecked, 30, y_pos_row);
+                gfx_table[page].DrawImage(image_UnChecked, 30, y_pos_row);
                 image_Checked.Dispose();
             }
             image_UnChecked.Dispose();
             //Adding in the gridlines to table outlining (Same for all pages)
             double inPageRowTotal1 = y_pos_row + 28.5;
 
-            gfx_table[page].DrawLine(rowPen_Black, new PointF((float)20, (float)153), new PointF((float)20, (float)inPageRowTotal1));
-            gfx_table[page].DrawLine(rowPen_Black, new PointF((float)tablePage[0].Width.Value, (float)153), new PointF((float)tablePage[0].Width.Value, (float)inPageRowTotal1));
+            gfx_table[page].DrawLine(rowPen_Black, new PointF(20, 153), new PointF(20, (float)inPageRowTotal1));
+            gfx_table[page].DrawLine(rowPen_Black, new PointF((float)tablePage[0].Width.Value, 153), new PointF((float)tablePage[0].Width.Value, (float)inPageRowTotal1));
             gfx_table[page].DrawLine(rowPen_Black, new System.Drawing.Point(20, 153), new System.Drawing.Point((int)tablePage[0].Width.Value, 153));
             gfx_table[page].DrawString(_strOriginalID, _textFontBold, XBrushes.Blue, new XRect(50, y_pos_row, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
 
@@ -1495,16 +1495,16 @@ namespace LorviTec.Classes
             gfx_table[page].DrawString(x1_rounded_not.ToString(), _textFont, _columnTextBrush, new XRect(130, y_pos_row, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
 
             gfx_table[page].DrawLine(rowPen_Black, new System.Drawing.Point(20, (int)inPageRowTotal1), new System.Drawing.Point((int)tablePage[0].Width.Value, (int)inPageRowTotal1));
-            gfx_table[page].DrawLine(rowPen_Black, new PointF((float)210, (float)153), new PointF((float)210, (float)inPageRowTotal1)); //N.S
-            gfx_table[page].DrawLine(rowPen_Black, new PointF((float)45, (float)153), new PointF((float)45, (float)inPageRowTotal1));
-            gfx_table[page].DrawLine(rowPen_Black, new PointF((float)125, (float)153), new PointF((float)125, (float)inPageRowTotal1));
+            gfx_table[page].DrawLine(rowPen_Black, new PointF(210, 153), new PointF(210, (float)inPageRowTotal1)); //N.S
+            gfx_table[page].DrawLine(rowPen_Black, new PointF(45, 153), new PointF(45, (float)inPageRowTotal1));
+            gfx_table[page].DrawLine(rowPen_Black, new PointF(125, 153), new PointF(125, (float)inPageRowTotal1));
 
             string y1_not = dbTable.Rows[cur_point - 1]["y1"].ToString();
             double _dblY1 = Double.Parse(y1_not);
             double _dblY1_rounded = Math.Round(_dblY1, 2, MidpointRounding.AwayFromZero);
             gfx_table[page].DrawString(_dblY1_rounded.ToString(), _textFont, _columnTextBrush, new XRect(230, y_pos_row, tablePage[0].Width - 10, tablePage[0].Height - 70), XStringFormats.TopLeft);
 
-            gfx_table[page].DrawLine(rowPen_Black, new PointF((float)300, (float)153), new PointF((float)300, (float)inPageRowTotal1));
+            gfx_table[page].DrawLine(rowPen_Black, new PointF(300, 153), new PointF(300, (float)inPageRowTotal1));
             string _strReason = "";
 
             if (dbTable.Rows[_curPoint]["Reason"].ToString() == "OB") { _strReason = "Out of Bounds"; }
