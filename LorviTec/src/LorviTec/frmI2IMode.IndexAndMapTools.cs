@@ -248,8 +248,8 @@ namespace LorviTec
                 {
                     int x = e.x;
                     int y = e.y;
-                    double projX = -9999;
-                    double projY = -9999;
+                    double projX = _dblNODATA;
+                    double projY = _dblNODATA;
                     bool blnImageLoaded = false;
                     axMap1.MapCursor = tkCursor.crsrMapDefault;
                     axMap1.PixelToProj(Convert.ToDouble(x), Convert.ToDouble(y), ref projX, ref projY);

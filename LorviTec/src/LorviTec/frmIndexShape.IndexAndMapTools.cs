@@ -227,7 +227,7 @@ namespace LorviTec
                 {
                     int x = e.x;//
                     int y = e.y;//
-                    double projX = -9999, projY = -9999;//
+                    double projX = _dblNODATA, projY = _dblNODATA;//
                     bool blnImageLoaded = false;
                     m_axmap.MapCursor = MapWinGIS.tkCursor.crsrMapDefault;//changeToModeBrowseImages
                     m_axmap.PixelToProj(x, y, ref projX, ref projY);//
@@ -362,7 +362,7 @@ namespace LorviTec
 
         private void axMap1_MouseMoveEvent(object sender, AxMapWinGIS._DMapEvents_MouseMoveEvent e)
         {
-            double projX = -9999, projY = -9999, screenPixX = _dblNODATA, screenPixY = _dblNODATA;
+            double projX = _dblNODATA, projY = _dblNODATA, screenPixX = _dblNODATA, screenPixY = _dblNODATA;
 
             // where did we go in the world?
             projX = e.x;

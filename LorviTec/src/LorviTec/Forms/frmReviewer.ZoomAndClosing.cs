@@ -773,8 +773,8 @@ namespace LorviTec.Forms
                     clearImage();
                     int intPixelX;
                     int intPixelY;
-                    double dblCursorX = -9999;
-                    double dblCursorY = -9999;
+                    double dblCursorX = _dblNODATA;
+                    double dblCursorY = _dblNODATA;
                     bool blnImageLoaded=false;
                     
                     this.axMap1.MapCursor = tkCursor.crsrMapDefault;
@@ -799,8 +799,8 @@ namespace LorviTec.Forms
                     clearImage();
                     int intPixelX;
                     int intPixelY;
-                    double dblCursorX = -9999;
-                    double dblCursorY = -9999;
+                    double dblCursorX = _dblNODATA;
+                    double dblCursorY = _dblNODATA;
                     bool blnImagesLoaded = false;
 
                     
