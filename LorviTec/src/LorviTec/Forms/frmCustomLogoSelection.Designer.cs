@@ -96,13 +96,6 @@ public class frmCustomLogoSelection : Form
 			StaticReportOptions.blnTurnAncillaryShapesOff = false;
 		}
 		this.blnEnd = true;
-		if (this.cbLogoInclude.Checked && this.txtBoxCustomLogo.Text == string.Empty)
-		{
-			MessageBox.Show("Please choose an image for the custom logo.", "Custom Logo");
-			this.blnEnd = false;
-			return;
-		}
-		this.blnEnd = true;
 		base.Close();
 	}
 
