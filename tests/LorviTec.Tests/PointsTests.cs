@@ -159,6 +159,21 @@ namespace LorviTec.Tests
             finally { Close(main); }
         }
 
+        [Fact] // a row that fails validation takes out the rows read before it, so OK again with other columns adds each point once
+        public void CsvRetriedWithOtherColumnsAfterABadRowAddsEachPointOnce()
+        {
+            string dir = TestData.NewDir();
+            var main = OpenMain(dir);
+            try
+            {
+                string csv = TestData.Text(dir, "points.csv", "CP1,1,2,500500,4001500", "CP2,3,4,501500,4000500", "CP3,x,y,500600,4001600");
+                Click(main, "csvFileToolStripMenuItem", csv, f => Roles(false, "ID", "X1", "Y1")(f) == DialogResult.Cancel ? Roles(false, "ID", null, null, "X1", "Y1")(f) : DialogResult.OK);
+                Assert.Contains(Seen, s => s.Contains("You must enter valid data"));
+                Assert.Equal(new[] { "CP1", "CP2", "CP3" }, Table(main).Rows.Cast<DataRow>().Select(r => (string)r["ID"]));
+            }
+            finally { Close(main); }
+        }
+
         [Fact]
         public void RepeatedIdsAreReplacedByGlobalIdsAndToolsMenuRenumbers()
         {

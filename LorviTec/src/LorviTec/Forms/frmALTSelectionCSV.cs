@@ -148,6 +148,7 @@ namespace LorviTec.Forms
                     if (cbIgnoreFirstRow.Checked)
                         intFirstRowState = 1;
 
+                    int intRowsBefore = _globalDataTable.Rows.Count;
                     for (int i = intFirstRowState; i < _csvMultipleReadDataTable.Rows.Count; i++)
                     {
                         if (validate.validation(dataGridView1.Rows[i].Cells["X1"].Value.ToString()) && validate.validation(dataGridView1.Rows[i].Cells["Y1"].Value.ToString()))
@@ -225,9 +226,10 @@ namespace LorviTec.Forms
                         }
                         else 
                         {
-                            // The first row whose X1 or Y1 fails validation ends the handler at
-                            // once. Rows already appended stay in _globalDataTable, no message is
-                            // shown and the dialog stays open.
+                            // The first row whose X1 or Y1 fails validation ends the handler
+                            // after validation's message. Rows already appended are taken out
+                            // again and the dialog stays open.
+                            while (_globalDataTable.Rows.Count > intRowsBefore) _globalDataTable.Rows.RemoveAt(intRowsBefore);
                             return;                         
                         }
 

@@ -164,8 +164,10 @@ namespace LorviTec.Forms
                 if (cbIgnoreFirstRow.Checked == true) intStartingPoint = 1;
                 // Cycle through all data 
                 int intIgnoredCount = 0;
-                // If a row's X1 or Y1 fails validation, the handler returns at once. Then no area
-                // check runs, no message appears, nothing is published and the form stays open.
+                // If a row's X1 or Y1 fails validation, the handler returns after validation's
+                // message and takes out the rows it added. Then no area check runs, nothing is
+                // published and the form stays open.
+                int intRowsBefore = _globalDataTable.Rows.Count;
                 for (var q = intStartingPoint; q < _csvMultipleReadDataTable.Rows.Count; q++)
                 {
                     // Define X and Y
@@ -221,6 +223,7 @@ namespace LorviTec.Forms
                     }
                     else
                     {
+                        while (_globalDataTable.Rows.Count > intRowsBefore) _globalDataTable.Rows.RemoveAt(intRowsBefore);
                         return;
                     }
                 }

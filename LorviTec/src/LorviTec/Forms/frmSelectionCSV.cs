@@ -324,11 +324,12 @@ namespace LorviTec.Forms
 
                 // Cells are read through the grid, whose column Names are the roles set by
                 // SetSelectedColumnName, while the row count comes from the bound table.
+                int intRowsBefore = _globalDataTable.Rows.Count;
                 for (int row = intAgain; row < _csvMultipleReadDataTable.Rows.Count; row++)
                 {
-                    // A row that fails X1/Y1 validation ends the whole handler. Rows added so far
-                    // stay in _globalDataTable, but the extents check, summary, publish and close
-                    // are all skipped.
+                    // A row that fails X1/Y1 validation ends the whole handler after its message.
+                    // Rows added so far are taken out again, and the extents check, summary,
+                    // publish and close are all skipped.
                     if (dt.validation(dataGridView1.Rows[row].Cells["X1"].Value.ToString()) && dt.validation(dataGridView1.Rows[row].Cells["Y1"].Value.ToString()))
                     {   
                         // A true result means the X1/Y1 location is already in the table; the row
@@ -427,6 +428,7 @@ namespace LorviTec.Forms
                     }
                     else
                     {
+                        while (_globalDataTable.Rows.Count > intRowsBefore) _globalDataTable.Rows.RemoveAt(intRowsBefore);
                         return;
                     }
                 }
