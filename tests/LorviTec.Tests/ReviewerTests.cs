@@ -141,6 +141,22 @@ namespace LorviTec.Tests
             }
         }
 
+        [Fact] // a tile whose image does not fit its footprint is marked corrupt when loaded; Clear All Markups keeps that mark
+        public void CorruptTileKeepsItsMarkWhenMarkupsAreCleared()
+        {
+            Review(r =>
+            {
+                string dir = ((string[])Get(r, "_strImageFolders"))[0];
+                File.Delete(Path.Combine(dir, "T1.tif"));
+                TestData.GeoTiff(dir, "T1", 500000, 4002000, 20);
+                Click(r, "btnIMode1");
+                ClickMap(r, 500500, 4001500);
+                Click(r, "clearAllMarkupsToolStripMenuItem");
+            });
+            string t1 = Run("ogrinfo", "-q -al \"" + Path.GetTempPath() + "AA_Workspace/tiles_rev.dbf\"").Split(new[] { "OGRFeature" }, StringSplitOptions.None).Single(s => s.Contains("T1.tif"));
+            Assert.Contains("AA_STAT (Integer64) = 4", t1);
+        }
+
         // Fixed Scale Review > Start (select-point mode), then a click at the map centre adds a callout.
         static double[] Callout(frmReviewer r)
         {

@@ -610,7 +610,8 @@ namespace LorviTec.Forms
                 utils util = new utils();
                 for (int i = 0; i < _SHPfile.NumShapes; i++)
                 {
-                    if ((int)this._SHPfile.get_CellValue(lookupFieldIndex, i) != Convert.ToInt32(nsAccuracyAnalyst.staticAccuracyAnalystProperties.StatFieldDefinition.NoImage))
+                    if ((int)this._SHPfile.get_CellValue(lookupFieldIndex, i) != Convert.ToInt32(nsAccuracyAnalyst.staticAccuracyAnalystProperties.StatFieldDefinition.NoImage)
+                        && (int)this._SHPfile.get_CellValue(lookupFieldIndex, i) != Convert.ToInt32(nsAccuracyAnalyst.staticAccuracyAnalystProperties.StatFieldDefinition.CorruptImage))
                     {
                         if (blnCheck)
                         {
