@@ -25,6 +25,7 @@ public class clsExportCSV
             outputFile.Write(outputFile.NewLine);
             for (int i = 0; i < DataGridView.Rows.Count; i++)
             {
+                if (DataGridView.Rows[i].IsNewRow) continue;
                 for (int k = 0; k < columncount; k++)
                 {
                     if (!Convert.IsDBNull(DataGridView.Rows[i].Cells[k].Value))
@@ -55,6 +56,10 @@ public class clsExportCSV
             if (inError.Contains("it is being used by another process"))
             {
                 MessageBox.Show("Cannot save file because it is already open", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else
+            {
+                MessageBox.Show(inError, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }
@@ -98,6 +103,10 @@ public class clsExportCSV
             if (inError.Contains("it is being used by another process"))
             {
                 MessageBox.Show("Cannot save file because it is already open", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error); ;
+            }
+            else
+            {
+                MessageBox.Show(inError, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }

@@ -73,6 +73,19 @@ namespace LorviTec.Tests
             Assert.Equal((double)row["Y1"], double.Parse(xy[1], System.Globalization.CultureInfo.InvariantCulture), 6);
         }
 
+        [Fact] // a CSV export that the disk cannot hold (a file on /dev/full) says so
+        public void CsvExportToAFullDiskShowsTheError()
+        {
+            string dir = TestData.NewDir(), csv = Path.Combine(dir, "full.csv");
+            TestData.Run("ln", "-s /dev/full " + csv);
+            List<string> seen = InPlanner(dir, new Queue<string>(new[] { csv }), p =>
+            {
+                PlanPoint(p);
+                Get<Button>(p, "btnExportCSV").PerformClick();
+            });
+            Assert.Contains(seen, s => s.StartsWith("ERROR"));
+        }
+
         [Fact]
         public void FixedPlanningToolSavedFileLoadsBack()
         {
