@@ -104,7 +104,6 @@ namespace nameSpaceReport
             string x1y1 = String.Format("{0:F3}/{1:F3}", dr["X1"].todouble(0).round(3), dr["Y1"].todouble(0).round(3));
             if (dbTable.Columns.Contains("Z1")) x1y1 += String.Format("/{0:F3}", dr["Z1"].todouble(0).round(3));
             g.DrawString(x1y1, font1, c, new XRect(130, y + 30, (double)p.Width - 10, (double)p.Height - 70), XStringFormats.TopLeft);
-            g.DrawString(dr["x1"].todouble(0).round(3).ToString("F3"), font1, c, new XRect(130, y + 30, (double)p.Width - 10, (double)p.Height - 70), XStringFormats.TopLeft);
 
             g.DrawLine(p1, 20, y1, p.Width.Value, y1);
             g.DrawLine(p1, 45, 153, 45, y1);
