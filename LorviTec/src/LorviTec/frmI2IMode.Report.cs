@@ -736,7 +736,8 @@ namespace LorviTec
                 double dblSkewDeltaY = _newPlot._dblSkewDeltaY;
                 double dblBIAS = _newPlot._dblBIAS;
                 double dblObservations = _newPlot._intObservations;
-                double[] errorData = new double[] { dblMinDeltaX, dblMinDeltaY, dblMaxDeltaX, dblMaxDeltaY, dblMeanDeltaX, dblMeanDeltaY, dblRootErrorX, dblRootErrorY, dblRatio, dblCE90, dblCE95, dblSkewDeltaX, dblSkewDeltaY, dblBIAS, dblObservations };
+                double[] errorData = new double[] { dblMinDeltaX, dblMinDeltaY, dblMaxDeltaX, dblMaxDeltaY, dblMeanDeltaX, dblMeanDeltaY, dblRootErrorX, dblRootErrorY, dblRatio, dblCE90, dblCE95, dblSkewDeltaX, dblSkewDeltaY, dblBIAS, dblObservations,
+                    _newPlot._dblRMSER, _newPlot._dblSDX, _newPlot._dblSDY, _newPlot._dblSdRmseH, _newPlot._dblSdH, _newPlot._dblConfidenceInterval, _newPlot._dblNSSDA95 };
                 return errorData;
             }
         }
